@@ -1,0 +1,770 @@
+using System;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using XyAnimSpace;
+using XYPCPP;
+using ALLETIX;
+using XyMaterialGroupSpace;
+using XyMatSpace;
+using XyObjectSpace;
+using MelsaRo;
+
+public class Fighter : XyObject
+{
+    public bool AIControlled;
+
+    public AIControl AIControl = new AIControl();
+
+    public bool CurrentAttackLanded;
+
+    public Fighter.FighterGameStats GameStats;
+
+    public XyTrail AttackTrail1 = new XyTrail();
+
+    public XyTrail AttackTrail2 = new XyTrail();
+
+    public Vector4 AttackTrailColor = default(Vector4);
+
+    public Texture2D HealthBK;
+
+    public Texture2D Note1;
+
+    public Texture2D Note2;
+
+    public Fighter.FighterEcho[] EchoStates = new Fighter.FighterEcho[50];
+
+    public float MtrlAlpha = 1f;
+
+    public XyObject Head;
+
+    public int Style;
+
+    public int AlterEgo;
+
+    public Vector3 AttackTrailOffset = new Vector3(0f, 0f, 4f);
+
+    public Vector3[] BoneExtents;
+
+    public float[] MaxVertSquared;
+
+    public int[] VertBounds;
+
+    public int curNbrEchos;
+
+    public bool UseAttackTrailOffset;
+
+    public float AIUpdateDelay = 1f;
+
+    public float LastAIUpdate;
+
+    public Texture2D FaceHit;
+
+    public Texture2D BlockHit;
+
+    public Texture2D Attacking;
+
+    public int hitComboCount;
+
+    public float timeOfLastOnlineUpdate;
+
+    public float damageModifier = 0.5f;
+
+    public float Handicap = 1f;
+
+    public int HealthTaken;
+
+    public int HealthLost;
+
+    public int FunkyPoints;
+
+    public struct FighterGameStats
+    {
+        public float health;
+        public float energy;
+        public float stamina;
+
+        public void Init()
+        {
+            health = 100f;
+            energy = 100f;
+            stamina = 100f;
+        }
+    }
+
+    public struct FighterEcho
+    {
+        public float time;
+        public int timeFloored;
+        public XyPosOrient posOrient;
+    }
+
+    public enum XyBlockDecision : int
+    {
+        Block,
+        NoBlock
+    }
+
+    public enum hitResut : int
+    {
+        block,
+        hit,
+        nothing
+    }
+
+    public Fighter()
+    {
+        GameStats.Init();
+        HealthBK = Alletix.Instance.content.Load<Texture2D>("Content/UI/BKDoubleWide");
+        Note1 = Alletix.Instance.content.Load<Texture2D>("Content/Particles/Note1");
+        Note2 = Alletix.Instance.content.Load<Texture2D>("Content/Particles/Note2");
+    }
+
+    public Fighter.XyBlockDecision GetAIBlockDecision()
+    {
+        // A new Random per call is seeded from the clock, so calls made close together can return
+        // the same roll.
+        Random rand = new Random();
+        int randNumMax = 99000;
+        // Hurdle rises linearly with AI level: level 0 gives 39600 and level 10 gives 99000.
+        // rand.Next(10000) never exceeds 9999, so the NoBlock branch is never taken at any level
+        // of 0 or above.
+        float hurdle = (float)AIControl.Level / 10f * (float)randNumMax * 0.6f + (float)randNumMax * 0.4f;
+        if (rand.Next(10000) > hurdle)
+        {
+            return Fighter.XyBlockDecision.NoBlock;
+        }
+        return Fighter.XyBlockDecision.Block;
+    }
+
+    public bool TimeForAIUpdate()
+    {
+        // The check runs before the delta is added, so the frame that returns true adds no time
+        // and the count restarts from zero on the next call.
+        if ((float)this.LastAIUpdate > this.AIUpdateDelay)
+        {
+            this.LastAIUpdate = 0f;
+            return true;
+        }
+        this.LastAIUpdate += Alletix.Instance.timings.actualDelta;
+        return false;
+    }
+
+    public Color GetPlayerColor(int p)
+    {
+        Color result = default(Color);
+        switch (p)
+        {
+            case 0:
+                result = Color.Red;
+                break;
+            case 1:
+                result = Color.Blue;
+                break;
+            case 2:
+                result = Color.GreenYellow;
+                break;
+            case 3:
+                result = Color.Pink;
+                break;
+        }
+        // Alpha is forced to 55 for every player color. A player index outside 0..3 falls through
+        // the switch and yields transparent black with that alpha.
+        result = new Color(result.R, result.G, result.B, 55);
+        return result;
+    }
+
+    public void DrawHealth(int player, Texture2D playerTex, int wins)
+    {
+        // Bar layout is centred on this anchor. Player 0 is drawn to its left and player 1 to its
+        // right, each offset by num (230).
+        Vector2 vector = new Vector2(500f, 75f);
+        float num = 230f;
+        float num2 = 150f;
+        float num3 = 25f;
+        // Negative health is clamped here so the bar width below never goes negative.
+        if (this.GameStats.health < 0f)
+        {
+            this.GameStats.health = 0f;
+        }
+        Vector2 vector2 = new Vector2(num2, num3);
+        // Width scales with health out of 100. For example, health 40 gives 150 * 0.4 = 60 pixels.
+        vector2.X *= this.GameStats.health / 100f;
+        Vector2 vector3 = new Vector2(num2, num3);
+        vector3.X *= this.GameStats.energy / 100f;
+        Color color = new Color(0xFF, 0x37, 0x37, 0xFF);
+        if (player == 0)
+        {
+            Vector2 vector4 = vector - new Vector2(num, 0f);
+            vector4.Y += num3;
+            
+            // Player 0's bars grow leftward: the top-left corner is moved back by the bar's own
+            // width so the right edge stays fixed.
+            Vector2 vector5 = vector4 - vector2;
+            Vector2 vector6 = vector - new Vector2(num + 170f, 0f);
+            Alletix.Instance.drawSprite(this.HealthBK, this.GetPlayerColor(player), vector6 - new Vector2(60f, 30f), new Vector2(250f, num3 * 4), true, false);
+            Alletix.Instance.drawSprite(playerTex, Color.White, vector6 - new Vector2(40f, 20f), new Vector2(40f, num3 * 3), true, false);
+            Alletix.Instance.drawSprite(this.HealthBK, color, vector5, vector2, true, false);
+            vector5 = vector4 - vector3;
+            Alletix.Instance.drawSprite(this.HealthBK, Color.Orange, vector5 + new Vector2(0f, num3 * 1.3f), vector3, true, false);
+
+            // Only 1 or 2 wins draw a note icon. Any other count draws none.
+            if (wins==2)
+            {
+                Alletix.Instance.drawSprite(this.Note2, Color.LightCyan, vector6 - new Vector2(40f, -num3 * 3 + 8 ), new Vector2(50f, 50f), false, false);
+            }
+            else if(wins == 1)
+            {
+                Alletix.Instance.drawSprite(this.Note1, Color.LightCyan, vector6 - new Vector2(40f, -num3 * 3 + 8), new Vector2(50f, 50f), false, false);
+            }
+        }
+        else if (player == 1)
+        {
+            Vector2 vector7 = vector + new Vector2(num, 0f);
+            // Player 1's bars grow rightward from vector7. vector8 is computed but never used for
+            // drawing.
+            Vector2 vector8 = vector7 + vector2;
+
+            if (wins == 2)
+            {
+                Alletix.Instance.drawSprite(this.Note2, Color.LightCyan, vector7 + new Vector2(170, num3*3+8), new Vector2(50f, 50f), false, false);
+            }
+            else if (wins == 1)
+            {
+                Alletix.Instance.drawSprite(this.Note1, Color.LightCyan, vector7 + new Vector2(170, num3 * 3 + 8), new Vector2(50f, 50f), false, false);
+            }
+
+            Alletix.Instance.drawSprite(this.HealthBK, this.GetPlayerColor(player), vector7 - new Vector2(20f, 30f), new Vector2(250f, num3 * 4), true, false);
+            Alletix.Instance.drawSprite(playerTex, Color.White, vector7 + new Vector2(170f, -20f), new Vector2(40f, num3 * 3), true, false);
+            Alletix.Instance.drawSprite(this.HealthBK, color, vector7, vector2, true, false);
+            vector8 = vector7 + vector3;
+            Alletix.Instance.drawSprite(this.HealthBK, Color.Orange, vector7 + new Vector2(0f, num3 * 1.3f), vector3, true, false);
+        }
+    }
+
+    public void InitExtents()
+    {
+        this.BoneExtents = new Vector3[nbrBones];
+        this.MaxVertSquared = new float[nbrBones];
+        this.VertBounds = new int[nbrBones];
+    }
+
+    public Vector3 GetAttackPart1Position()
+    {
+        int attackPart1 = GetCurrentSet().hitData.AttackPart1;
+        // The translation row (m41..m43) of the bone's transform is its local position. It is then
+        // taken to world space by the object matrix.
+        Vector3 result = new Vector3(this.boneArray[attackPart1].tranformMatrix.m41, this.boneArray[attackPart1].tranformMatrix.m42, this.boneArray[attackPart1].tranformMatrix.m43);
+        result = this.matrix.Transform(result);
+        return result;
+    }
+
+    public Vector3 GetBoneWorldPosition(int b)
+    {
+        int num = b;
+        Vector3 result = new Vector3(this.boneArray[num].tranformMatrix.m41, this.boneArray[num].tranformMatrix.m42, this.boneArray[num].tranformMatrix.m43);
+        result = matrix.Transform(result);
+        return result;
+    }
+
+    public Vector3 GetBoneLocalPosition(int b)//without object-world transits
+    {
+        int num = b;
+        Vector3 result = new Vector3(this.boneArray[num].tranformMatrix.m41, this.boneArray[num].tranformMatrix.m42, this.boneArray[num].tranformMatrix.m43);
+        return result;
+    }
+
+    public void resetGameStats()
+    {
+        this.GameStats.Init();
+    }
+
+    public bool isAlive()
+    {
+        if (this.GameStats.health < 0f)
+        {
+            this.GameStats.health = 0f;
+        }
+        return this.GameStats.health > 0f;
+    }
+
+    public void setHitAnim(float attackerTime, int anim, ref XyHitData hitData, Fighter.hitResut hitRes, Fighter attacker)
+    {
+        // Bumping NbrHits and LastHitTime on the shared hitData is what limits a single attack to
+        // MaxHits hits, spaced at least HitDelay apart, in setHitResult.
+        hitData.NbrHits++;
+        hitData.LastHitTime = Alletix.Instance.GetTime();
+        this.hitVector = hitData.HitVector;
+        hitComboCount++;
+        float num;
+        // The vertical offset of key 1 in the current frame is carried into the world position
+        // before the animation switches. This stops the fighter from jumping when the new set
+        // starts.
+        if (animContainer.animSets[animContainer.currentSet].usePosAnim)
+        {
+            float fromAnimTime = GetCurrentSet().posAnimTime;
+            XyPosAnim fromAnim = GetCurrentSet().posAnim;
+            posOrient.position.Y = animContainer.currentFrame.keys[1].pos.Y;
+        }
+        else
+        {
+            num = animContainer.currentFrame.keys[1].pos.Y - animContainer.animSets[0].frames[0].keys[1].pos.Y;
+            Vector3 vector = this.posOrient.position;
+
+            vector.Y += num;
+            this.posOrient.position = vector;
+        }
+
+        animContainer.currentSet = anim;
+        animContainer.time = animContainer.animSets[animContainer.currentSet].frameStart;
+
+        if (animContainer.animSets[anim].sound != null)
+            Alletix.Instance.Audio.PlaySound(animContainer.animSets[anim].sound);
+
+        float f = 0f;
+
+        // A power-breaker hit always applies unblocked damage, even if the caller passed block.
+        if (hitData.inPowerBreaker)
+            hitRes = Fighter.hitResut.hit;
+        if (hitRes == Fighter.hitResut.block)
+        {
+            // Damage is scaled by damageModifier * Handicap. With the defaults (0.5 and 1), 20
+            // blocked damage removes 10 health.
+            f = hitData.DamageBlocked*(damageModifier * Handicap);
+            GameStats.health -= f;
+        }
+        else if (hitRes == Fighter.hitResut.hit)
+        {
+            f = hitData.DamageUnBlocked * (damageModifier * Handicap);
+            GameStats.health -= f;
+        }
+
+        // The casts to int truncate, so fractional damage is lost from these tallies but not from
+        // health.
+        attacker.HealthTaken += (int)f;
+        HealthLost += (int)f;
+
+        inPowerBreaker = false;
+    }
+
+    public Fighter.hitResut setHitResult(Fighter attacker, ref XyHitData hitData, bool block)
+    {
+        // A hit only registers while it is under MaxHits and HitDelay has passed since the last
+        // one. Otherwise nothing happens and nothing is returned as a hit.
+        if (hitData.NbrHits < hitData.MaxHits && hitData.LastHitTime + hitData.HitDelay < Alletix.Instance.GetTime())
+        {
+            this.setFacing(attacker.posOrient.position);
+
+            if (hitData.inPowerBreaker)
+                block = false;
+
+            inPowerBreaker = false;
+            if (block)
+            {
+                // Airborne defenders can't block: they always take the unblocked air result.
+                if (GetCurrentSet().standingState == XyAnimStandingState.eAir)
+                {
+                    this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedAir, ref hitData, Fighter.hitResut.hit, attacker);
+                    return Fighter.hitResut.hit;
+                }
+                else
+                {
+                    if (GetCurrentSet().standingState == XyAnimStandingState.eStanding)
+                    {
+                        this.setHitAnim(attacker.animContainer.time, hitData.ResultBlockedStanding, ref hitData, Fighter.hitResut.block, attacker);
+                        return Fighter.hitResut.block;
+                    }
+                    if (GetCurrentSet().standingState == XyAnimStandingState.eCrouching)
+                    {
+                        this.setHitAnim(attacker.animContainer.time, hitData.ResultBlockedCrouching, ref hitData, Fighter.hitResut.block, attacker);
+                        return Fighter.hitResut.block;
+                    }
+                }
+            }
+            else
+            {
+                if (GetCurrentSet().standingState == XyAnimStandingState.eAir)
+                {
+                    this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedAir, ref hitData, Fighter.hitResut.hit, attacker);
+                    return Fighter.hitResut.hit;
+                }
+                else
+                {
+                    if (GetCurrentSet().standingState == XyAnimStandingState.eStanding)
+                    {
+                        this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedStanding, ref hitData, Fighter.hitResut.hit, attacker);
+                        return Fighter.hitResut.hit;
+                    }
+                    if (GetCurrentSet().standingState == XyAnimStandingState.eCrouching)
+                    {
+                        this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedCrouching, ref hitData, Fighter.hitResut.hit, attacker);
+                        return Fighter.hitResut.hit;
+                    }
+                }
+            }
+        }
+        // Reached when the limits fail, or when standingState matches none of air, standing or
+        // crouching.
+        return Fighter.hitResut.nothing;
+
+    }
+
+    public void syncExtra()
+    {
+        if (this.Head != null)
+        {
+            this.Head.currentAnimFrame = this.currentAnimFrame;
+            this.Head.scale = this.scale;
+            this.Head.posOrient.position = this.posOrient.position;
+            this.Head.posOrient.eularRot = this.posOrient.eularRot;
+        }
+    }
+
+    public void interpAll(float time)
+    {
+        this.animContainer.time=(time);
+        this.animContainer.interpFrame();
+        if (!this.useCurrentAnimFrame)
+            this.buildMatsWithBoneData();
+        else
+            this.buildMatsWithFrameData();
+        this.applyOffsetMats();
+        // With vertex skinning, the bone matrices are enough, so the CPU material-group update is
+        // skipped.
+        if (Alletix.Instance.graphics.useVertexSkinning)
+            return;
+        for (int index = 0; index < this.nbrGroups; ++index)
+            this.mtrlGroupArray[index].update(this.boneArray);
+    }
+
+    public void updateAll(bool updateMovement)
+    {
+        this.Update(updateMovement);
+        // The combo count resets as soon as the fighter leaves a hit animation or is dead.
+        if (GetCurrentSet().animType != XyAnimType.eHit || !this.isAlive())
+            hitComboCount = 0;
+        if (this.Head == null)
+            return;
+        this.syncExtra();
+        XyMatrix xyMatrix = new XyMatrix();
+        xyMatrix.SetScale(this.Head.scale);
+        this.Head.matrix.Multiply(xyMatrix);
+
+        // The head reuses the body's bone matrices so that it follows the skeleton exactly. This
+        // assumes the head has at least nbrBones bones.
+        for (int i = 0; i < this.nbrBones; i++)
+        {
+            this.Head.boneArray[i].combinedMatrix = this.boneArray[i].combinedMatrix;
+            this.Head.xBonesArray[i] = this.xBonesArray[i];
+        }
+        if (Alletix.Instance.graphics.useVertexSkinning)
+            return;
+        for (int index = 0; index < this.nbrGroups; ++index)
+            this.Head.mtrlGroupArray[index].update(this.Head.boneArray);
+    }
+
+    public void sendOnlineUpdate()
+    {
+        // Online state is flagged at most once every 0.1 seconds of game time.
+        if (timeOfLastOnlineUpdate + 0.1f < Alletix.Instance.GetTime())
+        {
+            if (isPlayer1)
+            {
+                Alletix.Instance.sendPlayer1State = true;
+            }
+            else
+            {
+                Alletix.Instance.sendPlayer2State = true;
+            }
+            timeOfLastOnlineUpdate = Alletix.Instance.GetTime();
+        }
+    }
+
+    public void drawAll(Effect nEffect)
+    {
+        // Energy regen and clamping happen in the draw path, so they run once per drawn frame.
+        RestoreHealth();
+        UpdateFaceTexture();
+
+        if (Head != null)
+            Head.drawObject(nEffect, XyObjectDrawStyle.eDrawNormal);
+        drawObject(nEffect, XyObjectDrawStyle.eDrawNormal);
+
+        if (IsCurSet(XyMoves.Super1))
+        {
+            float num = 6f;
+            int num2 = curNbrEchos;
+            if (IsCurSet(XyMoves.GroundRoll))
+            {
+                num = 5f;
+            }
+            // Echoes are only recorded while there is room left in EchoStates, which holds 50
+            // slots.
+            if (this.EchoStates.Length > num2)
+            {
+                // An echo is captured on every num-th whole frame, starting at 1. The timeFloored
+                // check keeps each frame from being stored twice across draw calls.
+                for (int i = 1; i < GetCurrentSet().nbrFrames - num; i += (int)num)
+                {
+                    bool flag = false;
+                    for (int j = 0; j < this.curNbrEchos; j++)
+                    {
+                        if (this.EchoStates[j].timeFloored == (int)this.animContainer.time)
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                    if (!flag && (int)this.animContainer.time == i)
+                    {
+                        this.EchoStates[num2].time = this.animContainer.time;
+                        this.EchoStates[num2].timeFloored = (int)this.animContainer.time;
+                        this.EchoStates[num2].posOrient = this.posOrient;
+                        // Each echo is pushed back slightly in Z so it draws behind the live
+                        // fighter.
+                        this.EchoStates[num2].posOrient.position.Z -= 0.3f;
+                        num2++;
+                        Console.WriteLine(string.Concat(new object[]
+                        {
+                            "A Echo ",
+                            i,
+                            " Tm ",
+                            this.animContainer.time,
+                            " Pos ",
+                            this.posOrient.position.ToString()
+                        }));
+                    }
+                }
+            }
+            this.curNbrEchos = num2;
+            return;
+        }
+        // Leaving Super1 discards all echoes.
+        this.curNbrEchos = 0;
+    }
+
+    public void drawEcho(Effect nEffect)
+    {
+        this.storeBoneOffsetMats();
+        var time = this.animContainer.time;
+        XyPosOrient xyPosOrient = posOrient;
+        Vector4 vector4 = AttackTrailColor;
+        vector4.W = 0.5f;
+        bool flag = true;
+        if (IsCurSet(XyMoves.GroundRoll))
+        {
+            flag = false;
+            vector4 = new Vector4(1f, 1f, 1f, 0.5f);
+        }
+        // Echoes are drawn newest first, and only those earlier than the current time. With fading
+        // on, each echo is dimmer than the last, stepping alpha down by 0.35 and clamping at 0.
+        for (int num = curNbrEchos - 1; num >= 0; num--)
+        {
+            if (time <= EchoStates[num].time)
+                continue;
+            posOrient = EchoStates[num].posOrient;
+            drawAtTime(nEffect, EchoStates[num].time, vector4);
+            if (flag)
+            {
+                vector4 -= new Vector4(0.17f, 0.17f, 0.17f, 0.35f);
+                vector4.X = Math.Max(vector4.X, 0.0f);
+                vector4.Y = Math.Max(vector4.Y, 0.0f);
+                vector4.Z = Math.Max(vector4.Z, 0.0f);
+                vector4.W = Math.Max(vector4.W, 0.0f);
+            }
+        }
+        // drawAtTime changes the pose, bones and position, so all three are restored here.
+        this.animContainer.time = time;
+        this.restoreBoneOffsetMats();
+        this.posOrient = xyPosOrient;
+    }
+
+    public void drawAllAsShadow(Effect nEffect, Matrix shadowMat, Vector4 shadowColor)
+    {
+        if (this.Head != null)
+            this.Head.drawAsShadow(nEffect, shadowMat, shadowColor);
+        this.drawAsShadow(nEffect, shadowMat, shadowColor);
+    }
+
+    public bool SetAnim(int anim)
+    {
+        // Any new animation is refused while airborne (Y above 0.1), whether or not the fighter is
+        // being hit.
+        if (this.posOrient.position.Y > 0.1f && GetCurrentSet().animType == XyAnimType.eHit)
+        {
+            return false;
+        }
+        else if (this.posOrient.position.Y > 0.1f)
+        {
+            return false;
+        }
+        else if (GameStats.energy > animContainer.animSets[anim].energyCost && this.SetAnimation(anim))
+        {
+            this.GameStats.energy = this.GameStats.energy - this.animContainer.animSets[anim].energyCost;
+            if (this.animContainer.animSets[anim].setSlowTimeAtStart)
+            {
+                Alletix.Instance.SetSlowTime(0.5f, 0.5f);
+                Alletix.Instance.SetSuperMoveSlowTime();
+                Alletix.Instance.Audio.PlaySound("Hit2");
+            }
+            // Trails from the previous move are cleared so the new attack starts a fresh streak.
+            this.AttackTrail1.Clear();
+            this.AttackTrail2.Clear();
+
+            this.CurrentAttackLanded = false;
+            if (GetCurrentSet().animType == XyAnimType.eDance)
+            {
+                this.FunkyPoints++;
+            }
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+    }
+
+    public void Update(bool updateMovement)
+    {
+        this.updateAnimation(updateMovement);
+        // A set with no interrupt anims ends the landed-attack state.
+        if (GetCurrentSet().interrupts.nbrInterruptAnims <= 0)
+        {
+            this.CurrentAttackLanded = false;
+        }
+    }
+
+    public void DrawAttackPartTrails(Effect nEffect, Texture2D tex, int type, bool addPoints)
+    {
+        if (GetCurrentSet().IsAttack() && GetCurrentSet().hitData.AttackPart1 != -1)
+        {
+            if (addPoints)
+            {
+                int b = GetCurrentSet().hitData.AttackPart1;
+                Vector3 c1 = GetBoneWorldPosition(b);
+                Vector3 c2 = c1 + new Vector3(0f, -0.5f, 0f);
+                c1 += new Vector3(0f, 0.5f, 0f);
+                if (UseAttackTrailOffset && GetCurrentSet().UseAttackTrailOffset)
+                {
+                    c1 = GetBoneLocalPosition(b);
+                    c2 = AttackTrailOffset;
+                    c2 = boneArray[b].combinedMatrix.Transform(c2);
+                    c1 = matrix.Transform(c1);
+                    c2 = matrix.Transform(c2);
+                }
+                AttackTrail1.AddPoints(c1, c2, AttackTrailColor);
+                AttackTrail1.Draw(nEffect, tex, type, AttackTrailColor, true);
+            }
+            else
+            {
+                AttackTrail1.Draw(nEffect, tex, type, AttackTrailColor, false);
+            }
+        }
+        else
+        {
+            AttackTrail1.Clear();
+            AttackTrail2.Clear();
+        }
+    }
+
+    public void RestoreHealth()
+    {
+        // Set 36 regains energy at one unit per unit of actualDelta. Both stats are then capped at
+        // 100.
+        if (this.animContainer.currentSet == 36)
+        {
+            this.GameStats.energy = this.GameStats.energy + Alletix.Instance.timings.actualDelta * 1f;
+        }
+        if (this.GameStats.energy > 100f)
+        {
+            this.GameStats.energy = 100f;
+        }
+        if (this.GameStats.health > 100f)
+        {
+            this.GameStats.health = 100f;
+        }
+    }
+
+    public void draw(Effect effect)
+    {
+        drawObject(effect, XyObjectDrawStyle.eDrawNormal);
+    }
+
+    public void drawAtTime(Effect effect, float time, Vector4 newColor)
+    {
+        float num = this.animContainer.time;
+        // Only the first group's color is saved, and it is restored to every group afterwards.
+        Vector4 mtrlColor = this.mtrlGroupArray[0].MtrlColor1;
+        this.interpAll(time);
+        for (int i = 0; i < this.mtrlGroupArray.Length; i++)
+        {
+            this.mtrlGroupArray[i].MtrlColor1 = newColor;
+        }
+        this.drawAllAsShadow(effect, Matrix.Identity, newColor);
+        this.animContainer.time = num;
+        for (int j = 0; j < this.mtrlGroupArray.Length; j++)
+        {
+            this.mtrlGroupArray[j].MtrlColor1 = mtrlColor;
+        }
+    }
+
+    public bool IsCurSet(XyMoves move)
+    {
+        return this.animContainer.currentSet == (int)move;
+    }
+
+    public void UpdateFaceTexture()
+    {
+        if (this.FaceHit == null)
+            return;
+        // Style 10 swaps the texture on every material group and has block and attack faces. Other
+        // styles swap only groups with "Face" in their name, and only on hit.
+        if (Style != 10)
+        {
+            for (int i = 0; i < this.mtrlGroupArray.Length; i++)
+            {
+                if (this.mtrlGroupArray[i].textureName.Contains("Face"))
+                {
+                    // texture2 keeps the original texture the first time it is seen, so the face
+                    // can be reverted.
+                    if (this.mtrlGroupArray[i].texture2 == null)
+                    {
+                        this.mtrlGroupArray[i].texture2 = this.mtrlGroupArray[i].texture;
+                    }
+                    if (this.animContainer.animSets[this.animContainer.currentSet].animType == XyAnimType.eHit)
+                    {
+                        this.mtrlGroupArray[i].texture = this.FaceHit;
+                    }
+                    else
+                    {
+                        this.mtrlGroupArray[i].texture = this.mtrlGroupArray[i].texture2;
+                    }
+                }
+            }
+            return;
+        }
+        for (int j = 0; j < this.mtrlGroupArray.Length; j++)
+        {
+            if (this.mtrlGroupArray[j].texture2 == null)
+            {
+                this.mtrlGroupArray[j].texture2 = this.mtrlGroupArray[j].texture;
+            }
+            if (this.animContainer.animSets[this.animContainer.currentSet].animType == XyAnimType.eHit)
+            {
+                this.mtrlGroupArray[j].texture = this.FaceHit;
+            }
+            else if (this.animContainer.animSets[this.animContainer.currentSet].animType == XyAnimType.eBlock)
+            {
+                this.mtrlGroupArray[j].texture = this.BlockHit;
+            }
+            else if (this.animContainer.animSets[this.animContainer.currentSet].animType == XyAnimType.eAttackHigh || this.animContainer.animSets[this.animContainer.currentSet].animType == XyAnimType.eAttackAir || this.animContainer.animSets[this.animContainer.currentSet].animType == XyAnimType.eAttackLow)
+            {
+                this.mtrlGroupArray[j].texture = this.Attacking;
+            }
+            else
+            {
+                mtrlGroupArray[j].texture = mtrlGroupArray[j].texture2;
+            }
+        }
+    }
+}
