@@ -3,12 +3,10 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using XyAnimSpace;
-using XYPCPP;
 using ALLETIX;
-using XyMaterialGroupSpace;
-using XyMatSpace;
 using XyObjectSpace;
 using MelsaRo;
+using XyPosAnim = System.Int32;
 
 public class Fighter : XyObject
 {
@@ -105,6 +103,34 @@ public class Fighter : XyObject
         NoBlock
     }
 
+    public enum StandingAttacks : int
+    {
+        StandingAttackHighPunch1Level1 = 9,
+        StandingAttackHighPunch2Level1 = 10,
+        StandingAttackHighKick1HitLevel1 = 11,
+        StandingAttackHighElbowLevel1 = 12,
+        StandingAttackHighKneeLevel1 = 17
+    }
+
+    public enum CrouchingAttacks : int
+    {
+        CrouchingAttackLowKick1HitLevel1 = 13,
+        CrouchingAttackLowKick2HitLevel1 = 14,
+        CrouchingAttackLowFootscrapeHitLevel1 = 15,
+        CrouchingAttackLowKick5HitLevel1 = 16
+    }
+
+    public enum Hits : int
+    {
+        HitBlockHighPunchLightLevel1 = 19,
+        HitBlockHighKickLightLevel1 = 20,
+        HitBlockHighMidPunchLightLevel1 = 22,
+        HitBlockMidKickLightLevel1 = 23,
+        HitHighPunchLightLevel1 = 25,
+        HitHighKickLightLevel1 = 26,
+        HitLowKickLightLevel1 = 27
+    }
+
     public enum hitResut : int
     {
         block,
@@ -170,7 +196,7 @@ public class Fighter : XyObject
         }
         // Alpha is forced to 55 for every player color. A player index outside 0..3 falls through
         // the switch and yields transparent black with that alpha.
-        result = new Color(result.R, result.G, result.B, 55);
+        result = new Color(result.R, result.G, result.B, (byte)55);
         return result;
     }
 

@@ -1,5 +1,4 @@
 using XyAnimSpace;
-using XyNetSpace;
 using XyObjectSpace;
 using Microsoft.Xna.Framework;
 using ALLETIX;

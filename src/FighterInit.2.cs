@@ -1,5 +1,4 @@
 using XyAnimSpace;
-using XyMathSpace;
 using XyObjectSpace;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;

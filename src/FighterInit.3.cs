@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using XyPhysicsSpace;
 using XyAnimSpace;
 using XyObjectSpace;
 

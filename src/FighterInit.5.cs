@@ -4,14 +4,8 @@ using XyAnimSpace;
 
 
 
-public class FighterInit 
+public partial class FighterInit 
     {
-        /// <summary>
-        /// This is the projectile model shared by every fireball the fighter emits.
-        /// InitMax_Specials must load it before UpdateMax_Special hands it to the projectile
-        /// manager.
-        /// </summary>
-        XyObject MaxProj;
 
 
         /// <summary>

@@ -3,8 +3,6 @@
  using Microsoft.Xna.Framework.Input;
  using XyAnimSpace;
  using XyObjectSpace;
- using XyProcSpace;
- using XyRenderSpace;
 
     public partial class FighterInit 
     {

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using XyObjectSpace;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
-using XyGameObjSpace;
 
 public partial class FighterInit
 {

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Graphics.PackedVector;
 
 public partial class FighterInit
 {
-    private XyObjectSpace.XyObject JackProj;    
 
     public void InitFighter(Fighter fighter, XyGameFighters ft)
     {

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using XyAnimSpace;
-using XyGraphicsSpace;
 using XyObjectSpace;
 
 public partial class FighterInit

@@ -13,21 +13,6 @@ namespace ALLETIX
 		eOk
 	}
 
-	public enum XyBuildType
-	{
-		eBuildPC,
-		eBuildPHONE,
-		eBuildPS3
-	}
-
-	public enum XyTimerType
-	{
-		TimeLoading,
-		TimeParsing,
-		TimeLoadingTextures,
-		TimeInitingBuffer
-	}
-
 	public struct XyTimeStruct
 	{
 		public float fixedTimeStep;
@@ -36,97 +21,6 @@ namespace ALLETIX
 		public float interpolant;
 		public float frameAccumulator;
 		public float hitplay;
-	}
-	public struct XyTimings
-	{
-		public Stopwatch stopWatch;
-		public float timeLoading;
-		public float timeParsing;
-		public float timeInitingBuffers;
-		public float timeLoadingTextures;
-		public float fpsBaseLine;
-		public float actualDelta;
-		public float currentTimer;
-		public bool preSlowTime;
-		public bool isSlowTime;
-		public float slowTimeStart;
-		public float slowTimeLength;
-		public float slowTimeModifier;
-		public float preSlowTimeStart;
-		public float preSlowTimeLength;
-		public float preSlowTimeModifier;
-		public bool isSuperMoveSlowTime;
-		public bool paused;
-		public int flushFrameCount;
-	}
-	public struct XyDiagnostics
-	{
-		public int fps;
-		public int curFps;
-		public float total;
-
-		public XyDiagnostics(int fpscount)
-		{
-			fps = fpscount;
-			curFps = 0;
-			total = 0;
-		}
-	}
-
-	public struct XyGraphics
-	{
-		public bool useVertexSkinning;
-		public bool useVBuffers;
-		public bool useFakeBatch;
-		public int date;
-		public int lastMessageLayer;
-		public bool log;
-		public bool cursorLock;
-		public bool hardwareTNL;
-		public int mode;
-		public float width;
-		public float height;
-		public int fullScreenWidth;
-		public int fullScreenHeight;
-		public int windowedWidth;
-		public int windowedHeight;
-		public int windowX;
-		public int windowY;
-		public float skewWidth;
-		public float skewHeight;
-		public int deviceType;
-		public bool superWireFrame;
-		public bool debugText;
-		public bool sinoscope;
-		public bool wireFrame;
-		public float sinAngle;
-		public bool texturesOn;
-		public bool vertexLerp;
-		public bool sunActive;
-		public bool transformVertices;
-		public float fov;
-		public float near;
-		public float far;
-		public bool fullscreen;
-		public bool moveSun;
-		public float skyTexDetail;
-		public float terrainThreshold1;
-		public float terrainThreshold2;
-		public float heightScale;
-		public float widthScale;
-		public int heightMapId;
-		public float sunAngle;
-		public bool particles;
-		public bool sfx;
-		public bool explodingParticles;
-		public bool dynamicImpactSfx;
-		public bool xboxTest;
-		public bool lerp;
-		public float lerpTime;
-		public bool scroll;
-		public float dofFocus;
-		public bool dof;
-		public bool bloom;
 	}
 	public class Alletix
 	{

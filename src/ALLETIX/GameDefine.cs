@@ -39,7 +39,7 @@ namespace ALLETIX
 
         public int[] slowTimeTextures;
         public Microsoft.Xna.Framework.Point slowTimeEffectSize;
-        public Microsoft.Xna.Framework.Graphics.Color slowTimeColor;
+        public Microsoft.Xna.Framework.Color slowTimeColor;
 
         /// <summary>
         /// Source for the load-time fields below; each of those fields matches one XyTimerType

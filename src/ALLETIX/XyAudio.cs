@@ -28,7 +28,7 @@ namespace ALLETIX
         {
             if (soundEffect != null)
             {
-                soundEffect.Play(vol);
+                soundEffect.Play(vol, 0.0f, 0.0f);
             }
         }
     }

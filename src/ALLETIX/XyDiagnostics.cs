@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Input;
 using System.Xml.Serialization;
 
 using XyObjectSpace;
-using AlletixDataSpace;
 using System.IO.IsolatedStorage;
 
 namespace ALLETIX

@@ -19,9 +19,9 @@ namespace ALLETIX
         public Vector2 UV;
 
         public static readonly VertexElement[] VertexElements = new VertexElement[] {
-            new VertexElement( 0,  0, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.Position, 0 ),
-            new VertexElement( 0, 12, VertexElementFormat.Color, VertexElementMethod.Default, VertexElementUsage.Color, 0 ),
-            new VertexElement( 0, 16, VertexElementFormat.Vector2, VertexElementMethod.Default, VertexElementUsage.TextureCoordinate, 0 ),
+            new VertexElement(0, VertexElementFormat.Vector3, VertexElementUsage.Position, 0),
+            new VertexElement(12, VertexElementFormat.Color, VertexElementUsage.Color, 0),
+            new VertexElement(16, VertexElementFormat.Vector2, VertexElementUsage.TextureCoordinate, 0),
         };
     }
 
@@ -99,8 +99,8 @@ namespace ALLETIX
         public void Init()
         {
             _TextureId = Alletix.Instance.content.Load<Texture2D>("Content/BlankWhite");
-            _VertexDeclaration = new VertexDeclaration(Alletix.Instance.device, XyTrailVertex.VertexElements);
-            _Effect = new BasicEffect(Alletix.Instance.device, null);
+            _VertexDeclaration = new VertexDeclaration(XyTrailVertex.VertexElements);
+            _Effect = new BasicEffect(Alletix.Instance.device);
             Clear();
         }
 
@@ -300,18 +300,13 @@ namespace ALLETIX
 
             BasicEffect be = _Effect;
 
-            Alletix.Instance.device.RenderState.AlphaBlendEnable = true;
-            Alletix.Instance.device.RenderState.AlphaBlendOperation = BlendFunction.Add;
-            Alletix.Instance.device.RenderState.SourceBlend = Blend.SourceAlpha;
+            Alletix.Instance.device.BlendState = BlendState.NonPremultiplied;
             // Additive blending with One as the destination, so overlapping trail segments
             // brighten instead of occluding.
-            Alletix.Instance.device.RenderState.DestinationBlend = Blend.One;
-            Alletix.Instance.device.RenderState.AlphaTestEnable = true;
+            Alletix.Instance.device.BlendState = BlendState.Additive;
             // Alpha test Greater skips fully faded pixels.
-            Alletix.Instance.device.RenderState.AlphaFunction = CompareFunction.Greater;
-            Alletix.Instance.device.RenderState.DepthBufferWriteEnable = true;
-            Alletix.Instance.device.RenderState.DepthBufferEnable = true;
-            Alletix.Instance.device.VertexDeclaration = _VertexDeclaration;
+            Alletix.Instance.device.DepthStencilState = DepthStencilState.Default;
+            Alletix.Instance.device.DepthStencilState = DepthStencilState.Default;
 
 
             switch (type)
@@ -322,7 +317,7 @@ namespace ALLETIX
                     if (nEffect == null)
                     {
                         be.Texture = _TextureId;
-                        Alletix.Instance.device.RenderState.CullMode = CullMode.None;
+                        Alletix.Instance.device.RasterizerState = RasterizerState.CullNone;
 
                         Vector3 eyepoint = Alletix.Instance.graphics.eyePoint;
                         Vector3 lookAt = Alletix.Instance.graphics.lookAt;
@@ -346,14 +341,11 @@ namespace ALLETIX
                         // Halves the per-vertex alpha for the plain trail.
                         be.Alpha = 0.5f;
 
-                        be.Begin();
                         foreach (EffectPass pass in be.CurrentTechnique.Passes)
                         {
-                            pass.Begin();
-                            Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.TriangleStrip, _RenderVerts, 0, v - 2);
-                            pass.End();
+                            pass.Apply();
+                            Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.TriangleStrip, _RenderVerts, 0, v - 2, _VertexDeclaration);
                         }
-                        be.End();
                     }
                     break;
 
@@ -388,15 +380,11 @@ namespace ALLETIX
                         // WorldViewProjection for HeatHaze.
                         nEffect.Parameters["WorldViewProj"].SetValue(viewProj);
 
-                        nEffect.Begin();
-                        nEffect.CommitChanges();
                         foreach (EffectPass pass in nEffect.CurrentTechnique.Passes)
                         {
-                            pass.Begin();
-                            Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.TriangleStrip, _RenderVerts, 0, v - 2);
-                            pass.End();
+                            pass.Apply();
+                            Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.TriangleStrip, _RenderVerts, 0, v - 2, _VertexDeclaration);
                         }
-                        nEffect.End();
                     }
                     break;
 
@@ -431,24 +419,18 @@ namespace ALLETIX
                         nEffect.Parameters["DistortionScale"].SetValue(0.005f);
 
 
-                        nEffect.Begin();
-                        nEffect.CommitChanges();
                         foreach (EffectPass pass in nEffect.CurrentTechnique.Passes)
                         {
-                            pass.Begin();
-                            Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.TriangleStrip, _RenderVerts, 0, v - 2);
-                            pass.End();
+                            pass.Apply();
+                            Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.TriangleStrip, _RenderVerts, 0, v - 2, _VertexDeclaration);
                         }
-                        nEffect.End();
                     }
                     break;
             }
 
             // Restores standard alpha blending for later draws; the alpha-test and cull settings
             // changed above are left in place.
-            Alletix.Instance.device.RenderState.DepthBufferWriteEnable = true;
-            Alletix.Instance.device.RenderState.SourceBlend = Blend.SourceAlpha;
-            Alletix.Instance.device.RenderState.DestinationBlend = Blend.InverseSourceAlpha;
+            Alletix.Instance.device.DepthStencilState = DepthStencilState.Default;
         }
 
 

@@ -223,16 +223,14 @@ public struct XyBBX
                                     ALLETIX.Alletix.Instance.graphics.near,
                                     ALLETIX.Alletix.Instance.graphics.far);
 
-        basicEffect.Begin();
         basicEffect.TextureEnabled = false;
         basicEffect.DiffuseColor = color;
         basicEffect.DirectionalLight0.Enabled = false;
 
-        ALLETIX.Alletix.Instance.device.VertexDeclaration = ALLETIX.Alletix.Instance.graphics.P_VertexDeclaration;
 
         foreach (EffectPass pass in basicEffect.CurrentTechnique.Passes)
         {
-            pass.Begin();
+            pass.Apply();
 
             // Eight vertices make four separate line segments in a LineList, which is why each
             // DrawUserPrimitives call asks for 4 primitives.
@@ -247,7 +245,7 @@ public struct XyBBX
             draw[5] = topFace.p4;
             draw[6] = topFace.p4;
             draw[7] = topFace.p1;
-            ALLETIX.Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.LineList, draw, 0, 4);
+            ALLETIX.Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.LineList, draw, 0, 4, ALLETIX.Alletix.Instance.graphics.P_VertexDeclaration);
 
             // Bottom
             draw[0] = bottomFace.p1;
@@ -258,7 +256,7 @@ public struct XyBBX
             draw[5] = bottomFace.p4;
             draw[6] = bottomFace.p4;
             draw[7] = bottomFace.p1;
-            ALLETIX.Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.LineList, draw, 0, 4);
+            ALLETIX.Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.LineList, draw, 0, 4, ALLETIX.Alletix.Instance.graphics.P_VertexDeclaration);
 
             // Sides
             draw[0] = topFace.p1;
@@ -269,11 +267,9 @@ public struct XyBBX
             draw[5] = bottomFace.p3;
             draw[6] = topFace.p4;
             draw[7] = bottomFace.p4;
-            ALLETIX.Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.LineList, draw, 0, 4);
+            ALLETIX.Alletix.Instance.device.DrawUserPrimitives(PrimitiveType.LineList, draw, 0, 4, ALLETIX.Alletix.Instance.graphics.P_VertexDeclaration);
 
-            pass.End();
         }
-        basicEffect.End();
     }
 
     /// <summary>
@@ -443,10 +439,10 @@ namespace XyObjectSpace
         // Specify the layout of this structure.
         public static readonly VertexElement[] VertexElements = new VertexElement[]
             {
-                new VertexElement(0,  0, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.Position,  0),
-                new VertexElement(0, 12, VertexElementFormat.Color, VertexElementMethod.Default, VertexElementUsage.Color, 0),
-                new VertexElement(0, 28, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.TextureCoordinate, 0),
-                new VertexElement(0, 40, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.TextureCoordinate, 1)
+                new VertexElement(0, VertexElementFormat.Vector3, VertexElementUsage.Position, 0),
+                new VertexElement(12, VertexElementFormat.Color, VertexElementUsage.Color, 0),
+                new VertexElement(16, VertexElementFormat.Vector3, VertexElementUsage.TextureCoordinate, 0),
+                new VertexElement(28, VertexElementFormat.Vector3, VertexElementUsage.TextureCoordinate, 1)
             };
     }
 

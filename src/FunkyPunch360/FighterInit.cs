@@ -8,8 +8,6 @@ using Microsoft.Xna.Framework.Input;
 using XyAnimSpace;
 using XyObjectSpace;
 
-namespace FunkyPunch360
-{
   //**********************************************************************
   public partial class FighterInit
   {
@@ -209,7 +207,7 @@ namespace FunkyPunch360
     }
 
     //********************************************************************
-    public void InitLee_Anims( FunkyPunch360.Fighter fighter )
+    public void InitLee_Anims( Fighter fighter )
     {
       // This offset only applies to sets that keep UseAttackTrailOffset on. The first two high
       // attacks turn it off.
@@ -641,4 +639,3 @@ namespace FunkyPunch360
       set.timeModifier = 0.9f;
     }
   }
-}

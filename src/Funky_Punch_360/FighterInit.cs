@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework;
 using XyObjectSpace;
 using XyAnimSpace;
 
-namespace Funky_Punch_360
-{
     public partial class FighterInit
     {
         public void InitRoddric_StandingAttacks(Fighter fighter)
@@ -735,4 +733,3 @@ namespace Funky_Punch_360
             b.hitData.AttackStart = 3.0f;
         }
     }
-}

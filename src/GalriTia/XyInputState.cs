@@ -172,7 +172,7 @@ namespace GalriTia
         /// <summary>
         /// Checks for a "menu select" input action by the given player.
         /// </summary>
-        public bool IsMenuSelect(PlayerIndex playerIndex, bool allowRepeat)
+        public bool IsMenuSelect(PlayerIndex playerIndex, bool allowRepeat = false)
         {
             // A keyboard key and a gamepad button can map to the same action, so either one
             // triggers it.
@@ -191,14 +191,14 @@ namespace GalriTia
         /// <summary>
         /// Checks for a "menu cancel" input action by the given player.
         /// </summary>
-        public bool IsMenuCancel(PlayerIndex playerIndex, bool allowRepeat)
+        public bool IsMenuCancel(PlayerIndex playerIndex, bool allowRepeat = false)
         {
             return IsNewKeyPress(Keys.Escape, playerIndex, allowRepeat) ||
                    IsNewButtonPress(Buttons.B, playerIndex, allowRepeat) || 
                    IsNewButtonPress(Buttons.Back, playerIndex, allowRepeat);
         }
 
-        public bool IsMenuExit(PlayerIndex playerIndex, bool allowRepeat)
+        public bool IsMenuExit(PlayerIndex playerIndex, bool allowRepeat = false)
         {
             return IsNewKeyPress(Keys.Escape, playerIndex, allowRepeat) ||
                    IsNewButtonPress(Buttons.Back, playerIndex, allowRepeat);
@@ -261,28 +261,28 @@ namespace GalriTia
                    IsNewButtonPress(Buttons.LeftTrigger, playerIndex, allowRepeat);
         }
 
-        public bool IsUp(PlayerIndex playerIdx, bool allowRepeat)
+        public bool IsUp(PlayerIndex playerIdx, bool allowRepeat = false)
         {
             return IsNewKeyPress(Keys.Up, playerIdx, allowRepeat) ||
                    IsNewButtonPress(Buttons.DPadUp, playerIdx, allowRepeat) ||
                    IsNewButtonPress(Buttons.LeftThumbstickUp, playerIdx, allowRepeat);
         }
 
-        public bool IsDown(PlayerIndex playerIdx, bool allowRepeat)
+        public bool IsDown(PlayerIndex playerIdx, bool allowRepeat = false)
         {
             return IsNewKeyPress(Keys.Down, playerIdx, allowRepeat) ||
                    IsNewButtonPress(Buttons.DPadDown, playerIdx, allowRepeat) ||
                    IsNewButtonPress(Buttons.LeftThumbstickDown, playerIdx, allowRepeat);
         }
 
-        public bool IsLeft(PlayerIndex playerIdx, bool allowRepeat)
+        public bool IsLeft(PlayerIndex playerIdx, bool allowRepeat = false)
         {
             return IsNewKeyPress(Keys.Left, playerIdx, allowRepeat) ||
                    IsNewButtonPress(Buttons.DPadLeft, playerIdx, allowRepeat) ||
                    IsNewButtonPress(Buttons.LeftThumbstickLeft, playerIdx, allowRepeat);
         }
 
-        public bool IsRight(PlayerIndex playerIdx, bool allowRepeat)
+        public bool IsRight(PlayerIndex playerIdx, bool allowRepeat = false)
         {
             return IsNewKeyPress(Keys.Right, playerIdx, allowRepeat) ||
                    IsNewButtonPress(Buttons.DPadRight, playerIdx, allowRepeat) ||

@@ -4,9 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using ALLETIX;
-using AlletixMatrix;
-using AlletixAnimationSpace;
-using AlletixResourceSpace;
 using Microsoft.Xna.Framework.Net;
 
 namespace MelsaRo
@@ -40,7 +37,7 @@ namespace MelsaRo
                             Vector3 necessaryAID = new Vector3();
                             if (attackingBone > 0)
                                 necessaryAID = player1.GetBoneWorldPosition(attackingBone);
-                            packetWriter.Write((int)AnimPacket.HitState);
+                            packetWriter.Write((int)FP_PACKET_TYPE.eFP_OPPONENT_FIGHTER_STATE_CHANGE);
                             packetWriter.Write(player2.posOrient.position); packetWriter.Write(player2.animContainer.currentSet);
                             packetWriter.Write(player2.animContainer.time); packetWriter.Write(player2.GameStats.energy); packetWriter.Write(player2.GameStats.health);
                             packetWriter.Write(necessaryAID);
@@ -53,7 +50,7 @@ namespace MelsaRo
                             Vector3 necessaryAID = new Vector3();
                             if (attackingBone > 0)
                                 necessaryAID = player2.GetBoneWorldPosition(attackingBone);
-                            packetWriter.Write((int)AnimPacket.HitState);
+                            packetWriter.Write((int)FP_PACKET_TYPE.eFP_OPPONENT_FIGHTER_STATE_CHANGE);
                             packetWriter.Write(player1.posOrient.position); packetWriter.Write(player1.animContainer.currentSet);
                             packetWriter.Write(player1.animContainer.time); packetWriter.Write(player1.GameStats.energy); packetWriter.Write(player1.GameStats.health);
                             packetWriter.Write(necessaryAID);
@@ -109,7 +106,7 @@ namespace MelsaRo
         {
             foreach (LocalNetworkGamer gamer in networkSession.LocalGamers)
             {
-                packetWriter.Write((int)AnimPacket.Ready);
+                packetWriter.Write((int)FP_PACKET_TYPE.eFP_PLAYER_READY);
                 gamer.SendData(packetWriter, SendDataOptions.Reliable);
             }
         }

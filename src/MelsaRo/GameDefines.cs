@@ -62,6 +62,29 @@ namespace MelsaRo
         eFP_UPDATE_SPECIAL      // Special Attack Update - States are all the same - so I want to just pass this animiation index only instead of all the fighter information
     }
 
+    public enum XyAnimSets
+    {
+        eDance = 36
+    }
+
+    public enum fighterAnim
+    {
+        eDeath = 32
+    }
+
+    public enum menuIconsAnim
+    {
+        ePlayer1 = 2
+    }
+
+    /// <summary>
+    /// eNormal is a fighter at rest in its idle set.
+    /// </summary>
+    public static class XyAnimSetType
+    {
+        public const XyAnimSpace.XyAnimType eNormal = XyAnimSpace.XyAnimType.eIdle;
+    }
+
     public enum XyControlMenu {
         eTraining = 0,
         eArcade,

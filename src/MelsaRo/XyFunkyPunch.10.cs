@@ -12,14 +12,9 @@ using Microsoft.Xna.Framework.Net;
 using System.IO;
 using System.Threading;
 
-using AlletixAudioSpace;
 using ALLETIX;
-using XyFighterSpace;
-using XyGraphicSpace;
 using XyObjectSpace;
-using XyUISpace;
 using GalriTia;
-using XyInputEvents;
 using XyAnimSpace;
 
 namespace MelsaRo
@@ -252,7 +247,7 @@ namespace MelsaRo
                        Alletix.Instance.timings.slowTimeLength = OnlineGameTimePacket.slowTimeLength;
                        Alletix.Instance.timings.slowTimeModifier = OnlineGameTimePacket.slowTimeModifier;
                        Alletix.Instance.timings.slowTimeStart = OnlineGameTimePacket.slowTimeStart;                      
-                       lastReceivedIndex = OnlineGameTimePacket.index;
+                       lastReceivedIndex = (short)OnlineGameTimePacket.index;
 
                    }
                    break;

@@ -139,7 +139,7 @@ namespace MelsaRo
                     {
                         // The field order here (type, current latency, short index) must match
                         // what the receiving side reads.
-                        packetWriter.Write((int)PacketTypes.eLagTest);
+                        packetWriter.Write((int)FP_PACKET_TYPE.eFP_LATENCY_CHECK);
 
                         packetWriter.Write(LatencyTime);
 
@@ -681,7 +681,7 @@ namespace MelsaRo
                             // cursor, scene locked, own ready flag. The reader must take the
                             // fields in this same order. Both sides send the scene fields, but
                             // only the host changes them.
-                            packetWriter.Write((int)PacketTypes.eScreenSelect);
+                            packetWriter.Write((int)FP_PACKET_TYPE.eFP_FIGHTER_SELECT_CHANGE);
 
                             packetWriter.Write((int)fighter1MenuSelect);
 
@@ -695,7 +695,7 @@ namespace MelsaRo
                         }
                         else
                         {
-                            packetWriter.Write((int)PacketTypes.eScreenSelect);
+                            packetWriter.Write((int)FP_PACKET_TYPE.eFP_FIGHTER_SELECT_CHANGE);
 
                             packetWriter.Write((int)fighter2MenuSelect);
 
@@ -782,7 +782,7 @@ namespace MelsaRo
                         // Field order: type, position, animation set, animation time, energy,
                         // health, usePosAnim, posAnim, posAnimTime, inPowerBreaker, then the short
                         // index. The reader must match this order.
-                        packetWriter.Write((int)PacketTypes.eUpdateFighter);
+                        packetWriter.Write((int)FP_PACKET_TYPE.eFP_FIGHTER_STATE_CHANGE);
 
                         packetWriter.Write(player1.posOrient.position);
 
@@ -806,7 +806,7 @@ namespace MelsaRo
                     else // player2
                     {
 
-                        packetWriter.Write((int)PacketTypes.eUpdateFighter);
+                        packetWriter.Write((int)FP_PACKET_TYPE.eFP_FIGHTER_STATE_CHANGE);
 
                         packetWriter.Write(player2.posOrient.position);
 

@@ -5,9 +5,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
 
 using ALLETIX;
-using AlletixAudioSpace;
-using AlletixUiSpace;
-using AlletixSpriteAnimationSpace;
 using GalriTia;
 
 namespace MelsaRo

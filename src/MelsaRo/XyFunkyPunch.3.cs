@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Input;
 
 using ALLETIX;
 using GalriTia;
-using XyClassesSpace;
 using Microsoft.Xna.Framework.Media;
 
 namespace MelsaRo

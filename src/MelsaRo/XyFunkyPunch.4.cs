@@ -643,13 +643,9 @@ namespace MelsaRo
         /// </summary>
         private void DrawGameScene(GameTime gameTime)
         {
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.None;
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = true;
-            graphics.GraphicsDevice.RenderState.AlphaTestEnable = true;
-            graphics.GraphicsDevice.RenderState.SourceBlend = Blend.SourceAlpha;
-            graphics.GraphicsDevice.RenderState.DestinationBlend = Blend.InverseSourceAlpha;
-            graphics.GraphicsDevice.RenderState.AlphaFunction = CompareFunction.Greater;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullNone;
+            graphics.GraphicsDevice.BlendState = BlendState.NonPremultiplied;
 
 
 
@@ -671,8 +667,8 @@ namespace MelsaRo
             }
 
             // Back-face culling is turned on only for the 3D pass, after the state reset above it.
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.CullClockwiseFace;
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullClockwise;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
 
             // toon shader take over
 
@@ -697,7 +693,7 @@ namespace MelsaRo
                 mScene.mScene.drawingToDepth = false;
             }
 
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = true;
+            graphics.GraphicsDevice.BlendState = BlendState.NonPremultiplied;
             mScene.Draw(toonEffect, XyObjectSpace.XyObjectDrawStyle.eDrawNormal);
 
             // Particles are drawn after the scene and before bloom, so bloom is applied over them
@@ -730,12 +726,8 @@ namespace MelsaRo
             }
 
             //Part of the Bloom Update
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.None;
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = true;
-            graphics.GraphicsDevice.RenderState.AlphaTestEnable = true;
-            graphics.GraphicsDevice.RenderState.SourceBlend = Blend.SourceAlpha;
-            graphics.GraphicsDevice.RenderState.DestinationBlend = Blend.InverseSourceAlpha;
-            graphics.GraphicsDevice.RenderState.AlphaFunction = CompareFunction.Greater;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullNone;
+            graphics.GraphicsDevice.BlendState = BlendState.NonPremultiplied;
             //End Bloom
 
             ALLETIX.Alletix.Instance.gameTime = gameTime;

@@ -10,15 +10,11 @@ using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Content;
 using GalriTia;
-using ParticleSpace;
 using XyObjectSpace;
 using BloomPostprocess;
 using DistortionSample;
 using ALLETIX;
 
-using CreditsScreen;
-using MenuClasses;
-using MenuSliders;
 
 namespace MelsaRo
 {
@@ -30,18 +26,14 @@ namespace MelsaRo
 		void DrawGame(GameTime gameTime)
         {
             // Enable Z-Buffer + Backface
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.CullClockwiseFace;
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = true;
-            graphics.GraphicsDevice.RenderState.AlphaTestEnable = true;
-            graphics.GraphicsDevice.RenderState.SourceBlend = Blend.SourceAlpha;
-            graphics.GraphicsDevice.RenderState.DestinationBlend = Blend.InverseSourceAlpha;
-            graphics.GraphicsDevice.RenderState.AlphaFunction = CompareFunction.Greater;
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullClockwise;
+            graphics.GraphicsDevice.BlendState = BlendState.NonPremultiplied;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
 
             UpdateCamera();            
 
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.CullCounterClockwiseFace;
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
 
             // change mode back to wrap to avoid some artifacts while drawing models
             GraphicsDevice.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
@@ -125,7 +117,7 @@ namespace MelsaRo
             // Depth testing is off while drawing shadows and echoes so the flattened geometry at
             // ground height is not rejected by the arena floor; it is switched back on before the
             // fighters are drawn.
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = false;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.None;
 
 
             player1.drawAsShadow(this.toonEffect, shadow, new Vector4(0.1f, 0.1f, 0.1f, 1.0f));
@@ -134,7 +126,7 @@ namespace MelsaRo
             player1.drawEcho(this.toonEffect);
             player2.drawEcho(this.toonEffect);
 
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
 
 
             // draw players
@@ -142,7 +134,7 @@ namespace MelsaRo
             player2.drawAll(this.toonEffect);            
 
             // draw character trails
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.CullClockwiseFace;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullClockwise;
 
             player1.DrawAttackPartTrails(trailEffect, null, 1, true); // punching hand trails
             player2.DrawAttackPartTrails(trailEffect, null, 1, true); // punching hand trails
@@ -190,9 +182,7 @@ namespace MelsaRo
 
 
             // draw particles
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = true;
-            graphics.GraphicsDevice.RenderState.SourceBlend = Blend.SourceAlpha;
-            graphics.GraphicsDevice.RenderState.DestinationBlend = Blend.InverseSourceAlpha;
+            graphics.GraphicsDevice.BlendState = BlendState.NonPremultiplied;
 
 
             // generate some blue stars above fighters in a power breaker
@@ -268,8 +258,8 @@ namespace MelsaRo
             }
 
             // draw particles
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.CullCounterClockwiseFace;
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullCounterClockwise;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
 
             // change mode back to wrap to avoid some artifacts while drawing models
             GraphicsDevice.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
@@ -494,7 +484,7 @@ namespace MelsaRo
                         // as alive from then on.
                         if ( SinceStateChange(4.0f, gameTime ) == true )
                         {
-                            winningFighter.SetAnim( (uint)XyAnimSets.eDance );
+                            winningFighter.SetAnim( (int)XyAnimSets.eDance );
                             winningFighter.animContainer.animSets[(uint)XyAnimSets.eDance].looping = true;
 
                             if (winningFighter.GameStats.health <= 0.0f)
@@ -543,7 +533,7 @@ namespace MelsaRo
                     {
                         if (SinceStateChange(4.0f, gameTime) == true)
                         {
-                            winningFighter.SetAnim( (uint)XyAnimSets.eDance );
+                            winningFighter.SetAnim( (int)XyAnimSets.eDance );
                             winningFighter.animContainer.animSets[(uint)XyAnimSets.eDance].looping = true;
 
                             if (winningFighter.GameStats.health <= 0.0f)

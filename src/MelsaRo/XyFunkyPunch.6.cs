@@ -182,7 +182,7 @@ namespace MelsaRo
 
             // The panel is blue with alpha 255 * 0.412 = 105.06, truncated to 105 by the byte
             // cast. halfSize * 2 gives a 100 x 70 panel.
-            Alletix.Instance.drawSprite( Alletix.Instance.ui.bkWide, new Color( 0, 0, 255, ( byte )( 255 * 0.412f ) ), pos, halfSize * 2, false, true );
+            Alletix.Instance.drawSprite( Alletix.Instance.ui.bkWide, new Color( (byte)0, (byte)0, (byte)255, ( byte )( 255 * 0.412f ) ), pos, halfSize * 2, false, true );
             Alletix.Instance.drawFont( "Input", Color.Red, pos, new Vector2( 0.55f, 0.55f ), true, true );
 
             if( curComboMove > 0 )

@@ -24,7 +24,7 @@ namespace MelsaRo
             // alone never moves on from it.
             switch (curTutorialCycle)
             {
-                case MelsaRo.XyFunkyPunch.TutorialCycle.Description:
+                case TutorialCycle.Description:
                     {
                         labelPos = new Vector2(500.0f, 500.0f);
                         ALLETIX.Alletix.Instance.drawFont("READY", Color.LightSkyBlue, labelPos - new Vector2(0.0f, 200.0f), new Vector2(0.75f, 0.75f), true, true);
@@ -33,7 +33,7 @@ namespace MelsaRo
                         // of 5. This gives the opponent room to approach before the distance
                         // checks below switch it from walking to attacking.
                         float dist = 2.5f;
-                        if (curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockHigh || curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockHigh2 || curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockLow || curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockLow2)
+                        if (curTutorialMove == TutorialMoves.eBlockHigh || curTutorialMove == TutorialMoves.eBlockHigh2 || curTutorialMove == TutorialMoves.eBlockLow || curTutorialMove == TutorialMoves.eBlockLow2)
                         {
                             dist = 5.0f;
                         }
@@ -59,7 +59,7 @@ namespace MelsaRo
 
                         break;
                     }
-                case MelsaRo.XyFunkyPunch.TutorialCycle.ExecuteMove:
+                case TutorialCycle.ExecuteMove:
                     {
                         labelPos = new Vector2(450.0f, 540.0f);
                         // Moves at index 21 and above draw the "Hit" label 80 pixels further left,
@@ -76,7 +76,7 @@ namespace MelsaRo
                             // 5 units away, then switches to an attack. The player can block that
                             // attack instead of doing a move, so the move prompt is not drawn in
                             // these lessons.
-                            if (curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockHigh || curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockLow)
+                            if (curTutorialMove == TutorialMoves.eBlockHigh || curTutorialMove == TutorialMoves.eBlockLow)
                             {
                                 // With the Description spacing of 10 units, this check holds at
                                 // the start, so the walking animation plays first.
@@ -84,7 +84,7 @@ namespace MelsaRo
                                 {
                                     player2.SetAnim(6);
                                 }
-                                else if (curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockHigh || curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockHigh2)
+                                else if (curTutorialMove == TutorialMoves.eBlockHigh || curTutorialMove == TutorialMoves.eBlockHigh2)
                                 {
                                     player2.SetAnim(12);
                                 }
@@ -93,7 +93,7 @@ namespace MelsaRo
                                     player2.SetAnim(16);
                                 }
                             }
-                            else if (curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockHigh2)
+                            else if (curTutorialMove == TutorialMoves.eBlockHigh2)
                             {
                                 if (ALLETIX.Alletix.Instance.graphics.Magnitude(player2.posOrient.position - player1.posOrient.position) > 5.0f)
                                 {
@@ -104,7 +104,7 @@ namespace MelsaRo
                                     player2.SetAnim(18);
                                 }
                             }
-                            else if (curTutorialMove == MelsaRo.XyFunkyPunch.TutorialMoves.eBlockLow2)
+                            else if (curTutorialMove == TutorialMoves.eBlockLow2)
                             {
                                 if (ALLETIX.Alletix.Instance.graphics.Magnitude(player2.posOrient.position - player1.posOrient.position) > 5.0f)
                                 {
@@ -137,7 +137,7 @@ namespace MelsaRo
 
                         break;
                     }
-                case MelsaRo.XyFunkyPunch.TutorialCycle.Completion:
+                case TutorialCycle.Completion:
                     {
                         labelPos = new Vector2(500.0f, 225.0f);
                         ALLETIX.Alletix.Instance.drawSprite(ALLETIX.Alletix.Instance.ui.bkWide, new Color((byte)0, (byte)0, (byte)255, (byte)105), labelPos, new Vector2(550.0f, 80.0f), false, true);
@@ -154,7 +154,7 @@ namespace MelsaRo
                             // curCycleStart does not. Whatever sets curTutorialCycle is expected
                             // to reset curCycleStart too, or the 2-second Description check would
                             // already have passed.
-                            curTutorialCycle = MelsaRo.XyFunkyPunch.TutorialCycle.Description;
+                            curTutorialCycle = TutorialCycle.Description;
                         }
                         break;
                     }
@@ -319,7 +319,7 @@ namespace MelsaRo
 
             // The return value is taken at the end of the frame, after any timed transition above.
             // So on the frame Description ends, this already returns true.
-            if (curTutorialCycle == MelsaRo.XyFunkyPunch.TutorialCycle.ExecuteMove)
+            if (curTutorialCycle == TutorialCycle.ExecuteMove)
             {
                 return true;
             }

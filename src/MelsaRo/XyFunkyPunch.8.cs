@@ -5,9 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using Alletix;
-using AlletixRenderSpace;
-using AlletixStateSpace;
 
 namespace MelsaRo
 {
@@ -16,14 +13,14 @@ namespace MelsaRo
         /// <summary>
         /// Drives one frame of the step-by-step tutorial. Until every move is done, it runs the
         /// current move's prompt and checks for completion. Once curTutorialMove reaches
-        /// TutorialMoves.Max, it shows the finish panel instead. The progress counter and combo
+        /// TutorialMoves.eNbrTutorialMoves, it shows the finish panel instead. The progress counter and combo
         /// recorder are updated in both cases.
         /// </summary>
         private void UpdateMovesComplete(GameTime gameTime)
         {
             Vector2 vPosition = new Vector2(500, 150);
 
-            if (curTutorialMove >= TutorialMoves.Max)
+            if (curTutorialMove >= TutorialMoves.eNbrTutorialMoves)
             {
                         vPosition = new Vector2(500, 400);
                         ALLETIX.Alletix.Instance.drawSprite(ALLETIX.Alletix.Instance.ui.bkWide, new Color(0, 0, 255, 105), vPosition, new Vector2(500, 100), false, true);
@@ -338,7 +335,7 @@ namespace MelsaRo
             // example, index 3 with Max at 24 shows "Completed 3/24". This relies on the
             // TutorialMoves values being consecutive from zero, in tutorial order.
             int curMove = (int)curTutorialMove;
-            int maxMoves = (int)TutorialMoves.Max;
+            int maxMoves = (int)TutorialMoves.eNbrTutorialMoves;
             vPosition = new Vector2(500, 60);
             ALLETIX.Alletix.Instance.drawSprite(ALLETIX.Alletix.Instance.ui.bkWide, new Color(0, 0, 255, 105), vPosition, new Vector2(400, 80), false, true);
             ALLETIX.Alletix.Instance.drawFont("Completed " + curMove + "/" + maxMoves, Color.Orange, vPosition, new Vector2(0.7f, 0.7f), true, true);
@@ -351,7 +348,7 @@ namespace MelsaRo
         /// Reordering them changes which input takes precedence: for example, R2/L2 beat everything
         /// and specials beat air attacks.
         /// </summary>
-        private void UpdateFighterControl(GameTime gameTime, PlayerIndex playerControl, bool online)
+        private void UpdateFighterControl(GameTime gameTime, PlayerIndex playerControl, bool online = false)
         {            
             Fighter localFighter = player1;
             Fighter remoteFighter = player2;
@@ -826,7 +823,7 @@ namespace MelsaRo
             graphics.PreferMultiSampling = false;
             // Depth testing is turned off before the state update draws anything. Any drawing that
             // needs depth has to enable it again itself.
-            device.RenderState.DepthBufferEnable = false;
+            device.DepthStencilState = DepthStencilState.None;
 
             
            

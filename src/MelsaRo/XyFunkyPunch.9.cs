@@ -289,7 +289,7 @@ namespace MelsaRo
                         {
                             // An AI fighter blocks when its decision is eFalse; the check is
                             // inverted against the enum name.
-                            if (fighter2.GetAIBlockDecision() == Fighter.AIBlockDecider.eFalse)
+                            if (fighter2.GetAIBlockDecision() == Fighter.XyBlockDecision.Block)
                             {
                                 checkblock = true;
                             }
@@ -406,7 +406,7 @@ namespace MelsaRo
                     {
                         if (fighter2.AIControlled)
                         {
-                            if (fighter2.GetAIBlockDecision() == Fighter.AIBlockDecider.eFalse)
+                            if (fighter2.GetAIBlockDecision() == Fighter.XyBlockDecision.Block)
                             {
                                 checkblock = true;
                             }
@@ -547,7 +547,7 @@ namespace MelsaRo
                         {
                             if (fighter2.AIControlled)
                             {
-                                if (fighter2.GetAIBlockDecision() == Fighter.AIBlockDecider.eFalse)
+                                if (fighter2.GetAIBlockDecision() == Fighter.XyBlockDecision.Block)
                                 {
                                     checkblock = true;
                                 }

@@ -12,7 +12,6 @@ using System.Threading;
 using System.Net.Sockets;
 using ALLETIX;
 using GalriTia;
-using AlletixMathSpace;
 using XyObjectSpace;
 using BloomPostprocess;
 using DistortionSample;
@@ -174,7 +173,6 @@ namespace MelsaRo
             // Time-based logic has to use elapsed time, not frame counts.
             IsFixedTimeStep = false;
             graphics.SynchronizeWithVerticalRetrace = false;
-            graphics.MinimumPixelShaderProfile = ShaderProfile.PS_2_0;
 
             bloom = new BloomComponent(this);
             distort = new DistortionComponent(this);
@@ -209,9 +207,9 @@ namespace MelsaRo
         protected override void LoadContent()
         {
             ALLETIX.Alletix.Instance.device = graphics.GraphicsDevice;
-            ALLETIX.Alletix.Instance.graphics.PNUVBW_VertexDeclaration = new VertexDeclaration(ALLETIX.Alletix.Instance.device, XyObject.SkinnedVertexElements);
-            ALLETIX.Alletix.Instance.graphics.PNUV_VertexDeclaration = new VertexDeclaration(ALLETIX.Alletix.Instance.device, VertexPositionNormalTexture.VertexElements);
-            ALLETIX.Alletix.Instance.graphics.P_VertexDeclaration = new VertexDeclaration(ALLETIX.Alletix.Instance.device, XyObject.BBXVertexElement);
+            ALLETIX.Alletix.Instance.graphics.PNUVBW_VertexDeclaration = new VertexDeclaration(XyObject.SkinnedVertexElements);
+            ALLETIX.Alletix.Instance.graphics.PNUV_VertexDeclaration = new VertexDeclaration(VertexPositionNormalTexture.VertexDeclaration.GetVertexElements());
+            ALLETIX.Alletix.Instance.graphics.P_VertexDeclaration = new VertexDeclaration(XyObject.BBXVertexElement);
             ALLETIX.Alletix.Instance.content = content;
             ALLETIX.Alletix.Instance.InitFonts();
 
@@ -425,7 +423,7 @@ namespace MelsaRo
 
         private void DrawOverlay()
         {
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
             spriteBatch.Draw(background, new Rectangle(0, 0, graphics.GraphicsDevice.Viewport.Width, graphics.GraphicsDevice.Viewport.Height), new Color(255, 255, 255, 255));
             spriteBatch.End();
         }

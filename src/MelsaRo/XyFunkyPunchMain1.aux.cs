@@ -1,10 +1,7 @@
 using System;
 
 using ALLETIX;
-using AlletixAudio;
 using GalriTia;
-using AlletixProfile;
-using AlletixNetworkSpace;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
@@ -967,7 +964,7 @@ namespace MelsaRo
             pos += new Vector2( 0.0f, 100.0f);
 
             Color drawCol = Color.Blue;
-            drawCol = new Color( drawCol.R, drawCol.G, drawCol.B, 105 );
+            drawCol = new Color( drawCol.R, drawCol.G, drawCol.B, (byte)105 );
 
             if (inputState.IsMenuSelect(PlayerOneControl, false))
             {

@@ -35,7 +35,7 @@ namespace XyAnimSpace
         public bool useBaseKeys = false;
         public XyAnimType animType = XyAnimType.eIdle;
         public XyAnimStandingState standingState = XyAnimStandingState.eNormal;
-        public XyHitData hitData = null;
+        public XyHitData hitData;
         public bool slowTimeOnHit = false;
         public bool setSlowTimeAtStart = false;
 
@@ -51,7 +51,7 @@ namespace XyAnimSpace
         public XyAnimBlend interrupts = new XyAnimBlend();
 
         public XyBoneAnimFrame[] frames = null;
-        public XyBoneAnimFrame currentFrame = null;
+        public XyBoneAnimFrame currentFrame;
 
         public float slowTime = 0.3f;
         public float slowTimeModifier = 0.1f;
@@ -117,5 +117,16 @@ namespace XyAnimSpace
             }
             return false;
         }
+    }
+
+    /// <summary>
+    /// The sets a move may be cancelled into: the first nbrInterruptAnims entries of
+    /// interrupAnims, from time interruptStart on.
+    /// </summary>
+    public class XyAnimBlend
+    {
+        public int nbrInterruptAnims;
+        public float interruptStart;
+        public int[] interrupAnims = new int[10];
     }
 }

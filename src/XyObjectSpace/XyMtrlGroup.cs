@@ -95,13 +95,13 @@ namespace XyObjectSpace
         {
             if (vBuffer == null)
             {
-                vBuffer = new VertexBuffer(device, VertexPositionNormalTexture.SizeInBytes * vertexArray.Length, BufferUsage.WriteOnly);
+                vBuffer = new VertexBuffer(device, VertexPositionNormalTexture.VertexDeclaration, vertexArray.Length, BufferUsage.WriteOnly);
                 vBuffer.SetData(vertexArray);
             }
 
             if (vBufferSkinned == null)
             {
-                vBufferSkinned = new VertexBuffer(device, XyObject.SkinnedVertexSizeInBytes * boneVertexArray.Length, BufferUsage.WriteOnly);
+                vBufferSkinned = new VertexBuffer(device, Alletix.Instance.graphics.PNUVBW_VertexDeclaration, boneVertexArray.Length, BufferUsage.WriteOnly);
                 vBufferSkinned.SetData(boneVertexArray);
             }
 
@@ -177,21 +177,20 @@ namespace XyObjectSpace
             {
                 if (Alletix.Instance.graphics.useVertexSkinning)
                 {
-                    Alletix.Instance.device.VertexDeclaration = Alletix.Instance.graphics.PNUVBW_VertexDeclaration;
-                    Alletix.Instance.device.Vertices[0].SetSource(vBufferSkinned, 0, XyObject.SkinnedVertexSizeInBytes);
+                    Alletix.Instance.device.SetVertexBuffer(vBufferSkinned);
                     Alletix.Instance.device.Indices = iBuffer;
                     Alletix.Instance.device.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, nbrVerts, 0, nbrTris);
                 }
                 else
                 {
-                    Alletix.Instance.device.Vertices[0].SetSource(vBuffer, 0, VertexPositionNormalTexture.SizeInBytes);
+                    Alletix.Instance.device.SetVertexBuffer(vBuffer);
                     Alletix.Instance.device.Indices = iBuffer;
                     Alletix.Instance.device.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, nbrVerts, 0, nbrTris);
                 }
             }
             else
             {
-                Alletix.Instance.device.DrawUserIndexedPrimitives<XyVertex>(PrimitiveType.TriangleList, vertexArray, 0, nbrVerts, indexList, 0, nbrTris);
+                Alletix.Instance.device.DrawUserIndexedPrimitives<XyVertex>(PrimitiveType.TriangleList, vertexArray, 0, nbrVerts, indexList, 0, nbrTris, VertexPositionNormalTexture.VertexDeclaration);
             }
         }
     }

@@ -151,7 +151,7 @@ namespace XyObjectSpace
 
             type = ptype;
 
-            vDec = new VertexDeclaration(graphics.GraphicsDevice, XySpriteVertex.VertexElements);
+            vDec = new VertexDeclaration(XySpriteVertex.VertexElements);
 
             effect = Content.Load<Effect>("Content/Particles/ParticleEffect");
 
@@ -319,24 +319,14 @@ namespace XyObjectSpace
         {
             if (nbrActive == 0)
                 return;
-            graphics.GraphicsDevice.RenderState.PointSpriteEnable = true;
-            graphics.GraphicsDevice.RenderState.PointSize = size;
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = true;
-            graphics.GraphicsDevice.RenderState.AlphaBlendOperation = BlendFunction.Add;
-            graphics.GraphicsDevice.RenderState.SourceBlend = sourceBlend;
-            graphics.GraphicsDevice.RenderState.DestinationBlend =  destBlend;
-            graphics.GraphicsDevice.RenderState.SeparateAlphaBlendEnabled = false;
+            graphics.GraphicsDevice.BlendState = BlendState.NonPremultiplied;
+            graphics.GraphicsDevice.BlendState = new BlendState { ColorSourceBlend = sourceBlend, AlphaSourceBlend = sourceBlend, ColorDestinationBlend = destBlend, AlphaDestinationBlend = destBlend };
             // modifier for bilbord type effect
 
 
-            graphics.GraphicsDevice.RenderState.AlphaTestEnable = true;
             // Discards fully transparent texels so they leave no depth or colour.
-            graphics.GraphicsDevice.RenderState.AlphaFunction = CompareFunction.Greater;
-            graphics.GraphicsDevice.RenderState.ReferenceAlpha = 0;
-            graphics.GraphicsDevice.RenderState.DepthBufferWriteEnable = depthWriteEnabled;
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = depthEnabled;
+            graphics.GraphicsDevice.DepthStencilState = depthEnabled ? (depthWriteEnabled ? DepthStencilState.Default : DepthStencilState.DepthRead) : DepthStencilState.None;
 
-            graphics.GraphicsDevice.VertexDeclaration = vDec;
 
             // build transform
             Matrix semiWVP = Matrix.Identity * view * proj;
@@ -344,20 +334,14 @@ namespace XyObjectSpace
             effect.Parameters["WorldViewProj"].SetValue(semiWVP);
             effect.Parameters["SpriteTexture"].SetValue(texture);
 
-            effect.Begin();
 
             foreach (EffectPass pass in effect.CurrentTechnique.Passes)
             {
-                pass.Begin();
-                graphics.GraphicsDevice.DrawUserPrimitives(PrimitiveType.PointList, drawnSprites, 0, nbrActive);
-                pass.End();
+                pass.Apply();
+                graphics.GraphicsDevice.DrawUserPrimitives(PrimitiveType.PointList, drawnSprites, 0, nbrActive, vDec);
             }
-            effect.End();
 
-            graphics.GraphicsDevice.RenderState.PointSpriteEnable = false;
-            graphics.GraphicsDevice.RenderState.DepthBufferWriteEnable = true;
-            graphics.GraphicsDevice.RenderState.SourceBlend = Blend.SourceAlpha;
-            graphics.GraphicsDevice.RenderState.DestinationBlend = Blend.InverseSourceAlpha;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
 
             if (nbrActive > maxActive)
                 maxActive = nbrActive;
