@@ -303,6 +303,9 @@ namespace MelsaRo
         public void StartBackGroundUpdate(bool forSplash)
         {
             drawBackGroundSplash = forSplash;
+            // The device belongs to this thread on OpenGL, so the loading frame is drawn here,
+            // once, before the blocking load; the thread only keeps the network session going.
+            DrawLoadAnimation();
             InitBackGroundUpdateThread();
             if (backgroundThread != null)
             {
@@ -325,7 +328,6 @@ namespace MelsaRo
             // Loop until we are told to exit.
             while (!backgroundThreadExit.WaitOne(50, false))
             {
-                DrawLoadAnimation();
                 UpdateNetSession();
             }            
         }

@@ -672,8 +672,7 @@ namespace MelsaRo
 
             // toon shader take over
 
-            GraphicsDevice.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-            GraphicsDevice.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
+            GraphicsDevice.SamplerStates[0] = SamplerState.LinearWrap;
 
             toonEffect.Parameters["Cell"].SetValue(cell);
 

@@ -36,8 +36,7 @@ namespace MelsaRo
             graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
 
             // change mode back to wrap to avoid some artifacts while drawing models
-            GraphicsDevice.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-            GraphicsDevice.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
+            GraphicsDevice.SamplerStates[0] = SamplerState.LinearWrap;
 
             toonEffect.Parameters["Cell"].SetValue(cell);
 
@@ -262,8 +261,7 @@ namespace MelsaRo
             graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
 
             // change mode back to wrap to avoid some artifacts while drawing models
-            GraphicsDevice.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-            GraphicsDevice.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
+            GraphicsDevice.SamplerStates[0] = SamplerState.LinearWrap;
 
             // draw projectiles
             mProjMan.DrawAll(this.toonEffect, false);

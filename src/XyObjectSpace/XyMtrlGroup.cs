@@ -107,7 +107,7 @@ namespace XyObjectSpace
 
             if (iBuffer == null)
             {
-                iBuffer = new IndexBuffer(device, typeof(short), indexList.Length, BufferUsage.WriteOnly);
+                iBuffer = new IndexBuffer(device, IndexElementSize.SixteenBits, indexList.Length, BufferUsage.WriteOnly);
                 iBuffer.SetData(indexList);
             }
         }
