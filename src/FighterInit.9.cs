@@ -334,9 +334,8 @@ public partial class FighterInit
         fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_RunForward].timeModifier = 2;
         fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_Evade1].motionVector = new Vector3(0, 0, 1.1f);
         fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_Evade1].timeModifier = 2;
-        // Jump back moves +Z and jump forward -Z, the opposite sign from running and evading.
-        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_JumpBack].motionVector = new Vector3(0, 0, 0.5f);
-        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_JumpForward].motionVector = new Vector3(0, 0, -0.5f);
+        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_JumpBack].motionVector = new Vector3(0, 0, -0.5f);
+        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_JumpForward].motionVector = new Vector3(0, 0, 0.5f);
 
         // The second block variants are marked eBlock here because only their animations are
         // loaded per fighter.
