@@ -578,10 +578,11 @@ namespace MelsaRo
                         break;
                 }
 
-                // Only arcade sets a new state after this call. For any other game type that
-                // reaches here, gameState stays whatever it was when this method was called.
+                // Arcade and survival load the next opponent after this call. For any other game
+                // type that reaches here, gameState stays whatever it was when this method was
+                // called.
                 InitStage(true, false);
-                if (gameType == XyGameType.eArcade)
+                if (gameType == XyGameType.eArcade || gameType == XyGameType.eSurvival)
                     SetGameState(XyGameState.eArcadeLoad, gameTime);
                 return;
             }
@@ -590,10 +591,10 @@ namespace MelsaRo
             // false argument here, unlike the true used for a finished match, keeps the
             // match-level setup.
             InitStage(false, false);
-            if (gameType == XyGameType.eArcade)
+            if (gameType == XyGameType.eArcade || gameType == XyGameType.eVersus)
             {
-                // Only arcade and online go through a pre-fight state between rounds. Survival,
-                // versus and demo keep their current state.
+                // Arcade, versus and online go through a pre-fight state between rounds.
+                // Survival and demo keep their current state.
                 SetGameState(XyGameState.eArcadePreFight1, gameTime);
                 return;
             }

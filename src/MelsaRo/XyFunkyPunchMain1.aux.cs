@@ -489,6 +489,7 @@ namespace MelsaRo
                         DrawGame(gameTime);
                         UpdateGame(gameTime);
 
+                        (GameCreator ? player1 : player2).sendOnlineUpdate();
                         SendPlayerChangeStates();
 
                         UpdateNetworkSession();

@@ -8,8 +8,19 @@ using System.Threading;
 using Microsoft.Xna.Framework.Input;
 using MelsaRo;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("ByName", "GameTests")]
+
+/// <summary>Test classes run in the order of their names; the game's quit comes last.</summary>
+public class ByName : ITestCollectionOrderer
+{
+    public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+    {
+        return System.Linq.Enumerable.OrderBy(collections, c => c.DisplayName, StringComparer.Ordinal);
+    }
+}
 
 /// <summary>
 /// Runs the one game of this test process, as Program.Main makes it, on a thread of its own
@@ -19,6 +30,7 @@ public static class Driver
 {
     static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
     static XyFunkyPunch game;
+    static bool exited;
     static Thread thread;
     public static readonly string SaveRoot = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
 
@@ -30,14 +42,17 @@ public static class Driver
             {
                 thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
                 thread.Start();
+            }
+            if (game == null || exited)
                 Post(() =>
                 {
+                    Assert.False(exited, "the game has quit");
                     Directory.SetCurrentDirectory(AppContext.BaseDirectory);
                     Environment.SetEnvironmentVariable("GAME_SAVE_ROOT", SaveRoot);
                     game = new XyFunkyPunch();
+                    game.Exiting += (s, e) => exited = true;
                     game.RunOneFrame();
                 });
-            }
         }
         Post(() => test(game));
     }
@@ -112,9 +127,16 @@ public static class Driver
         return g.Get<XyGameState>("gameState");
     }
 
-    /// <summary>From wherever the game is, on to the main menu the way a player gets there.</summary>
+    /// <summary>From the title on to the main menu the way a player gets there; a game left
+    /// elsewhere by an earlier test is first put back on the main menu.</summary>
     public static void ToMainMenu(this XyFunkyPunch g)
     {
+        g.Frame();
+        if (g.State() != XyGameState.eCoverDraw && g.State() != XyGameState.eMainMenu && !g.State().ToString().Contains("Splash") && g.State() != XyGameState.eGame1Load)
+        {
+            ALLETIX.Alletix.Instance.timings.paused = false;
+            g.Call("SetGameState", XyGameState.eMainMenu, new Microsoft.Xna.Framework.GameTime());
+        }
         Assert.True(g.Until(() => g.State() == XyGameState.eCoverDraw || g.State() == XyGameState.eMainMenu, 600), "title screen not reached: " + g.State());
         if (g.State() == XyGameState.eCoverDraw)
             g.Press(Keys.Enter);

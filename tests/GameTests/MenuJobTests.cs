@@ -10,6 +10,9 @@ using Xunit;
 /// </summary>
 public class MenuJobTests
 {
+    readonly Xunit.Abstractions.ITestOutputHelper output;
+    public MenuJobTests(Xunit.Abstractions.ITestOutputHelper output) { this.output = output; }
+
     /// <summary>Frames for about this many milliseconds with the keys down.</summary>
     static void Hold(XyFunkyPunch g, int ms, params Keys[] keys)
     {
@@ -32,12 +35,20 @@ public class MenuJobTests
     }
 
     /// <summary>Main menu item (0 Training .. 7 Exit), chosen with the arrows and Enter.</summary>
-    static void Choose(XyFunkyPunch g, int item)
+    internal static void Choose(XyFunkyPunch g, int item)
     {
         g.ToMainMenu();
         while (g.Get<int>("controlMenuItemsCur") != item)
             g.Press(g.Get<int>("controlMenuItemsCur") < item ? Keys.Right : Keys.Left);
         g.Press(Keys.Enter);
+    }
+
+    /// <summary>Row n of the training, options or skills menu (they share one cursor).</summary>
+    static void Row(XyFunkyPunch g, int n)
+    {
+        for (int i = 0; i < 5 && g.Get<int>("optionMenuCur") != n; i++)
+            g.Press(Keys.Down);
+        Assert.Equal(n, g.Get<int>("optionMenuCur"));
     }
 
     static Fighter P1(XyFunkyPunch g) { return g.Get<Fighter>("player1"); }
@@ -81,6 +92,7 @@ public class MenuJobTests
         {
             Choose(g, 0);
             Assert.Equal(XyGameState.eTrainingMenu, g.State());
+            Row(g, 0);
             g.Press(Keys.Enter);
             g.Press(Keys.Enter);
             Assert.True(g.Until(() => g.State() == XyGameState.eTrainingBasic, 100000));
@@ -102,6 +114,236 @@ public class MenuJobTests
             Assert.Equal(TutorialMoves.eNbrTutorialMoves, g.Get<TutorialMoves>("curTutorialMove"));
             g.Press(Keys.Enter);
             Assert.Equal(XyGameState.eTrainingMenu, g.State());
+        });
+    }
+
+    [Fact]
+    public void PracticeIsAFreeFightAgainstTheAIWithTheInputRecorder()
+    {
+        Driver.Run(g =>
+        {
+            Choose(g, 0);
+            Row(g, 1);
+            g.Press(Keys.Enter);
+            g.Press(Keys.Enter);
+            Assert.True(g.Until(() => g.State() == XyGameState.eTrainingPractice, 100000));
+            Assert.True(g.Get<Fighter>("player2").AIControlled);
+            Assert.True(HoldUntil(g, () => P1(g).GetCurrentAnim() == 9, 3000, Keys.D));
+            g.Frame();
+            Assert.True(g.Get<int>("curComboMove") >= 1);
+            Assert.Equal(9, g.Get<int[]>("curCombo")[0]);
+            // Enter pauses, Enter resumes, Enter and Esc quit to the title.
+            g.Press(Keys.Enter);
+            Assert.True(ALLETIX.Alletix.Instance.timings.paused);
+            g.Press(Keys.Enter);
+            Assert.False(ALLETIX.Alletix.Instance.timings.paused);
+            g.Press(Keys.Enter);
+            g.Press(Keys.Escape);
+            Assert.False(ALLETIX.Alletix.Instance.timings.paused);
+            Assert.True(g.Until(() => g.State() == XyGameState.eCoverDraw, 100000));
+        });
+    }
+
+    /// <summary>Rounds of the current fight until the state leaves the fight; player one wins
+    /// each round when p1Wins, the opponent's health being knocked to nothing.</summary>
+    void FightRound(XyFunkyPunch g, bool p1Wins)
+    {
+        System.IO.File.AppendAllText("/tmp/progress.txt", DateTime.Now.ToString("mm:ss") + " " + g.State() + "\n"); output.WriteLine(DateTime.Now.ToString("mm:ss") + " " + g.State() + " stage " + g.Get<ArcadeState>("arcadeState").currentStage + " round " + g.Get<ArcadeState>("arcadeState").currentRound);
+        Assert.True(g.Until(() => g.State() == XyGameState.eArcadePlay, 100000), "no fight: " + g.State());
+        g.Get<Fighter>(p1Wins ? "player2" : "player1").GameStats.health = 0;
+        Assert.True(HoldUntil(g, () => g.State() == XyGameState.eArcadePostFight1, 5000));
+        Assert.True(HoldUntil(g, () => g.State() != XyGameState.eArcadePostFight1, 12000));
+    }
+
+    [Fact]
+    public void ArcadeGoesThroughNineStagesToTheScoreAndCredits()
+    {
+        Driver.Run(g =>
+        {
+            Choose(g, 1);
+            Assert.Equal(XyGameState.eArcadeFighterSelect, g.State());
+            g.Press(Keys.Enter);
+            Assert.True(g.Until(() => g.State() == XyGameState.eArcadePreStory, 100000));
+            g.Press(Keys.Enter);
+            var scenes = new System.Collections.Generic.List<XyGameScenes>();
+            for (int stage = 0; stage < 9; stage++)
+            {
+                for (int round = 0; round < 2; round++)
+                {
+                    Assert.Equal(stage, g.Get<ArcadeState>("arcadeState").currentStage);
+                    FightRound(g, true);
+                }
+                scenes.Add(g.Get<XyScene1>("mScene").SceneFile);
+            }
+            Assert.Equal(9, new System.Collections.Generic.HashSet<XyGameScenes>(scenes).Count);
+            Assert.Equal(XyGameState.eArcadeEndStory, g.State());
+            int score = g.Get<ArcadeState>("arcadeState").score;
+            g.Press(Keys.Enter);
+            Assert.Equal(XyGameState.eArcadeDisplayScore, g.State());
+            g.Press(Keys.Enter);
+            Assert.Contains(score, g.Get<object>("saveData").Get<int[]>("arcadeHighScores"));
+            Assert.Equal(XyGameState.eArcadeCredits, g.State());
+            g.Press(Keys.Enter);
+            Assert.True(g.Until(() => g.State() == XyGameState.eCoverDraw, 100000));
+        });
+    }
+
+    [Fact]
+    public void VersusPlaysAMatchToItsEndAndCountsTheWins()
+    {
+        Driver.Run(g =>
+        {
+            Choose(g, 2);
+            Assert.Equal(XyGameState.eVersusFighterSelect, g.State());
+            // The keyboard is both pads: the arrows move both cursors (player two's from Roddric
+            // to Vincent, one of the two trial fighters) and one Enter picks for both players.
+            for (int i = 0; i < 4; i++)
+                g.Press(Keys.Left);
+            g.Press(Keys.Enter);
+            Assert.True(g.Get<bool>("fighter1Selected") && g.Get<bool>("fighter2Selected"));
+            g.Press(Keys.Right);
+            g.Press(Keys.Enter);
+            Assert.Equal(1, g.Get<int>("versusSceneSelect"));
+            FightRound(g, true);
+            Assert.Equal(1, g.Get<ArcadeState>("arcadeState").player1Wins);
+            FightRound(g, false);
+            Assert.Equal(1, g.Get<ArcadeState>("arcadeState").player2Wins);
+            Assert.Equal((XyGameScenes)1, g.Get<XyScene1>("mScene").SceneFile);
+            FightRound(g, true);
+            Assert.Equal(XyGameState.eVersusFighterSelect, g.State());
+            Assert.Equal(1, g.Get<ArcadeState>("arcadeState").player1TotalWins);
+            Assert.Equal(0, g.Get<ArcadeState>("arcadeState").player2TotalWins);
+            g.Press(Keys.Escape);
+            Assert.Equal(XyGameState.eMainMenu, g.State());
+        });
+    }
+
+    [Fact]
+    public void SurvivalCarriesHealthFromFightToFightAndSavesTheStreak()
+    {
+        Driver.Run(g =>
+        {
+            Choose(g, 3);
+            Assert.Equal(XyGameState.eArcadeFighterSelect, g.State());
+            g.Press(Keys.Enter);
+            Assert.True(g.Until(() => g.State() == XyGameState.eArcadePlay || g.State() == XyGameState.eArcadePreStory, 100000));
+            if (g.State() == XyGameState.eArcadePreStory)
+                g.Press(Keys.Enter);
+            for (int streak = 1; streak <= 2; streak++)
+            {
+                Assert.True(g.Until(() => g.State() == XyGameState.eArcadePlay, 100000));
+                P1(g).GameStats.health = 50;
+                FightRound(g, true);
+                Assert.Equal(streak, g.Get<ArcadeState>("arcadeState").player1TotalWins);
+                Assert.True(g.Until(() => g.State() == XyGameState.eArcadePlay, 100000));
+                Assert.Equal(60, P1(g).GameStats.health, 1);
+            }
+            FightRound(g, false);
+            Assert.Equal(XyGameState.eSurvivalScoreDisplay, g.State());
+            Assert.Contains(2, g.Get<object>("saveData").Get<int[]>("survivalHighScores"));
+            g.Press(Keys.Enter);
+            Assert.Equal(XyGameState.eArcadeFighterSelect, g.State());
+            g.Press(Keys.Escape);
+            Assert.Equal(XyGameState.eMainMenu, g.State());
+        });
+    }
+
+    [Fact]
+    public void SkillsAndScoresShowTheTablesAndTheBelts()
+    {
+        Driver.Run(g =>
+        {
+            Choose(g, 5);
+            Assert.Equal(XyGameState.eSkillsAndScores, g.State());
+            Row(g, 0);
+            g.Press(Keys.Enter);
+            Assert.Equal(XyGameState.eDrawScores, g.State());
+            g.Press(Keys.Escape);
+            Assert.Equal(XyGameState.eSkillsAndScores, g.State());
+            Row(g, 1);
+            g.Press(Keys.Enter);
+            Assert.Equal(XyGameState.eDrawSkills, g.State());
+            Assert.Equal(12, g.Get<object>("saveData").Get<bool[]>("tasks").Length);
+            g.Press(Keys.Escape);
+            g.Press(Keys.Escape);
+            Assert.Equal(XyGameState.eMainMenu, g.State());
+        });
+    }
+
+    static string SaveFile()
+    {
+        return System.IO.Path.Combine(Driver.SaveRoot, "FunkyPunchXL", "GameData.sav");
+    }
+
+    [Fact]
+    public void OptionsAreSavedOnLeavingAndReadBackAtTheNextStartAndClearSavesWipesTheScores()
+    {
+        Driver.Run(g =>
+        {
+            Choose(g, 6);
+            Assert.Equal(XyGameState.eOptionsEdit, g.State());
+            var audio = ALLETIX.Alletix.Instance.Audio;
+            int music = audio.musicVolume, sfx = audio.sfxVolume, difficulty = g.Get<int>("_Difficulty");
+            Row(g, 0);
+            g.Press(Keys.Left);
+            Row(g, 1);
+            g.Press(Keys.Left);
+            Row(g, 2);
+            g.Press(Keys.Right);
+            Assert.Equal(Math.Max(0, music - 10), audio.musicVolume);
+            g.Press(Keys.Escape);
+            Assert.Equal(XyGameState.eMainMenu, g.State());
+            using (var r = new System.IO.BinaryReader(System.IO.File.OpenRead(SaveFile())))
+            {
+                r.ReadBytes(4 * 20 + 12);
+                Assert.Equal(Math.Max(0, music - 10), r.ReadInt32());
+                Assert.Equal(Math.Max(0, sfx - 10), r.ReadInt32());
+                Assert.Equal(Math.Min(10, difficulty + 1), r.ReadInt32());
+            }
+            // The next start: the game asks for its saved data as LoadContent does.
+            audio.musicVolume = 100;
+            g.Set("_Difficulty", 1);
+            g.Set("GameLoadRequested", true);
+            g.Frame();
+            Assert.Equal(Math.Max(0, music - 10), audio.musicVolume);
+            Assert.Equal(Math.Min(10, difficulty + 1), g.Get<int>("_Difficulty"));
+
+            g.Get<object>("saveData").Get<int[]>("arcadeHighScores")[0] = 1234;
+            Choose(g, 6);
+            Row(g, 3);
+            g.Press(Keys.Enter);
+            Assert.Equal(0, g.Get<object>("saveData").Get<int[]>("arcadeHighScores")[0]);
+            using (var r = new System.IO.BinaryReader(System.IO.File.OpenRead(SaveFile())))
+                Assert.Equal(0, r.ReadInt32());
+            g.Press(Keys.Escape);
+        });
+    }
+}
+
+/// <summary>Quitting ends the one game of the test process, so it runs last.</summary>
+[Collection("~ quit")]
+public class QuitTests
+{
+    [Fact]
+    public void ExitShowsThePurchaseScreenInTrialAndQuitsWithTrialOff()
+    {
+        Driver.Run(g =>
+        {
+            Assert.True(Microsoft.Xna.Framework.GamerServices.Guide.IsTrialMode);
+            MenuJobTests.Choose(g, 7);
+            Assert.Equal(XyGameState.eTrialExit, g.State());
+            int shown = Microsoft.Xna.Framework.GamerServices.Guide.MarketplaceShown;
+            g.Press(Keys.D);
+            Assert.Equal(shown + 1, Microsoft.Xna.Framework.GamerServices.Guide.MarketplaceShown);
+            Assert.Equal(XyGameState.eMainMenu, g.State());
+            MenuJobTests.Choose(g, 4);
+            Assert.Equal(shown + 2, Microsoft.Xna.Framework.GamerServices.Guide.MarketplaceShown);
+            Assert.Equal(XyGameState.eMainMenu, g.State());
+            MenuJobTests.Choose(g, 7);
+            bool exiting = false;
+            g.Exiting += (s, e) => exiting = true;
+            g.Press(Keys.A);
+            Assert.True(exiting);
         });
     }
 }
