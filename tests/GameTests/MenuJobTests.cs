@@ -318,6 +318,41 @@ public class MenuJobTests
             g.Press(Keys.Escape);
         });
     }
+
+    [Fact]
+    public void TheFightTakesMovesFromTheKeysSpecialsEnergyTheDanceAndHits()
+    {
+        Driver.Run(g =>
+        {
+            Choose(g, 0);
+            Row(g, 1);
+            g.Press(Keys.Enter);
+            g.Press(Keys.Right);
+            g.Press(Keys.Enter);
+            Assert.True(g.Until(() => g.State() == XyGameState.eTrainingPractice, 100000));
+            Fighter p1 = P1(g), p2 = g.Get<Fighter>("player2");
+            Assert.Equal((int)XyGameFighters.Vincent, p1.Style);
+
+            // A special costs energy and launches Vincent's projectile.
+            float energy = p1.GameStats.energy;
+            float cost = p1.animContainer.animSets[34].energyCost;
+            Assert.True(HoldUntil(g, () => p1.GetCurrentAnim() == 34, 3000, Keys.Right, Keys.S));
+            Assert.Equal(energy - cost, p1.GameStats.energy, 1);
+            var projectiles = g.Get<XyObjectSpace.XyProjectileManager>("mProjMan");
+            Assert.True(HoldUntil(g, () => Array.Exists(projectiles.projectileList, p => p.isAlive()), 5000));
+
+            // The dance recharges energy.
+            // The dance (R2) takes a fresh press.
+            Assert.True(HoldUntil(g, () => { g.Press(Keys.R); return p1.GetCurrentAnim() == 36; }, 5000));
+            float before = p1.GameStats.energy;
+            Hold(g, 300);
+            Assert.True(p1.GameStats.energy > before);
+
+            // Close in and punch until the opponent has lost health.
+            Assert.True(HoldUntil(g, () => Math.Abs(p1.posOrient.position.X - p2.posOrient.position.X) < 4.5f, 10000, Keys.Right));
+            Assert.True(HoldUntil(g, () => p2.GameStats.health < 100, 20000, Keys.D), "no hit landed");
+        });
+    }
 }
 
 /// <summary>Quitting ends the one game of the test process, so it runs last.</summary>
