@@ -39,8 +39,10 @@ static class Program
         foreach (string f in Fighters) textures.Add("Content/UI/FighterShots/" + f + "PanelDrawn");
         foreach (string s in Scenes) textures.Add("Content/UI/SceneShots/" + s);
         textures.Add(ModelTexture);
+        // Models and particles are tinted by the game and get white; screens and panels get a
+        // see-through grey so that what is drawn under them still shows.
         foreach (string t in textures)
-            WriteXnb(t, "Microsoft.Xna.Framework.Content.Texture2DReader", Texture());
+            WriteXnb(t, "Microsoft.Xna.Framework.Content.Texture2DReader", Texture(t == ModelTexture || t.Contains("/Particles/") ? 0xFFFFFFFFu : 0x60303030u));
 
         foreach (Match m in Regex.Matches(code, "\\.Load\\(content, \"([^\"]+)\"\\)"))
             WriteXnb("Content/Audio/" + m.Groups[1].Value, "Microsoft.Xna.Framework.Content.SoundEffectReader", Sound());
@@ -104,14 +106,15 @@ static class Program
         WriteBytes(asset + ".xnb", file.ToArray());
     }
 
-    static byte[] Texture()
+    /// <summary>4x4 of one premultiplied colour, 0xAABBGGRR.</summary>
+    static byte[] Texture(uint colour)
     {
         var m = new MemoryStream();
         var w = new BinaryWriter(m);
         w.Write(0);     // SurfaceFormat.Color
         w.Write(4u); w.Write(4u); w.Write(1u);
         w.Write(64u);
-        for (int i = 0; i < 16; i++) w.Write(0xFFFFFFFFu);
+        for (int i = 0; i < 16; i++) w.Write(colour);
         return m.ToArray();
     }
 

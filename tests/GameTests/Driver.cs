@@ -71,10 +71,16 @@ public static class Driver
 
     static readonly MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static);
 
+    /// <summary>The keys the keyboard holds down from now on.</summary>
+    public static void SetKeys(params Keys[] keys)
+    {
+        setKeys.Invoke(null, new object[] { new List<Keys>(keys) });
+    }
+
     /// <summary>One frame with these keys down.</summary>
     public static void Frame(this XyFunkyPunch g, params Keys[] keys)
     {
-        setKeys.Invoke(null, new object[] { new List<Keys>(keys) });
+        SetKeys(keys);
         g.RunOneFrame();
     }
 

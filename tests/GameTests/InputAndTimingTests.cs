@@ -10,8 +10,7 @@ public class InputAndTimingTests
 {
     static void Hold(XyInputState input, params Keys[] keys)
     {
-        typeof(Keyboard).GetMethod("SetKeys", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-            .Invoke(null, new object[] { new System.Collections.Generic.List<Keys>(keys) });
+        Driver.SetKeys(keys);
         input.Update();
     }
 
