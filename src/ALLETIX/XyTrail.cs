@@ -304,7 +304,6 @@ namespace ALLETIX
             // Additive blending with One as the destination, so overlapping trail segments
             // brighten instead of occluding.
             Alletix.Instance.device.BlendState = BlendState.Additive;
-            // Alpha test Greater skips fully faded pixels.
             Alletix.Instance.device.DepthStencilState = DepthStencilState.Default;
             Alletix.Instance.device.DepthStencilState = DepthStencilState.Default;
 
@@ -428,9 +427,10 @@ namespace ALLETIX
                     break;
             }
 
-            // Restores standard alpha blending for later draws; the alpha-test and cull settings
-            // changed above are left in place.
+            // Restores standard alpha blending for later draws; the cull setting changed above is
+            // left in place.
             Alletix.Instance.device.DepthStencilState = DepthStencilState.Default;
+            Alletix.Instance.device.BlendState = BlendState.NonPremultiplied;
         }
 
 

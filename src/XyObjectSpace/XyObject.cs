@@ -389,6 +389,9 @@ namespace XyObjectSpace
             }
         }
 
+        // A vertex without bone weights reads as wholly weighted to bone 1.
+        static readonly Matrix[] UnskinnedBones = { Matrix.Identity, Matrix.Identity };
+
         static void SetParam(Effect effect, string name, Matrix value)
         {
             if (effect.Parameters[name] != null) effect.Parameters[name].SetValue(value);
@@ -448,6 +451,8 @@ namespace XyObjectSpace
             SetParam(effect, "Projection", projection);
             if (skinned)
                 effect.Parameters["Bones"].SetValue(xBonesArray);
+            else if (effect.Parameters["Bones"] != null)
+                effect.Parameters["Bones"].SetValue(UnskinnedBones);
             for (int i = 0; i < nbrGroups; i++)
             {
                 SetParam(effect, "MtrlColor", color ?? mtrlGroupArray[i].MtrlColor1);

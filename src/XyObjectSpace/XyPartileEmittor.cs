@@ -319,12 +319,10 @@ namespace XyObjectSpace
         {
             if (nbrActive == 0)
                 return;
-            graphics.GraphicsDevice.BlendState = BlendState.NonPremultiplied;
             graphics.GraphicsDevice.BlendState = new BlendState { ColorSourceBlend = sourceBlend, AlphaSourceBlend = sourceBlend, ColorDestinationBlend = destBlend, AlphaDestinationBlend = destBlend };
             // modifier for bilbord type effect
 
 
-            // Discards fully transparent texels so they leave no depth or colour.
             graphics.GraphicsDevice.DepthStencilState = depthEnabled ? (depthWriteEnabled ? DepthStencilState.Default : DepthStencilState.DepthRead) : DepthStencilState.None;
 
 
@@ -342,6 +340,7 @@ namespace XyObjectSpace
             }
 
             graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
+            graphics.GraphicsDevice.BlendState = BlendState.NonPremultiplied;
 
             if (nbrActive > maxActive)
                 maxActive = nbrActive;
