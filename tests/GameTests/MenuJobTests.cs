@@ -219,17 +219,24 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void SurvivalCarriesHealthFromFightToFightAndSavesTheStreak()
+    public void SurvivalCarriesHealthFromFightToFightSavesTheStreakAndEarnsABelt()
     {
         Driver.Run(g =>
         {
+            // Davis's belt takes three survival wins at difficulty 3 or more.
+            Choose(g, 6);
+            Row(g, 2);
+            for (int i = 0; i < 3; i++)
+                g.Press(Keys.Right);
+            Assert.True(g.Get<int>("_Difficulty") >= 3);
+            g.Press(Keys.Escape);
             Choose(g, 3);
             Assert.Equal(XyGameState.eArcadeFighterSelect, g.State());
             g.Press(Keys.Enter);
             Assert.True(g.Until(() => g.State() == XyGameState.eArcadePlay || g.State() == XyGameState.eArcadePreStory, 100000));
             if (g.State() == XyGameState.eArcadePreStory)
                 g.Press(Keys.Enter);
-            for (int streak = 1; streak <= 2; streak++)
+            for (int streak = 1; streak <= 3; streak++)
             {
                 Assert.True(g.Until(() => g.State() == XyGameState.eArcadePlay, 100000));
                 P1(g).GameStats.health = 50;
@@ -240,7 +247,8 @@ public class MenuJobTests
             }
             FightRound(g, false);
             Assert.Equal(XyGameState.eSurvivalScoreDisplay, g.State());
-            Assert.Contains(2, g.Get<object>("saveData").Get<int[]>("survivalHighScores"));
+            Assert.Contains(3, g.Get<object>("saveData").Get<int[]>("survivalHighScores"));
+            Assert.True(g.Get<object>("saveData").Get<bool[]>("tasks")[(int)XyGameFighters.Davis]);
             g.Press(Keys.Enter);
             Assert.Equal(XyGameState.eArcadeFighterSelect, g.State());
             g.Press(Keys.Escape);
