@@ -177,6 +177,7 @@ public class MenuJobTests
             }
             Assert.Equal(9, new System.Collections.Generic.HashSet<XyGameScenes>(scenes).Count);
             Assert.Equal(XyGameState.eArcadeEndStory, g.State());
+            Assert.Equal(9, g.Get<ArcadeState>("arcadeState").player1TotalWins);
             int score = g.Get<ArcadeState>("arcadeState").score;
             g.Press(Keys.Enter);
             Assert.Equal(XyGameState.eArcadeDisplayScore, g.State());
@@ -346,8 +347,13 @@ public class MenuJobTests
             float cost = p1.animContainer.animSets[34].energyCost;
             Assert.True(HoldUntil(g, () => p1.GetCurrentAnim() == 34, 3000, Keys.Right, Keys.S));
             Assert.Equal(energy - cost, p1.GameStats.energy, 1);
-            var projectiles = g.Get<XyObjectSpace.XyProjectileManager>("mProjMan");
-            Assert.True(HoldUntil(g, () => Array.Exists(projectiles.projectileList, p => p.isAlive()), 5000));
+            // (An opponent's hit can cut the move short; then it is made again.)
+            Assert.True(HoldUntil(g, () =>
+            {
+                if (p1.nbrProjectileEmitted == 0 && p1.GetCurrentAnim() != 34)
+                    g.Frame(Keys.Right, Keys.S);
+                return p1.nbrProjectileEmitted > 0;
+            }, 8000));
 
             // The dance recharges energy.
             // The dance (R2) takes a fresh press.
