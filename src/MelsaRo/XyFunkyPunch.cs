@@ -456,7 +456,8 @@ namespace MelsaRo
                 {
                     case XyGameType.eArcade:
                         arcadeState.currentStage++;
-                        arcadeState.player1TotalWins++;
+                        // The next stage's load restores player1TotalWins from wins.
+                        arcadeState.wins = ++arcadeState.player1TotalWins;
                         // The stage index runs from 0 to 8, so there are nine stages, one for each
                         // entry in sceneShots and SceneMusic. Winning stage 8 ends the arcade run
                         // instead of loading a tenth stage.
