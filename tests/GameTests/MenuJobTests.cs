@@ -182,7 +182,8 @@ public class MenuJobTests
             g.Press(Keys.Enter);
             Assert.Equal(XyGameState.eArcadeDisplayScore, g.State());
             g.Press(Keys.Enter);
-            Assert.Contains(score, g.Get<object>("saveData").Get<int[]>("arcadeHighScores"));
+            // The score screen multiplies the score by the difficulty.
+            Assert.Contains(score * g.Get<int>("_Difficulty"), g.Get<object>("saveData").Get<int[]>("arcadeHighScores"));
             Assert.Equal(XyGameState.eArcadeCredits, g.State());
             g.Press(Keys.Enter);
             Assert.True(g.Until(() => g.State() == XyGameState.eCoverDraw, 100000));
