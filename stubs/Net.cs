@@ -11,13 +11,13 @@ using Microsoft.Xna.Framework.GamerServices;
 
 namespace Microsoft.Xna.Framework.Net
 {
-    public enum NetworkSessionType { Local, SystemLink, PlayerMatch, Ranked }
+    public enum NetworkSessionType { PlayerMatch }
 
-    public enum NetworkSessionState { Lobby, Playing, Ended }
+    public enum NetworkSessionState { Lobby, Ended }
 
-    public enum NetworkSessionEndReason { ClientSignedOut, HostEndedSession, RemovedByHost, Disconnected }
+    public enum NetworkSessionEndReason { HostEndedSession }
 
-    public enum SendDataOptions { None, Reliable, InOrder, ReliableInOrder }
+    public enum SendDataOptions { None, Reliable }
 
     public class NetworkSessionProperties { }
 
