@@ -55,8 +55,9 @@ static class Program
         {
             string path = m.Groups[1].Value;
             string dir = Path.GetFileName(Path.GetDirectoryName(path));
-            bool prop = Scenes.Any(s => path.Contains("/" + s + "/")) || new[] { "DocksBoned", "ForrestSceneBoned", "Fireball3", "CarlaDiamond", "JulisaShield", "KlydeBall", "KlydeKnife" }.Contains(dir);
-            WriteText(path, prop ? PropModel(path.Contains("Fireball3") || path.Contains("Diamond") || path.Contains("Shield") || path.Contains("Klyde") ? 1.0f : 40.0f) : FighterModel());
+            bool projectile = new[] { "Fireball3", "CarlaDiamond", "JulisaShield", "KlydeBall", "KlydeKnife" }.Contains(dir);
+            bool arena = Scenes.Any(s => path.Contains("/" + s + "/")) || dir == "DocksBoned" || dir == "ForrestSceneBoned";
+            WriteText(path, projectile ? PropModel(1.0f) : arena ? PropModel(40.0f) : FighterModel());
         }
         foreach (Match m in Regex.Matches(code, "\"(Content/[^\"]+\\.xto)\""))
             WriteText(m.Groups[1].Value, StaticModel());
@@ -258,11 +259,11 @@ static class Program
 
     static (float x, float y, float z) Key(int bone, int frame, int frames)
     {
-        var b = bone < FighterBones.Length ? FighterBones[bone] : ("", 0, 0f, 0f, 0f, null);
-        float z = b.Item5;
-        if (b.Item1.EndsWith("_Wrist"))
+        var b = FighterBones[bone];
+        float z = b.z;
+        if (b.name.EndsWith("_Wrist"))
             z += 0.5f * (float)Math.Sin(Math.PI * frame / (frames - 1));
-        return (b.Item3, b.Item4, z);
+        return (b.x, b.y, z);
     }
 
     static string TextAnim(int bones, int frames)
