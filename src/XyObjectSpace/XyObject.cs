@@ -241,22 +241,20 @@ namespace XyObjectSpace
                 nbrProjectileEmitted = 0;
             }
             XyBoneAnimKeySet set = GetCurrentSet();
+            XyMatrix rot = new XyMatrix();
+            rot.Build(posOrient.eularRot);
             if (updateMovement)
             {
-                XyMatrix facing = new XyMatrix();
-                facing.Build(posOrient.eularRot);
                 float delta = Alletix.Instance.timings.actualDelta * animSpeed;
                 if (t >= set.motionVectorStart && t <= set.motionVectorTimeEnd)
-                    posOrient.position += facing.Rotate(set.motionVector) * delta;
+                    posOrient.position += rot.Rotate(set.motionVector) * delta;
                 if (set.animType == XyAnimType.eHit)
-                    posOrient.position += facing.Rotate(hitVector) * delta;
+                    posOrient.position += rot.Rotate(hitVector) * delta;
             }
             if (updateMatrix)
             {
                 XyMatrix m = new XyMatrix();
                 m.SetScale(scale);
-                XyMatrix rot = new XyMatrix();
-                rot.Build(posOrient.eularRot);
                 m.Multiply(rot);
                 m.SetTrans(posOrient.position);
                 matrix = m;
