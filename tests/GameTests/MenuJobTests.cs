@@ -10,9 +10,6 @@ using Xunit;
 /// </summary>
 public class MenuJobTests
 {
-    readonly Xunit.Abstractions.ITestOutputHelper output;
-    public MenuJobTests(Xunit.Abstractions.ITestOutputHelper output) { this.output = output; }
-
     /// <summary>Frames for about this many milliseconds with the keys down.</summary>
     static void Hold(XyFunkyPunch g, int ms, params Keys[] keys)
     {
@@ -146,9 +143,8 @@ public class MenuJobTests
 
     /// <summary>Rounds of the current fight until the state leaves the fight; player one wins
     /// each round when p1Wins, the opponent's health being knocked to nothing.</summary>
-    void FightRound(XyFunkyPunch g, bool p1Wins)
+    static void FightRound(XyFunkyPunch g, bool p1Wins)
     {
-        System.IO.File.AppendAllText("/tmp/progress.txt", DateTime.Now.ToString("mm:ss") + " " + g.State() + "\n"); output.WriteLine(DateTime.Now.ToString("mm:ss") + " " + g.State() + " stage " + g.Get<ArcadeState>("arcadeState").currentStage + " round " + g.Get<ArcadeState>("arcadeState").currentRound);
         Assert.True(g.Until(() => g.State() == XyGameState.eArcadePlay, 100000), "no fight: " + g.State());
         g.Get<Fighter>(p1Wins ? "player2" : "player1").GameStats.health = 0;
         Assert.True(HoldUntil(g, () => g.State() == XyGameState.eArcadePostFight1, 5000));
