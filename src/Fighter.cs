@@ -152,11 +152,10 @@ public class Fighter : XyObject
         // the same roll.
         Random rand = new Random();
         int randNumMax = 99000;
-        // Hurdle rises linearly with AI level: level 0 gives 39600 and level 10 gives 99000.
-        // rand.Next(10000) never exceeds 9999, so the NoBlock branch is never taken at any level
-        // of 0 or above.
+        // Hurdle rises linearly with AI level: level 0 gives 39600 and level 10 gives 99000, so
+        // the AI blocks 40% of the time at level 0 and always at level 10.
         float hurdle = (float)AIControl.Level / 10f * (float)randNumMax * 0.6f + (float)randNumMax * 0.4f;
-        if (rand.Next(10000) > hurdle)
+        if (rand.Next(randNumMax) > hurdle)
         {
             return Fighter.XyBlockDecision.NoBlock;
         }

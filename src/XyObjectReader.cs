@@ -204,6 +204,7 @@ public class XyObjectReader
             fileString = sr.ReadToEnd();
             sr.Close();
             enumerator = fileString.GetEnumerator();
+            curPos = 0;
 
         }
         ALLETIX.Alletix.Instance.EndTimer(ALLETIX.XyTimerType.TimeLoading);
@@ -349,6 +350,7 @@ public class XyObjectReader
             fileString = sr.ReadToEnd();
             sr.Close();
             enumerator = fileString.GetEnumerator();
+            curPos = 0;
 
         }
         ALLETIX.Alletix.Instance.EndTimer(ALLETIX.XyTimerType.TimeLoading);
@@ -604,6 +606,7 @@ public class XyObjectReader
             fileString = sr.ReadToEnd();
             sr.Close();
             enumerator = fileString.GetEnumerator();
+            curPos = 0;
 
         }
         if (fileString == null)
@@ -1105,6 +1108,7 @@ public class XyObjectReader
 
             barray = new byte[(int)l];
             fs2.Read(barray, 0, (int)l);
+            fs2.Close();
             // Each loaded buffer is kept in animBytes at curAnim, and the index is advanced. The
             // number of loaded animations is limited by the size of that array.
             obj.animBytes[obj.curAnim] = barray;
@@ -1114,6 +1118,8 @@ public class XyObjectReader
         }
         ALLETIX.Alletix.Instance.StartTimer(ALLETIX.XyTimerType.TimeInitingBuffer);
 
+        if (obj.animContainer == null)
+            obj.animContainer = new XyObjectSpace.XyAnimContainer();
         // The 100 slots are allocated once. animSet must be below 100, and an existing set in that
         // slot is replaced.
         if (obj.animContainer.animSets == null)

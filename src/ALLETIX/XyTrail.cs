@@ -266,8 +266,6 @@ namespace ALLETIX
             int cnt = 0;
             int v = 0;
 
-            // Stack entries past the live count still hold old copies that may report alive, so
-            // cnt can include stale pairs.
             for (int i = 0; i < MAX_TRAIL_VERT_PAIRS; i++)
             {
                 if (_RenderStack[i].IsAlive())
@@ -337,6 +335,8 @@ namespace ALLETIX
                         be.Projection = Matrix.CreatePerspectiveFieldOfView(MathHelper.ToRadians(Alletix.Instance.graphics.fov),
                                 aspectRatio,
                                 Alletix.Instance.graphics.near, Alletix.Instance.graphics.far);
+                        be.VertexColorEnabled = true;
+                        be.TextureEnabled = true;
                         // Halves the per-vertex alpha for the plain trail.
                         be.Alpha = 0.5f;
 
@@ -450,6 +450,8 @@ namespace ALLETIX
                     cnt++;
                 }
             }
+            for (int i = cnt; i < MAX_TRAIL_VERT_PAIRS; i++)
+                _RenderStack[i].Clear();
             if (cnt > 1)
             {
 

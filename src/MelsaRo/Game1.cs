@@ -104,6 +104,8 @@ namespace MelsaRo
 
         public void OnlineSendReady()
         {
+            if (networkSession == null)
+                return;
             foreach (LocalNetworkGamer gamer in networkSession.LocalGamers)
             {
                 packetWriter.Write((int)FP_PACKET_TYPE.eFP_PLAYER_READY);
@@ -114,7 +116,8 @@ namespace MelsaRo
 
         public void OnlineUpdateOpponentReady()
         {
-            networkSession.Update();
+            if (networkSession != null)
+                networkSession.Update();
 
             if (networkSession == null)
                 return;

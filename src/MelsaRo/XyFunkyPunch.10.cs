@@ -319,6 +319,7 @@ namespace MelsaRo
             {
                 backgroundThreadExit.Set();
                 backgroundThread.Join();                
+                backgroundThreadExit.Close();
             }
             drawBackGroundSplash = false;
         }
@@ -533,7 +534,8 @@ namespace MelsaRo
                 onlineFighter2Ready = false;
                 if (Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers.Count == 0)
                 {
-                    Guide.ShowSignIn(1, false);
+                    if (!Guide.IsVisible)
+                        Guide.ShowSignIn(1, false);
                     return;
                 }
 
@@ -564,7 +566,7 @@ namespace MelsaRo
 
                         Alletix.Instance.drawFont("Waiting for A Player", Color.Yellow, new Vector2(500, 300), new Vector2(0.85f, 0.85f), true, true);
 
-                        if (networkSession.AllGamers.Count == 2)
+                        if (networkSession != null && networkSession.AllGamers.Count == 2)
                         {
                             SetGameState(XyGameState.eOnlineShowPlayers, gameTime);
                             SetMenuChangeEffects(true);

@@ -442,14 +442,16 @@ namespace MelsaRo
                             versusSceneSelect = 0;
                         }
                         //
-                        versusSceneSelect = currentScene = arcadeState.currentStage = ALLETIX.Alletix.Instance.GetRandomNumber(9);
-                        arcadeState.ResetStage();
+                        if (inputState.IsMenuSelect(PlayerOneControl, false))
+                        {
+                            arcadeState.ResetStage();
 
-                        arcadeState.currentStage = versusSceneSelect;
-                        currentScene = arcadeState.currentStage;
-                        versusSceneSelected = true;
-                        versusSceneSelectTime = ALLETIX.Alletix.Instance.GetTime(); 
-                        SetMenuChangeEffects(true);
+                            arcadeState.currentStage = versusSceneSelect;
+                            currentScene = arcadeState.currentStage;
+                            versusSceneSelected = true;
+                            versusSceneSelectTime = ALLETIX.Alletix.Instance.GetTime(); 
+                            SetMenuChangeEffects(true);
+                        }
                     }
                 }
             }
@@ -584,7 +586,7 @@ namespace MelsaRo
             }
 
             // return back to the previous state
-            if (inputState.IsMenuCancel(PlayerOneControl, false))
+            if (inputState.IsMenuExit(PlayerOneControl, false))
             {
                 SetGameState(prevState, gameTime);
                 fighter1MenuSelect = 0;

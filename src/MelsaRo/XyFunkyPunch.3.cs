@@ -73,8 +73,8 @@ namespace MelsaRo
                     // higher. It can only fire while gameState is eArcadeEndStory.
                     if (saveData.tasks[player1.Style] == false && gameType == XyGameType.eArcade && gameState == XyGameState.eArcadeEndStory && _Difficulty >= 3)
                     {
-                        SetSaveData();
                         saveData.tasks[player1.Style] = true;
+                        SetSaveData();
                         newSkillMessage = "Baller Belt Complete";
                         newSkillMessageStartDisplayTime = Alletix.Instance.GetTime();
                     }
@@ -83,8 +83,8 @@ namespace MelsaRo
                 case XyGameFighters.Darlene:
                     if (saveData.tasks[player1.Style] == false && gameType == XyGameType.eArcade && gameState == XyGameState.eArcadeEndStory && _Difficulty >= 3)
                     {
-                        SetSaveData();
                         saveData.tasks[player1.Style] = true;
+                        SetSaveData();
                         newSkillMessage = "Green Belt Complete";
                         newSkillMessageStartDisplayTime = Alletix.Instance.GetTime();
                     }
@@ -96,8 +96,8 @@ namespace MelsaRo
                     // run while the streak is still held.
                     if (saveData.tasks[player1.Style] == false && gameType == XyGameType.eSurvival && arcadeState.player1TotalWins >= 3  && _Difficulty >= 3)
                     {
-                        SetSaveData();
                         saveData.tasks[player1.Style] = true;
+                        SetSaveData();
                         newSkillMessage = "Slugger Belt Complete";
                         newSkillMessageStartDisplayTime = Alletix.Instance.GetTime();
                     }
@@ -118,8 +118,8 @@ namespace MelsaRo
                     // Julisa's and Klyde's belts need the arcade ending at difficulty 5 or higher.
                     if (saveData.tasks[player1.Style] == false && gameType == XyGameType.eArcade && gameState == XyGameState.eArcadeEndStory && _Difficulty >= 5) 
                     {
-                        SetSaveData();
                         saveData.tasks[player1.Style] = true;
+                        SetSaveData();
                         newSkillMessage = "Cheer Belt Complete";
                         newSkillMessageStartDisplayTime = Alletix.Instance.GetTime();
                     }
@@ -128,8 +128,8 @@ namespace MelsaRo
                 case XyGameFighters.Klyde:
                     if (saveData.tasks[player1.Style] == false && gameType == XyGameType.eArcade && gameState == XyGameState.eArcadeEndStory && _Difficulty >= 5)
                     {
-                        SetSaveData();
                         saveData.tasks[player1.Style] = true;
+                        SetSaveData();
                         newSkillMessage = "Punk Belt Complete";
                         newSkillMessageStartDisplayTime = Alletix.Instance.GetTime();
                     }
@@ -164,8 +164,8 @@ namespace MelsaRo
                     // Max's belt needs the arcade ending at difficulty 8 or higher.
                     if (saveData.tasks[player1.Style] == false && gameType == XyGameType.eArcade && gameState == XyGameState.eArcadeEndStory && _Difficulty >= 8)
                     {
-                        SetSaveData();
                         saveData.tasks[player1.Style] = true;
+                        SetSaveData();
                         newSkillMessage = "Fire Belt Complete";
                         newSkillMessageStartDisplayTime = Alletix.Instance.GetTime();
                     }
@@ -175,8 +175,8 @@ namespace MelsaRo
                     // Roddric needs a survival streak of 5 or more wins at difficulty 8 or higher.
                     if (saveData.tasks[player1.Style] == false && gameType == XyGameType.eSurvival && arcadeState.player1TotalWins >= 5 && _Difficulty >= 8)
                     {
-                        SetSaveData();
                         saveData.tasks[player1.Style] = true;
+                        SetSaveData();
                         newSkillMessage = "Funk Belt Complete";
                         newSkillMessageStartDisplayTime = Alletix.Instance.GetTime();
                     }
@@ -187,8 +187,8 @@ namespace MelsaRo
                     // higher, the strictest survival goal here.
                     if (saveData.tasks[player1.Style] == false && gameType == XyGameType.eSurvival && arcadeState.player1TotalWins >= 5 && _Difficulty >= 10)
                     {
-                        SetSaveData();
                         saveData.tasks[player1.Style] = true;
+                        SetSaveData();
                         newSkillMessage = "Black Belt Complete";
                         newSkillMessageStartDisplayTime = Alletix.Instance.GetTime();
                     }

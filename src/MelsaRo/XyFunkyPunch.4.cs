@@ -626,7 +626,7 @@ namespace MelsaRo
 
             // Leaving resets the cursors so the next visit starts with player one on 0 and player
             // two on 5.
-            if (inputState.IsMenuCancel(PlayerOneControl) == true || inputState.IsMenuExit(PlayerTwoControl) == true)
+            if (inputState.IsMenuExit(PlayerOneControl) == true || inputState.IsMenuExit(PlayerTwoControl) == true)
             {
                 SetGameState(prevState, gameTime);
 

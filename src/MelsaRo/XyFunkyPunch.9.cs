@@ -49,6 +49,7 @@ namespace MelsaRo
 				    player1.Style = fighter1Select;
 				    // The opponent style is drawn from 0..11 and checked against the first entry
 				    // of players, which holds the style to avoid.
+				    players[0] = fighter1Select;
 				    player2.Style = ALLETIX.Alletix.Instance.GetRandomNumber(nbrFighters, players, 1);
                     currentScene = ALLETIX.Alletix.Instance.GetRandomNumber(9);
                     // Practice opponents use a fixed AI level of 3, whatever the difficulty
@@ -883,7 +884,7 @@ namespace MelsaRo
                 return;
             }
 
-            StorageContainer container = device.OpenContainer("FunkyPunchXL");
+            using (StorageContainer container = device.OpenContainer("FunkyPunchXL"))
             if (container != null)
             { 
                 string fileName = Path.Combine(container.Path, "GameData.sav");

@@ -509,15 +509,14 @@ namespace MelsaRo
                         currentScene = arcadeState.currentStage;
                         return;
                     case XyGameType.eAIDemo:
-                        // The demo goes back to the cover screen. It still falls through to
-                        // InitStage and eArcadeLoad below, so the state set here is replaced at
-                        // once by eArcadeLoad.
+                        // The demo goes back to the cover screen, so it returns before InitStage
+                        // and eArcadeLoad below.
                         SetGameState(XyGameState.eCoverDraw, gameTime);
                         arcadeState.currentStage = 0;
-                        break;
+                        return;
                 }
 
-                // This is reached only by arcade, survival and demo matches. currentScene must
+                // This is reached only by arcade and survival matches. currentScene must
                 // follow currentStage before InitStage builds the next stage.
                 currentScene = arcadeState.currentStage;
                 // InitStage is always called before switching to eArcadeLoad, so the load state

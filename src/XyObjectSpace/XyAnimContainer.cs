@@ -104,7 +104,7 @@ namespace XyObjectSpace
             {
                 if (updateMovement && obj.posOrient.position.Y > 0.1f && obj.GetCurrentSet().animType == XyAnimSpace.XyAnimType.eHit)
                 {
-                    obj.posOrient.position.Y += Alletix.Instance.timings.playbackDelta;
+                    obj.posOrient.position.Y -= Alletix.Instance.timings.actualDelta;
                 
                     if (obj.posOrient.position.Y < 0.0f)
                     {

@@ -283,8 +283,8 @@ namespace XyObjectSpace
 						pos = projectileList[i].getPos();
 						return true;
 					}
+					index++;
 				}
-				index++;
 			}
 			return false;
 		}
@@ -293,9 +293,8 @@ namespace XyObjectSpace
 			bool ret = false;
 			for (int i = 0; i < projectileList.Length; i++)
 			{
-				// Each pair is visited in both orders. After a reflect the creators match, so the
-				// second visit skips the pair.
-				for (int j = 0; j < projectileList.Length; j++)
+				// Each pair is visited once, with j after i.
+				for (int j = i + 1; j < projectileList.Length; j++)
 				{
 					if (this.projectileList[i].isAlive() == true &&
 							this.projectileList[j].isAlive() == true &&
@@ -307,7 +306,7 @@ namespace XyObjectSpace
 						{
 							projectileList[i].kill();
 							projectileList[j].kill();
-							pos = (projectileList[i].getPos() - projectileList[j].getPos()) * 0.5f + projectileList[i].getPos();
+							pos = (projectileList[j].getPos() - projectileList[i].getPos()) * 0.5f + projectileList[i].getPos();
 							ret = true;
 						}
 						else if (projectileList[i].reflect == true)
@@ -325,8 +324,6 @@ namespace XyObjectSpace
 						}
 						else
 						{
-							// A pair that survives its first visit is counted again on the reverse
-							// visit in the same call.
 							if (projectileList[i].hitData.NbrHits < projectileList[i].hitData.MaxHits)
 							{
 								projectileList[i].hitData.NbrHits++;
@@ -343,7 +340,7 @@ namespace XyObjectSpace
 							{
 								projectileList[j].kill();
 							}
-							pos = (projectileList[i].getPos() - projectileList[j].getPos()) * 0.5f + projectileList[i].getPos();
+							pos = (projectileList[j].getPos() - projectileList[i].getPos()) * 0.5f + projectileList[i].getPos();
 							ret = true;
 						}
 					}

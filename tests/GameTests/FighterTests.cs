@@ -1,5 +1,6 @@
 using System;
 using MelsaRo;
+using Microsoft.Xna.Framework;
 using XyAnimSpace;
 using XyObjectSpace;
 using Xunit;
@@ -76,6 +77,14 @@ public class FighterTests
             Assert.NotEqual(0, chosen);
             AIActionTendency t = f.AIControl.Tendency;
             Assert.True(t.CloseTendencies.Actions[chosen].DisRange + t.MidTendencies.Actions[chosen].DisRange + t.FarTendencies.Actions[chosen].DisRange > 0);
+
+            // At level 0 the AI blocks 40% of the time.
+            f.AIControl.Level = 0;
+            var decisions = new System.Collections.Generic.HashSet<Fighter.XyBlockDecision>();
+            for (int i = 0; i < 200; i++)
+                decisions.Add(f.GetAIBlockDecision());
+            Assert.Contains(Fighter.XyBlockDecision.Block, decisions);
+            Assert.Contains(Fighter.XyBlockDecision.NoBlock, decisions);
         });
     }
 
@@ -93,6 +102,35 @@ public class FighterTests
             init.UpdateSpecial(f, projMan);
             init.UpdateSpecial(f, projMan);
             Assert.Single(Array.FindAll(projMan.projectileList, p => p.isAlive()));
+        });
+    }
+
+    [Fact]
+    public void ProjectilesThatMeetCountOneHitEachAndTheNthLiveOneIsFound()
+    {
+        Driver.Run(g =>
+        {
+            var init = new FighterInit();
+            Fighter a = Make(init, XyGameFighters.Max);
+            Fighter b = Make(init, XyGameFighters.Max);
+            var knife = new XyObject();
+            knife.Load("Content/Skinned/KlydeKnife/Knife.xso");
+            var projMan = new XyProjectileManager();
+            projMan.InitAll();
+            var hit = new XyHitData { MaxHits = 2 };
+            projMan.AddProjectile(Vector3.One, 0, 40, Vector3.UnitZ, knife, new Vector3(0, 5, 0), a, hit, Vector3.Zero);
+            projMan.AddProjectile(Vector3.One, 0, 40, -Vector3.UnitZ, knife, new Vector3(0, 5, 0.5f), b, hit, Vector3.Zero);
+            projMan.DrawAll(null, false);
+
+            Vector3 pos = new Vector3();
+            Assert.True(projMan.UpdateProjectileCollision(ref pos));
+            Assert.Equal(1, projMan.projectileList[0].hitData.NbrHits);
+            Assert.Equal(1, projMan.projectileList[1].hitData.NbrHits);
+            Assert.True(projMan.projectileList[1].isAlive());
+
+            projMan.projectileList[0].kill();
+            Assert.True(projMan.GetActiveProjectilePos(0, ref pos));
+            Assert.Equal(new Vector3(0, 5, 0.5f), pos);
         });
     }
 }

@@ -243,6 +243,12 @@ public class MenuJobTests
                 Assert.True(g.Until(() => g.State() == XyGameState.eArcadePlay, 100000));
                 Assert.Equal(60, P1(g).GameStats.health, 1);
             }
+            // The belt is in the save written when it was earned.
+            using (var r = new System.IO.BinaryReader(System.IO.File.OpenRead(SaveFile())))
+            {
+                r.ReadBytes(4 * 20 + (int)XyGameFighters.Davis);
+                Assert.True(r.ReadBoolean());
+            }
             FightRound(g, false);
             Assert.Equal(XyGameState.eSurvivalScoreDisplay, g.State());
             Assert.Contains(3, g.Get<object>("saveData").Get<int[]>("survivalHighScores"));

@@ -87,12 +87,20 @@ public class OnlineTests
                 Assert.True(g.Until(() => { party.Read(); return g.State() == XyGameState.eOnlineFighterSelect; }, 1000));
                 Assert.True(g.Get<bool>("onlineFighter2Ready"));
 
-                // The host picks its fighter and the arena; the party's pick arrives as a packet.
-                g.Press(Keys.Enter);
+                // The host picks its fighter; the party's pick arrives as a packet; then the host
+                // moves the scene cursor and picks the arena.
                 g.Press(Keys.Enter);
                 party.SelectAndReady(1);
+                Assert.True(g.Until(() => { party.Read(); return g.Get<bool>("fighter2Selected"); }, 10000));
+                for (int i = 0; i < 5; i++)
+                    g.Frame();
+                Assert.False(g.Get<bool>("versusSceneSelected"));
+                int scene = Math.Min(8, g.Get<int>("versusSceneSelect") + 1);
+                g.Press(Keys.Right);
+                g.Press(Keys.Enter);
                 Assert.True(g.Until(() => { party.Read(); return g.State() != XyGameState.eOnlineFighterSelect; }, 10000));
                 Assert.Equal(1, g.Get<int>("fighter2Select"));
+                Assert.Equal(scene, g.Get<int>("currentScene"));
                 Assert.True(g.Until(() => { party.Read(); party.Ready(); return g.State() == XyGameState.eOnlinePlay; }, 100000));
 
                 // A move made on the host reaches the party, and the party's move the host.
