@@ -110,9 +110,9 @@ public class FighterTests
     {
         Driver.Run(g =>
         {
-            var init = new FighterInit();
-            Fighter a = Make(init, XyGameFighters.Max);
-            Fighter b = Make(init, XyGameFighters.Max);
+            // Two owners; a shot never collides with another of its own owner's.
+            var a = new XyObject();
+            var b = new XyObject();
             var knife = new XyObject();
             knife.Load("Content/Skinned/KlydeKnife/Knife.xso");
             var projMan = new XyProjectileManager();
