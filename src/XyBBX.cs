@@ -1,37 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-namespace DistortionSample
-{
-    public class Distorter
-    {
-        public string ModelName = string.Empty;
-        /// <summary>
-        /// Multiplier applied to the distortion strength.
-        /// </summary>
-        public float DistortionScale = 0.005f;
-        public DistortionComponent.DistortionTechnique Technique = DistortionComponent.DistortionTechnique.ZeroDisplacement;
-        public Microsoft.Xna.Framework.Matrix World = Microsoft.Xna.Framework.Matrix.Identity;
-        public Microsoft.Xna.Framework.Graphics.Model Model;
-        public bool DistortionBlur;
-
-        /// <summary>
-        /// The text names the technique and the model, and adds a suffix when blur is turned on.
-        /// </summary>
-        public override string ToString()
-        {
-            var text = DistortionComponent.GetDistortionTechniqueFriendlyName(Technique) + " (" + ModelName + ")";
-
-            if (DistortionBlur)
-            {
-                text += ", Blurred";
-            }
-
-            return text;
-        }
-    }
-}
-
 public struct XyVertex
 {
     public void Set(float px, float py, float pz, float nx, float ny, float nz, float u, float v)
@@ -396,55 +365,4 @@ public struct XyBBX
 
         return (mb1.CheckCollision(mb2));
     }
-}
-
-namespace XyObjectSpace
-{
-
-    #region --- XySpriteVertex ---
-
-    [System.Serializable()]
-    public struct XySpriteVertex
-    {
-        public Vector3 Position;
-        public Color Color;
-        public Vector3 Velocity;
-        public Vector3 Direction;
-
-        /// <summary>
-        /// Velocity and Direction start at zero. With lifeInAlpha false, a new particle reads as
-        /// not alive until Direction.Z is set.
-        /// </summary>
-        public XySpriteVertex(Vector3 position, Color color)
-        {
-            Position = position;
-            Color = color;
-            Velocity = Vector3.Zero;
-            Direction = Vector3.Zero;
-        }
-
-        // Returns true if this particle is alive
-        public bool IsAlive(bool lifeInAlpha)
-        {
-            if (lifeInAlpha)
-            {
-                return Color.A > 0;
-            }
-            else
-            {
-                return Direction.Z > 0;
-            }
-        }
-
-        // Specify the layout of this structure.
-        public static readonly VertexElement[] VertexElements = new VertexElement[]
-            {
-                new VertexElement(0, VertexElementFormat.Vector3, VertexElementUsage.Position, 0),
-                new VertexElement(12, VertexElementFormat.Color, VertexElementUsage.Color, 0),
-                new VertexElement(16, VertexElementFormat.Vector3, VertexElementUsage.TextureCoordinate, 0),
-                new VertexElement(28, VertexElementFormat.Vector3, VertexElementUsage.TextureCoordinate, 1)
-            };
-    }
-
-    #endregion // --- XySpriteVertex ---
 }
