@@ -154,7 +154,7 @@ public class Fighter : XyObject
         int randNumMax = 99000;
         // Hurdle rises linearly with AI level: level 0 gives 39600 and level 10 gives 99000, so
         // the AI blocks 40% of the time at level 0 and always at level 10.
-        float hurdle = (float)AIControl.Level / 10f * (float)randNumMax * 0.6f + (float)randNumMax * 0.4f;
+        float hurdle = AIControl.Level / 10f * randNumMax * 0.6f + randNumMax * 0.4f;
         if (rand.Next(randNumMax) > hurdle)
         {
             return Fighter.XyBlockDecision.NoBlock;
@@ -166,7 +166,7 @@ public class Fighter : XyObject
     {
         // The check runs before the delta is added, so the frame that returns true adds no time
         // and the count restarts from zero on the next call.
-        if ((float)this.LastAIUpdate > this.AIUpdateDelay)
+        if (this.LastAIUpdate > this.AIUpdateDelay)
         {
             this.LastAIUpdate = 0f;
             return true;
@@ -202,68 +202,65 @@ public class Fighter : XyObject
     public void DrawHealth(int player, Texture2D playerTex, int wins)
     {
         // Bar layout is centred on this anchor. Player 0 is drawn to its left and player 1 to its
-        // right, each offset by num (230).
-        Vector2 vector = new Vector2(500f, 75f);
-        float num = 230f;
-        float num2 = 150f;
-        float num3 = 25f;
+        // right, each offset by sideOffset (230).
+        Vector2 anchor = new Vector2(500f, 75f);
+        float sideOffset = 230f;
+        float barWidth = 150f;
+        float barHeight = 25f;
         // Negative health is clamped here so the bar width below never goes negative.
         if (this.GameStats.health < 0f)
         {
             this.GameStats.health = 0f;
         }
-        Vector2 vector2 = new Vector2(num2, num3);
+        Vector2 healthSize = new Vector2(barWidth, barHeight);
         // Width scales with health out of 100. For example, health 40 gives 150 * 0.4 = 60 pixels.
-        vector2.X *= this.GameStats.health / 100f;
-        Vector2 vector3 = new Vector2(num2, num3);
-        vector3.X *= this.GameStats.energy / 100f;
+        healthSize.X *= this.GameStats.health / 100f;
+        Vector2 energySize = new Vector2(barWidth, barHeight);
+        energySize.X *= this.GameStats.energy / 100f;
         Color color = new Color(0xFF, 0x37, 0x37, 0xFF);
         if (player == 0)
         {
-            Vector2 vector4 = vector - new Vector2(num, 0f);
-            vector4.Y += num3;
+            Vector2 barRight = anchor - new Vector2(sideOffset, 0f);
+            barRight.Y += barHeight;
             
             // Player 0's bars grow leftward: the top-left corner is moved back by the bar's own
             // width so the right edge stays fixed.
-            Vector2 vector5 = vector4 - vector2;
-            Vector2 vector6 = vector - new Vector2(num + 170f, 0f);
-            Alletix.Instance.drawSprite(this.HealthBK, this.GetPlayerColor(player), vector6 - new Vector2(60f, 30f), new Vector2(250f, num3 * 4), true, false);
-            Alletix.Instance.drawSprite(playerTex, Color.White, vector6 - new Vector2(40f, 20f), new Vector2(40f, num3 * 3), true, false);
-            Alletix.Instance.drawSprite(this.HealthBK, color, vector5, vector2, true, false);
-            vector5 = vector4 - vector3;
-            Alletix.Instance.drawSprite(this.HealthBK, Color.Orange, vector5 + new Vector2(0f, num3 * 1.3f), vector3, true, false);
+            Vector2 barPos = barRight - healthSize;
+            Vector2 panelPos = anchor - new Vector2(sideOffset + 170f, 0f);
+            Alletix.Instance.drawSprite(this.HealthBK, this.GetPlayerColor(player), panelPos - new Vector2(60f, 30f), new Vector2(250f, barHeight * 4), true, false);
+            Alletix.Instance.drawSprite(playerTex, Color.White, panelPos - new Vector2(40f, 20f), new Vector2(40f, barHeight * 3), true, false);
+            Alletix.Instance.drawSprite(this.HealthBK, color, barPos, healthSize, true, false);
+            barPos = barRight - energySize;
+            Alletix.Instance.drawSprite(this.HealthBK, Color.Orange, barPos + new Vector2(0f, barHeight * 1.3f), energySize, true, false);
 
             // Only 1 or 2 wins draw a note icon. Any other count draws none.
             if (wins==2)
             {
-                Alletix.Instance.drawSprite(this.Note2, Color.LightCyan, vector6 - new Vector2(40f, -num3 * 3 + 8 ), new Vector2(50f, 50f), false, false);
+                Alletix.Instance.drawSprite(this.Note2, Color.LightCyan, panelPos - new Vector2(40f, -barHeight * 3 + 8 ), new Vector2(50f, 50f), false, false);
             }
             else if(wins == 1)
             {
-                Alletix.Instance.drawSprite(this.Note1, Color.LightCyan, vector6 - new Vector2(40f, -num3 * 3 + 8), new Vector2(50f, 50f), false, false);
+                Alletix.Instance.drawSprite(this.Note1, Color.LightCyan, panelPos - new Vector2(40f, -barHeight * 3 + 8), new Vector2(50f, 50f), false, false);
             }
         }
         else if (player == 1)
         {
-            Vector2 vector7 = vector + new Vector2(num, 0f);
-            // Player 1's bars grow rightward from vector7. vector8 is computed but never used for
-            // drawing.
-            Vector2 vector8 = vector7 + vector2;
+            Vector2 barLeft = anchor + new Vector2(sideOffset, 0f);
+            // Player 1's bars grow rightward from barLeft.
 
             if (wins == 2)
             {
-                Alletix.Instance.drawSprite(this.Note2, Color.LightCyan, vector7 + new Vector2(170, num3*3+8), new Vector2(50f, 50f), false, false);
+                Alletix.Instance.drawSprite(this.Note2, Color.LightCyan, barLeft + new Vector2(170, barHeight*3+8), new Vector2(50f, 50f), false, false);
             }
             else if (wins == 1)
             {
-                Alletix.Instance.drawSprite(this.Note1, Color.LightCyan, vector7 + new Vector2(170, num3 * 3 + 8), new Vector2(50f, 50f), false, false);
+                Alletix.Instance.drawSprite(this.Note1, Color.LightCyan, barLeft + new Vector2(170, barHeight * 3 + 8), new Vector2(50f, 50f), false, false);
             }
 
-            Alletix.Instance.drawSprite(this.HealthBK, this.GetPlayerColor(player), vector7 - new Vector2(20f, 30f), new Vector2(250f, num3 * 4), true, false);
-            Alletix.Instance.drawSprite(playerTex, Color.White, vector7 + new Vector2(170f, -20f), new Vector2(40f, num3 * 3), true, false);
-            Alletix.Instance.drawSprite(this.HealthBK, color, vector7, vector2, true, false);
-            vector8 = vector7 + vector3;
-            Alletix.Instance.drawSprite(this.HealthBK, Color.Orange, vector7 + new Vector2(0f, num3 * 1.3f), vector3, true, false);
+            Alletix.Instance.drawSprite(this.HealthBK, this.GetPlayerColor(player), barLeft - new Vector2(20f, 30f), new Vector2(250f, barHeight * 4), true, false);
+            Alletix.Instance.drawSprite(playerTex, Color.White, barLeft + new Vector2(170f, -20f), new Vector2(40f, barHeight * 3), true, false);
+            Alletix.Instance.drawSprite(this.HealthBK, color, barLeft, healthSize, true, false);
+            Alletix.Instance.drawSprite(this.HealthBK, Color.Orange, barLeft + new Vector2(0f, barHeight * 1.3f), energySize, true, false);
         }
     }
 
@@ -286,16 +283,14 @@ public class Fighter : XyObject
 
     public Vector3 GetBoneWorldPosition(int b)
     {
-        int num = b;
-        Vector3 result = new Vector3(this.boneArray[num].tranformMatrix.m41, this.boneArray[num].tranformMatrix.m42, this.boneArray[num].tranformMatrix.m43);
+        Vector3 result = new Vector3(this.boneArray[b].tranformMatrix.m41, this.boneArray[b].tranformMatrix.m42, this.boneArray[b].tranformMatrix.m43);
         result = matrix.Transform(result);
         return result;
     }
 
     public Vector3 GetBoneLocalPosition(int b)//without object-world transits
     {
-        int num = b;
-        Vector3 result = new Vector3(this.boneArray[num].tranformMatrix.m41, this.boneArray[num].tranformMatrix.m42, this.boneArray[num].tranformMatrix.m43);
+        Vector3 result = new Vector3(this.boneArray[b].tranformMatrix.m41, this.boneArray[b].tranformMatrix.m42, this.boneArray[b].tranformMatrix.m43);
         return result;
     }
 
@@ -321,23 +316,16 @@ public class Fighter : XyObject
         hitData.LastHitTime = Alletix.Instance.GetTime();
         this.hitVector = hitData.HitVector;
         hitComboCount++;
-        float num;
         // The vertical offset of key 1 in the current frame is carried into the world position
         // before the animation switches. This stops the fighter from jumping when the new set
         // starts.
         if (animContainer.animSets[animContainer.currentSet].usePosAnim)
         {
-            float fromAnimTime = GetCurrentSet().posAnimTime;
-            XyPosAnim fromAnim = GetCurrentSet().posAnim;
             posOrient.position.Y = animContainer.currentFrame.keys[1].pos.Y;
         }
         else
         {
-            num = animContainer.currentFrame.keys[1].pos.Y - animContainer.animSets[0].frames[0].keys[1].pos.Y;
-            Vector3 vector = this.posOrient.position;
-
-            vector.Y += num;
-            this.posOrient.position = vector;
+            posOrient.position.Y += animContainer.currentFrame.keys[1].pos.Y - animContainer.animSets[0].frames[0].keys[1].pos.Y;
         }
 
         animContainer.currentSet = anim;
@@ -517,51 +505,43 @@ public class Fighter : XyObject
 
         if (IsCurSet(XyMoves.Super1))
         {
-            float num = 6f;
-            int num2 = curNbrEchos;
+            float echoStep = 6f;
+            int nbrEchos = curNbrEchos;
             if (IsCurSet(XyMoves.GroundRoll))
             {
-                num = 5f;
+                echoStep = 5f;
             }
             // Echoes are only recorded while there is room left in EchoStates, which holds 50
             // slots.
-            if (this.EchoStates.Length > num2)
+            if (this.EchoStates.Length > nbrEchos)
             {
-                // An echo is captured on every num-th whole frame, starting at 1. The timeFloored
+                // An echo is captured every echoStep whole frames, starting at 1. The timeFloored
                 // check keeps each frame from being stored twice across draw calls.
-                for (int i = 1; i < GetCurrentSet().nbrFrames - num; i += (int)num)
+                for (int i = 1; i < GetCurrentSet().nbrFrames - echoStep; i += (int)echoStep)
                 {
-                    bool flag = false;
+                    bool alreadyStored = false;
                     for (int j = 0; j < this.curNbrEchos; j++)
                     {
                         if (this.EchoStates[j].timeFloored == (int)this.animContainer.time)
                         {
-                            flag = true;
+                            alreadyStored = true;
                             break;
                         }
                     }
-                    if (!flag && (int)this.animContainer.time == i)
+                    if (!alreadyStored && (int)this.animContainer.time == i)
                     {
-                        this.EchoStates[num2].time = this.animContainer.time;
-                        this.EchoStates[num2].timeFloored = (int)this.animContainer.time;
-                        this.EchoStates[num2].posOrient = this.posOrient;
+                        this.EchoStates[nbrEchos].time = this.animContainer.time;
+                        this.EchoStates[nbrEchos].timeFloored = (int)this.animContainer.time;
+                        this.EchoStates[nbrEchos].posOrient = this.posOrient;
                         // Each echo is pushed back slightly in Z so it draws behind the live
                         // fighter.
-                        this.EchoStates[num2].posOrient.position.Z -= 0.3f;
-                        num2++;
-                        Console.WriteLine(string.Concat(new object[]
-                        {
-                            "A Echo ",
-                            i,
-                            " Tm ",
-                            this.animContainer.time,
-                            " Pos ",
-                            this.posOrient.position.ToString()
-                        }));
+                        this.EchoStates[nbrEchos].posOrient.position.Z -= 0.3f;
+                        nbrEchos++;
+                        Console.WriteLine("A Echo " + i + " Tm " + this.animContainer.time + " Pos " + this.posOrient.position.ToString());
                     }
                 }
             }
-            this.curNbrEchos = num2;
+            this.curNbrEchos = nbrEchos;
             return;
         }
         // Leaving Super1 discards all echoes.
@@ -572,36 +552,36 @@ public class Fighter : XyObject
     {
         this.storeBoneOffsetMats();
         var time = this.animContainer.time;
-        XyPosOrient xyPosOrient = posOrient;
-        Vector4 vector4 = AttackTrailColor;
-        vector4.W = 0.5f;
-        bool flag = true;
+        XyPosOrient savedPosOrient = posOrient;
+        Vector4 echoColor = AttackTrailColor;
+        echoColor.W = 0.5f;
+        bool fade = true;
         if (IsCurSet(XyMoves.GroundRoll))
         {
-            flag = false;
-            vector4 = new Vector4(1f, 1f, 1f, 0.5f);
+            fade = false;
+            echoColor = new Vector4(1f, 1f, 1f, 0.5f);
         }
         // Echoes are drawn newest first, and only those earlier than the current time. With fading
         // on, each echo is dimmer than the last, stepping alpha down by 0.35 and clamping at 0.
-        for (int num = curNbrEchos - 1; num >= 0; num--)
+        for (int i = curNbrEchos - 1; i >= 0; i--)
         {
-            if (time <= EchoStates[num].time)
+            if (time <= EchoStates[i].time)
                 continue;
-            posOrient = EchoStates[num].posOrient;
-            drawAtTime(nEffect, EchoStates[num].time, vector4);
-            if (flag)
+            posOrient = EchoStates[i].posOrient;
+            drawAtTime(nEffect, EchoStates[i].time, echoColor);
+            if (fade)
             {
-                vector4 -= new Vector4(0.17f, 0.17f, 0.17f, 0.35f);
-                vector4.X = Math.Max(vector4.X, 0.0f);
-                vector4.Y = Math.Max(vector4.Y, 0.0f);
-                vector4.Z = Math.Max(vector4.Z, 0.0f);
-                vector4.W = Math.Max(vector4.W, 0.0f);
+                echoColor -= new Vector4(0.17f, 0.17f, 0.17f, 0.35f);
+                echoColor.X = Math.Max(echoColor.X, 0.0f);
+                echoColor.Y = Math.Max(echoColor.Y, 0.0f);
+                echoColor.Z = Math.Max(echoColor.Z, 0.0f);
+                echoColor.W = Math.Max(echoColor.W, 0.0f);
             }
         }
         // drawAtTime changes the pose, bones and position, so all three are restored here.
         this.animContainer.time = time;
         this.restoreBoneOffsetMats();
-        this.posOrient = xyPosOrient;
+        this.posOrient = savedPosOrient;
     }
 
     public void drawAllAsShadow(Effect nEffect, Matrix shadowMat, Vector4 shadowColor)
@@ -717,7 +697,7 @@ public class Fighter : XyObject
 
     public void drawAtTime(Effect effect, float time, Vector4 newColor)
     {
-        float num = this.animContainer.time;
+        float savedTime = this.animContainer.time;
         // Only the first group's color is saved, and it is restored to every group afterwards.
         Vector4 mtrlColor = this.mtrlGroupArray[0].MtrlColor1;
         this.interpAll(time);
@@ -726,7 +706,7 @@ public class Fighter : XyObject
             this.mtrlGroupArray[i].MtrlColor1 = newColor;
         }
         this.drawAllAsShadow(effect, Matrix.Identity, newColor);
-        this.animContainer.time = num;
+        this.animContainer.time = savedTime;
         for (int j = 0; j < this.mtrlGroupArray.Length; j++)
         {
             this.mtrlGroupArray[j].MtrlColor1 = mtrlColor;
