@@ -199,114 +199,114 @@ public partial class FighterInit
     /// </summary>
     public void InitAttackInterrups(Fighter fighter)
     {
-        float Start1 = 5.0f;
-        float Start2 = 7.0f;
+        float quickStart = 5.0f;
+        float hardStart = 7.0f;
 
-        XyBoneAnimKeySet tempAnimSet2;
+        XyBoneAnimKeySet animSet;
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_HighQuick1];
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_HighQuick1];
         // Interrupt counts shrink along the chain (6, 5, 4, 3) so each attack can only cancel into
         // later, heavier ones or into the specials and power move, never backwards.
-        tempAnimSet2.interrupts.nbrInterruptAnims = 6;
+        animSet.interrupts.nbrInterruptAnims = 6;
         // Quick attacks open their cancel window at 5 and hard attacks at 7, so hard attacks
         // commit the fighter longer before a follow-up.
-        tempAnimSet2.interrupts.interruptStart = Start1;
+        animSet.interrupts.interruptStart = quickStart;
         // Only the first nbrInterruptAnims entries are filled, so nbrInterruptAnims must stay in
         // step with the number of entries written here.
-        tempAnimSet2.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_HighQuick2;
-        tempAnimSet2.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set_HighHard1;
-        tempAnimSet2.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set_HighHard2;
-        tempAnimSet2.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set1;
-        tempAnimSet2.interrupts.interrupAnims[4] = (int)XyFighterAnims.e_Set2;
-        tempAnimSet2.interrupts.interrupAnims[5] = (int)XyFighterAnims.e_Set_Power;
+        animSet.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_HighQuick2;
+        animSet.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set_HighHard1;
+        animSet.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set_HighHard2;
+        animSet.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set1;
+        animSet.interrupts.interrupAnims[4] = (int)XyFighterAnims.e_Set2;
+        animSet.interrupts.interrupAnims[5] = (int)XyFighterAnims.e_Set_Power;
 
         // The same small backward push along Z is used for every normal attack.
-        tempAnimSet2.hitData.HitVector = new Vector3(0, 0, -0.05f);
+        animSet.hitData.HitVector = new Vector3(0, 0, -0.05f);
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_HighQuick2];
-        tempAnimSet2.interrupts.nbrInterruptAnims = 5;
-        tempAnimSet2.interrupts.interruptStart = Start1;
-        tempAnimSet2.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_HighHard1;
-        tempAnimSet2.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set_HighHard2;
-        tempAnimSet2.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set1;
-        tempAnimSet2.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set2;
-        tempAnimSet2.interrupts.interrupAnims[4] = (int)XyFighterAnims.e_Set_Power;
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_HighQuick2];
+        animSet.interrupts.nbrInterruptAnims = 5;
+        animSet.interrupts.interruptStart = quickStart;
+        animSet.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_HighHard1;
+        animSet.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set_HighHard2;
+        animSet.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set1;
+        animSet.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set2;
+        animSet.interrupts.interrupAnims[4] = (int)XyFighterAnims.e_Set_Power;
 
-        tempAnimSet2.hitData.HitVector = new Vector3(0, 0, -0.05f);
+        animSet.hitData.HitVector = new Vector3(0, 0, -0.05f);
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_HighHard1];
-        tempAnimSet2.interrupts.nbrInterruptAnims = 4;
-        tempAnimSet2.interrupts.interruptStart = Start2;
-        tempAnimSet2.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_HighHard2;
-        tempAnimSet2.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set1;
-        tempAnimSet2.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set2;
-        tempAnimSet2.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set_Power;
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_HighHard1];
+        animSet.interrupts.nbrInterruptAnims = 4;
+        animSet.interrupts.interruptStart = hardStart;
+        animSet.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_HighHard2;
+        animSet.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set1;
+        animSet.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set2;
+        animSet.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set_Power;
 
-        tempAnimSet2.hitData.HitVector = new Vector3(0, 0, -0.05f);
+        animSet.hitData.HitVector = new Vector3(0, 0, -0.05f);
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_HighHard2];
-        tempAnimSet2.interrupts.nbrInterruptAnims = 3;
-        tempAnimSet2.interrupts.interruptStart = Start2;
-        tempAnimSet2.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set1;
-        tempAnimSet2.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set2;
-        tempAnimSet2.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set_Power;
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_HighHard2];
+        animSet.interrupts.nbrInterruptAnims = 3;
+        animSet.interrupts.interruptStart = hardStart;
+        animSet.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set1;
+        animSet.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set2;
+        animSet.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set_Power;
 
-        tempAnimSet2.hitData.HitVector = new Vector3(0, 0, -0.05f);
+        animSet.hitData.HitVector = new Vector3(0, 0, -0.05f);
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_LowQuick1];
-        tempAnimSet2.interrupts.nbrInterruptAnims = 6;
-        tempAnimSet2.interrupts.interruptStart = Start1;
-        tempAnimSet2.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_LowQuick2;
-        tempAnimSet2.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set_LowHard1;
-        tempAnimSet2.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set_LowHard2;
-        tempAnimSet2.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set1;
-        tempAnimSet2.interrupts.interrupAnims[4] = (int)XyFighterAnims.e_Set2;
-        tempAnimSet2.interrupts.interrupAnims[5] = (int)XyFighterAnims.e_Set_Power;
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_LowQuick1];
+        animSet.interrupts.nbrInterruptAnims = 6;
+        animSet.interrupts.interruptStart = quickStart;
+        animSet.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_LowQuick2;
+        animSet.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set_LowHard1;
+        animSet.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set_LowHard2;
+        animSet.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set1;
+        animSet.interrupts.interrupAnims[4] = (int)XyFighterAnims.e_Set2;
+        animSet.interrupts.interrupAnims[5] = (int)XyFighterAnims.e_Set_Power;
 
-        tempAnimSet2.hitData.HitVector = new Vector3(0, 0, -0.05f);
+        animSet.hitData.HitVector = new Vector3(0, 0, -0.05f);
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_LowQuick2];
-        tempAnimSet2.interrupts.nbrInterruptAnims = 5;
-        tempAnimSet2.interrupts.interruptStart = Start1;
-        tempAnimSet2.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_LowHard1;
-        tempAnimSet2.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set_LowHard2;
-        tempAnimSet2.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set1;
-        tempAnimSet2.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set2;
-        tempAnimSet2.interrupts.interrupAnims[4] = (int)XyFighterAnims.e_Set_Power;
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_LowQuick2];
+        animSet.interrupts.nbrInterruptAnims = 5;
+        animSet.interrupts.interruptStart = quickStart;
+        animSet.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_LowHard1;
+        animSet.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set_LowHard2;
+        animSet.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set1;
+        animSet.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set2;
+        animSet.interrupts.interrupAnims[4] = (int)XyFighterAnims.e_Set_Power;
 
-        tempAnimSet2.hitData.HitVector = new Vector3(0, 0, -0.05f);
+        animSet.hitData.HitVector = new Vector3(0, 0, -0.05f);
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_LowHard1];
-        tempAnimSet2.interrupts.nbrInterruptAnims = 4;
-        tempAnimSet2.interrupts.interruptStart = Start2;
-        tempAnimSet2.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_LowHard2;
-        tempAnimSet2.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set1;
-        tempAnimSet2.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set2;
-        tempAnimSet2.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set_Power;
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_LowHard1];
+        animSet.interrupts.nbrInterruptAnims = 4;
+        animSet.interrupts.interruptStart = hardStart;
+        animSet.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set_LowHard2;
+        animSet.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set1;
+        animSet.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set2;
+        animSet.interrupts.interrupAnims[3] = (int)XyFighterAnims.e_Set_Power;
 
-        tempAnimSet2.hitData.HitVector = new Vector3(0, 0, -0.05f);
+        animSet.hitData.HitVector = new Vector3(0, 0, -0.05f);
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_LowHard2];
-        tempAnimSet2.interrupts.nbrInterruptAnims = 3;
-        tempAnimSet2.interrupts.interruptStart = Start2;
-        tempAnimSet2.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set1;
-        tempAnimSet2.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set2;
-        tempAnimSet2.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set_Power;
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_LowHard2];
+        animSet.interrupts.nbrInterruptAnims = 3;
+        animSet.interrupts.interruptStart = hardStart;
+        animSet.interrupts.interrupAnims[0] = (int)XyFighterAnims.e_Set1;
+        animSet.interrupts.interrupAnims[1] = (int)XyFighterAnims.e_Set2;
+        animSet.interrupts.interrupAnims[2] = (int)XyFighterAnims.e_Set_Power;
 
-        tempAnimSet2.hitData.HitVector = new Vector3(0, 0, -0.05f);
+        animSet.hitData.HitVector = new Vector3(0, 0, -0.05f);
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_Power];
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_Power];
         // The power move slows time from its start with a modifier of zero for 0.75; the
         // per-fighter specials that run later may override these values, as Jack's do with
         // slowTime and slowTimeLength.
-        tempAnimSet2.setSlowTimeAtStart = true;
-        tempAnimSet2.slowTimeModifier = 0f;
-        tempAnimSet2.slowTimeLength = .75f;
+        animSet.setSlowTimeAtStart = true;
+        animSet.slowTimeModifier = 0f;
+        animSet.slowTimeLength = .75f;
 
-        tempAnimSet2 = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_Dance];
+        animSet = fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_Dance];
         // Dance is forced to eDance here, after the per-fighter init; this replaces the eMotion
         // that Jack's anim setup assigns.
-        tempAnimSet2.animType = XyAnimType.eDance;
+        animSet.animType = XyAnimType.eDance;
     }
     /// <summary>
     /// Sets shared block, hit, run, evade and jump timing and movement for every fighter, after the
