@@ -366,16 +366,16 @@ namespace ALLETIX
 			switch(i)
 			{
 				case XyTimerType.TimeLoading:
-					timings.timeLoading += (float)(GetTime() - timings.currentTimer);
+					timings.timeLoading += GetTime() - timings.currentTimer;
 					break;
 				case XyTimerType.TimeParsing:
-					timings.timeParsing += (float)(GetTime() - timings.currentTimer);
+					timings.timeParsing += GetTime() - timings.currentTimer;
 					break;
 				case XyTimerType.TimeInitingBuffer:
-					timings.timeInitingBuffers += (float)(GetTime() - timings.currentTimer);
+					timings.timeInitingBuffers += GetTime() - timings.currentTimer;
 					break;
 				case XyTimerType.TimeLoadingTextures:
-					timings.timeLoadingTextures += (float)(GetTime() - timings.currentTimer);
+					timings.timeLoadingTextures += GetTime() - timings.currentTimer;
 					break;
 				default:
 					break;

@@ -95,7 +95,7 @@ namespace ALLETIX
         }
         public float Magnitude(Vector3 v)
         {
-            return ((float)Math.Sqrt((double)((v.X * v.X) + (v.Y * v.Y) + (v.Z * v.Z))));
+            return ((float)Math.Sqrt((v.X * v.X) + (v.Y * v.Y) + (v.Z * v.Z)));
         }
 
         /// <summary>

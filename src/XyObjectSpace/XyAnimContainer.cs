@@ -119,7 +119,7 @@ namespace XyObjectSpace
                                   
                         // An airborne hit set holds on its last frame until the object is back
                         // below 0.1 height.
-                        time = (float)(animSets[currentSet].nbrFrames - 1.0f);
+                        time = animSets[currentSet].nbrFrames - 1.0f;
                     }
                     else
                     {
@@ -148,7 +148,7 @@ namespace XyObjectSpace
                         }
                         else
                         {
-                            time = (float)(animSets[currentSet].nbrFrames - 1.0f);
+                            time = animSets[currentSet].nbrFrames - 1.0f;
                             endDelay += Alletix.Instance.timings.actualDelta;
                         }
                     }

@@ -236,9 +236,9 @@ namespace XyObjectSpace
             float delta = Alletix.Instance.timings.actualDelta / 30;
 
             // Sets one flag per Update, so a long gap still emits only one batch.
-            if ((timeLastEmmitted + timeDelay) < (float)Alletix.Instance.GetTime())
+            if ((timeLastEmmitted + timeDelay) < Alletix.Instance.GetTime())
             {
-                timeLastEmmitted = (float)Alletix.Instance.GetTime();
+                timeLastEmmitted = Alletix.Instance.GetTime();
                 timeForNewElement = true;
             }
 
