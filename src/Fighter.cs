@@ -276,21 +276,21 @@ public class Fighter : XyObject
         int attackPart1 = GetCurrentSet().hitData.AttackPart1;
         // The translation row (m41..m43) of the bone's transform is its local position. It is then
         // taken to world space by the object matrix.
-        Vector3 result = new Vector3(this.boneArray[attackPart1].tranformMatrix.m41, this.boneArray[attackPart1].tranformMatrix.m42, this.boneArray[attackPart1].tranformMatrix.m43);
+        Vector3 result = new Vector3(this.boneArray[attackPart1].transformMatrix.m41, this.boneArray[attackPart1].transformMatrix.m42, this.boneArray[attackPart1].transformMatrix.m43);
         result = this.matrix.Transform(result);
         return result;
     }
 
     public Vector3 GetBoneWorldPosition(int b)
     {
-        Vector3 result = new Vector3(this.boneArray[b].tranformMatrix.m41, this.boneArray[b].tranformMatrix.m42, this.boneArray[b].tranformMatrix.m43);
+        Vector3 result = new Vector3(this.boneArray[b].transformMatrix.m41, this.boneArray[b].transformMatrix.m42, this.boneArray[b].transformMatrix.m43);
         result = matrix.Transform(result);
         return result;
     }
 
     public Vector3 GetBoneLocalPosition(int b)//without object-world transits
     {
-        Vector3 result = new Vector3(this.boneArray[b].tranformMatrix.m41, this.boneArray[b].tranformMatrix.m42, this.boneArray[b].tranformMatrix.m43);
+        Vector3 result = new Vector3(this.boneArray[b].transformMatrix.m41, this.boneArray[b].transformMatrix.m42, this.boneArray[b].transformMatrix.m43);
         return result;
     }
 
@@ -429,7 +429,7 @@ public class Fighter : XyObject
             this.Head.currentAnimFrame = this.currentAnimFrame;
             this.Head.scale = this.scale;
             this.Head.posOrient.position = this.posOrient.position;
-            this.Head.posOrient.eularRot = this.posOrient.eularRot;
+            this.Head.posOrient.eulerRot = this.posOrient.eulerRot;
         }
     }
 

@@ -183,11 +183,11 @@ public partial class FighterInit
 
         // Frame doubling is applied last, after the AttackEnd pass, so the doubled sets here never
         // had an attack window computed from their doubled length.
-        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_IdleStanding].DoubleFramess2X();
-        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_IdleCrouching].DoubleFramess2X();
-        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_RunForward].DoubleFramess2X();
-        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_StepForward].DoubleFramess2X();
-        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_StepBack].DoubleFramess2X();
+        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_IdleStanding].DoubleFrames();
+        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_IdleCrouching].DoubleFrames();
+        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_RunForward].DoubleFrames();
+        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_StepForward].DoubleFrames();
+        fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_StepBack].DoubleFrames();
 
         // Check1 and Check2 measure the load time of this method; the result is not used further.
         float Check2 = Alletix.Instance.GetTime() - Check1;

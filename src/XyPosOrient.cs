@@ -9,7 +9,7 @@ public struct XyPosOrient
     public XyMatrix worldMatrix;
     public Vector3 position;
     public Quaternion quatRot;
-    public Vector3 eularRot;
+    public Vector3 eulerRot;
     public XyBBX bbx;
     public XyBBX wBbx;
 }

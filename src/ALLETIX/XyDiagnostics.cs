@@ -28,9 +28,9 @@ namespace ALLETIX
         public int nbrVertsTransformed;
         public int nbrTrisTransformed;
         public int nbrBoneVertTransforms;
-        public int nbrMatricConcats;
+        public int nbrMatrixConcats;
         public int nbrBBXBuilds;
-        public int nbrBBXCollsionChecks;
+        public int nbrBBXCollisionChecks;
         public int nbrTextureSets;
 
         public float playTime;
@@ -55,9 +55,9 @@ namespace ALLETIX
             nbrTrisTransformed = 0;
             nbrVertsTransformed = 0;
             nbrBoneVertTransforms = 0;
-            nbrMatricConcats = 0;
+            nbrMatrixConcats = 0;
             nbrBBXBuilds = 0;
-            nbrBBXCollsionChecks = 0;
+            nbrBBXCollisionChecks = 0;
             nbrTextureSets = 0;
         }
     }

@@ -189,29 +189,29 @@ namespace ALLETIX
                 {
                     // RenderTime is never negative, so nothing compares below 0 and slot 0 is the
                     // one that gets overwritten.
-                    int writteover = 0;
+                    int overwriteIndex = 0;
                     float oldest = 0;
                     for (int i = 0; i < MAX_TRAIL_VERT_PAIRS; i++)
                     {
                         if (_VertPairs[i].RenderTime < oldest)
                         {
                             oldest = _VertPairs[i].RenderTime;
-                            writteover = i;
+                            overwriteIndex = i;
                             break;
                         }
 
                     }
 
-                    _VertPairs[writteover].Vert1.Pos = p1;
-                    _VertPairs[writteover].Vert2.Pos = p2;
+                    _VertPairs[overwriteIndex].Vert1.Pos = p1;
+                    _VertPairs[overwriteIndex].Vert2.Pos = p2;
 
-                    _VertPairs[writteover].Vert1.Color = new Color(c);
-                    _VertPairs[writteover].Vert2.Color = new Color(c);
+                    _VertPairs[overwriteIndex].Vert1.Color = new Color(c);
+                    _VertPairs[overwriteIndex].Vert2.Color = new Color(c);
 
-                    _VertPairs[writteover].RenderTime = 255;
+                    _VertPairs[overwriteIndex].RenderTime = 255;
 
                     _Time += Alletix.Instance.timings.actualDelta;
-                    _VertPairs[writteover].TimeAdded = _Time;
+                    _VertPairs[overwriteIndex].TimeAdded = _Time;
                 }
             }
         }

@@ -7,7 +7,7 @@ namespace BloomPostprocess
     /// <summary>
     /// The game's post-process. InitRenderDepth sends the depth pass to its depth target;
     /// EndRenderDepth sends what is drawn next, the scene, to its scene target; Draw puts that
-    /// scene on screen through Content/Bloom, bent by the distortion pulse that SetDestortion
+    /// scene on screen through Content/Bloom, bent by the distortion pulse that SetDistortion
     /// starts and that settles at changeSpeed a second. The game calls Draw itself.
     /// </summary>
     public class BloomComponent
@@ -56,7 +56,7 @@ namespace BloomPostprocess
         /// <summary>
         /// Starts a distortion pulse centred at the point, in screen fractions.
         /// </summary>
-        public void SetDestortion(Vector2 center)
+        public void SetDistortion(Vector2 center)
         {
             distortionCenter = center;
             distortion = 1.0f;

@@ -189,10 +189,10 @@ namespace MelsaRo
 			player1.scale = new Vector3(1.0f,1.0f,1.0f);
 			// About ±1.54 radians, which is close to a quarter turn, so each fighter faces the
 			// other along the X axis.
-			player1.posOrient.eularRot.Y = 1.54f;
+			player1.posOrient.eulerRot.Y = 1.54f;
 			player1.posOrient.position = new Vector3(-5.0f,0.0f,0.0f);
 			player2.scale = new Vector3(1.0f,1.0f,1.0f);
-			player2.posOrient.eularRot.Y = -1.54f;
+			player2.posOrient.eulerRot.Y = -1.54f;
 			player2.posOrient.position = new Vector3(5.0f,0.0f,0.0f);
 			player1.isPlayer1 = true;
 			ALLETIX.Alletix.Instance.sendPlayer1State = true;
@@ -359,7 +359,7 @@ namespace MelsaRo
                         {
                             mProjMan.projectileList[currentProjectile].kill();
                         }
-                        bloom.SetDestortion(new Vector2(0.5f, 0.5f));
+                        bloom.SetDistortion(new Vector2(0.5f, 0.5f));
                         break;
                     }
                 case Fighter.hitResut.block:
@@ -373,7 +373,7 @@ namespace MelsaRo
                         {
                             mProjMan.projectileList[currentProjectile].kill();
                         }
-                        bloom.SetDestortion(new Vector2(0.5f, 0.5f));
+                        bloom.SetDistortion(new Vector2(0.5f, 0.5f));
                         break;
                     }
                 }
@@ -470,7 +470,7 @@ namespace MelsaRo
                         {
                             mProjMan.projectileList[currentProjectile].kill();
                         }
-                        bloom.SetDestortion(new Vector2(0.5f, 0.5f));
+                        bloom.SetDistortion(new Vector2(0.5f, 0.5f));
                         if (gameState == XyGameState.eOnlinePlay)
                         {
                             SendOpponentHitState();
@@ -502,7 +502,7 @@ namespace MelsaRo
                         {
                             mProjMan.projectileList[currentProjectile].kill();
                         }
-                        bloom.SetDestortion(new Vector2(0.5f, 0.5f));
+                        bloom.SetDistortion(new Vector2(0.5f, 0.5f));
                         if (gameState == XyGameState.eOnlinePlay)
                         {
                             SendOpponentHitState();
@@ -706,11 +706,11 @@ namespace MelsaRo
                             {
                                 if (fighter1.animContainer.currentSet == 33)
                                 {
-                                    bloom.SetDestortion(new Vector2(0.5f, 0.5f));
+                                    bloom.SetDistortion(new Vector2(0.5f, 0.5f));
                                 }
                                 if (fighter1.animContainer.currentSet == 34)
                                 {
-                                    bloom.SetDestortion(new Vector2(0.5f, 0.75f));
+                                    bloom.SetDistortion(new Vector2(0.5f, 0.75f));
                                 }
                             }
                             // Per-move slow motion comes after the knockout slow motion, so it can

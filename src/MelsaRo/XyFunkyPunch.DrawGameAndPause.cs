@@ -292,7 +292,7 @@ namespace MelsaRo
 			{
                 // A projectile collision gives a screen distortion, a sound and a burst of block
                 // particles at the contact point.
-                bloom.SetDestortion( new Vector2(0.5f));
+                bloom.SetDistortion( new Vector2(0.5f));
 
                 Alletix.Instance.Audio.PlaySound("BlockLight");
 
@@ -350,7 +350,7 @@ namespace MelsaRo
                 {
                     SetGameState(XyGameState.eArcadePostFight1, gameTime);
 
-                    bloom.SetDestortion( new Vector2(0.5f) );
+                    bloom.SetDistortion( new Vector2(0.5f) );
 
                     // Survival carries the surviving player's health and energy into the next
                     // fight plus 10 each, capped at 100; for example 95 health gives 100, 40
@@ -376,7 +376,7 @@ namespace MelsaRo
                 {
                     SetGameState(XyGameState.eOnlinePostFight1, gameTime);
 
-                    bloom.SetDestortion( new Vector2(0.5f) );
+                    bloom.SetDistortion( new Vector2(0.5f) );
                 }
 
                 // animContainer.alive is what the online post-fight case reads to decide who lost.

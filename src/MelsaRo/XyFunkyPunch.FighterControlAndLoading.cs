@@ -545,7 +545,7 @@ namespace MelsaRo
                 // the looping movement set 2. 1.54 is about a quarter turn, 3.14 about a half turn
                 // and 0 faces the default way. Right, Left, Down and Up are tested in that order,
                 // so diagonals resolve to the earlier one.
-                localFighter.posOrient.eularRot.Y = 1.54f;
+                localFighter.posOrient.eulerRot.Y = 1.54f;
                 localFighter.SetAnim(2);
                 localFighter.animContainer.animSets[2].looping = true;
                 return;
@@ -553,7 +553,7 @@ namespace MelsaRo
             else if ((inputState.IsR1Pressed(playerControl, joystickSelect)||
                 inputState.IsL1Pressed(playerControl,joystickSelect)) && (inputState.IsLeft(playerControl, joystickSelect)))
             {
-                localFighter.posOrient.eularRot.Y = -1.54f;
+                localFighter.posOrient.eulerRot.Y = -1.54f;
                 localFighter.SetAnim(2);
                 localFighter.animContainer.animSets[2].looping = true;
                 return;
@@ -561,7 +561,7 @@ namespace MelsaRo
             else if ((inputState.IsR1Pressed(playerControl, joystickSelect)||
                 inputState.IsL1Pressed(playerControl,joystickSelect)) && (inputState.IsDown(playerControl, joystickSelect)))
             {
-                localFighter.posOrient.eularRot.Y = 0.0f;
+                localFighter.posOrient.eulerRot.Y = 0.0f;
                 localFighter.SetAnim(2);
                 localFighter.animContainer.animSets[2].looping = true;
                 return;
@@ -569,7 +569,7 @@ namespace MelsaRo
             else if ((inputState.IsR1Pressed(playerControl, joystickSelect)||
                 inputState.IsL1Pressed(playerControl,joystickSelect)) && (inputState.IsUp(playerControl, joystickSelect)))
             {
-                localFighter.posOrient.eularRot.Y = 3.14f;
+                localFighter.posOrient.eulerRot.Y = 3.14f;
                 localFighter.SetAnim(2);
                 localFighter.animContainer.animSets[2].looping = true;
                 return;

@@ -28,11 +28,11 @@ namespace MelsaRo
         {
             //* set the player and enemy start positions for the new combat stage
 
-            player1.posOrient.eularRot.Y = 1.54f;
+            player1.posOrient.eulerRot.Y = 1.54f;
             // Fighters start 10 units apart on the X axis, facing each other. Player 1 is turned
             // +1.54 rad about Y toward +X, and player 2 is turned -1.54 rad toward -X.
             player1.posOrient.position = new Vector3(-5.0f, 0.0f, 0.0f);
-            player2.posOrient.eularRot.Y = -1.54f;
+            player2.posOrient.eulerRot.Y = -1.54f;
             player2.posOrient.position = new Vector3(5.0f, 0.0f, 0.0f);
 
             // Per-round stats are reset before the arcade carry-over below, so the carried health
@@ -63,7 +63,7 @@ namespace MelsaRo
 
             // Each stage starts with the same bloom distortion that SetMenuChangeEffects(true)
             // applies.
-            bloom.SetDestortion(new Vector2(0.5f));
+            bloom.SetDistortion(new Vector2(0.5f));
 
             // The camera starts 20 units in front of the arena at height 5 and looks at the arena
             // centre at the same height, so it sees both fighters at X = -5 and X = +5.
@@ -774,7 +774,7 @@ namespace MelsaRo
             if( select )
             {
                 ALLETIX.Alletix.Instance.Audio.PlaySound("Hit1");
-                bloom.SetDestortion( new Vector2(0.5f));
+                bloom.SetDistortion( new Vector2(0.5f));
                 bloom.changeSpeed = 0.4f;
                 bloom.distortion = 0.6f;
             }

@@ -42,11 +42,11 @@ namespace MelsaRo
                         // movement or turning left over from the previous move is undone before
                         // the new lesson starts.
                         player1.scale = new Vector3(1.0f, 1.0f, 1.0f);
-                        player1.posOrient.eularRot.Y = 1.54f;
+                        player1.posOrient.eulerRot.Y = 1.54f;
                         player1.posOrient.position = new Vector3(-dist, 0.0f, 0.0f);
 
                         player2.scale = new Vector3(1.0f, 1.0f, 1.0f);
-                        player2.posOrient.eularRot.Y = -1.54f;
+                        player2.posOrient.eulerRot.Y = -1.54f;
                         player2.posOrient.position = new Vector3(dist, 0.0f, 0.0f);
 
                         // Description lasts 2 seconds measured from curCycleStart. The next cycle

@@ -296,8 +296,8 @@ namespace MelsaRo
             particleEmittorProj2.SetColor(Color.SkyBlue);
             particleEmittorProj1.SetActive(false);
             particleEmittorProj2.SetActive(false);
-            particleEmittorProj1.SetNbrEmmittedAtOnce(5);
-            particleEmittorProj2.SetNbrEmmittedAtOnce(5);
+            particleEmittorProj1.SetNbrEmittedAtOnce(5);
+            particleEmittorProj2.SetNbrEmittedAtOnce(5);
 
             hitEmittor.Init(graphics, content, 200, XyPartileEmittor.particleType.hit, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(1.0f), new Vector3(), new Vector3(15.0f, 15.0f, 0.0f), 40.0f, 15.0f, emitRate, true);
             hitEmittor.SetActive(false);

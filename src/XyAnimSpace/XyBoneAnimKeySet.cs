@@ -31,7 +31,7 @@ namespace XyAnimSpace
         public bool usePosAnim = false;
         public float posAnimTime = 0.0f;
         public int posAnim = 0;
-        public int posAnimInterrups = 0;
+        public int posAnimInterrupts = 0;
         public bool useBaseKeys = false;
         public XyAnimType animType = XyAnimType.eIdle;
         public XyAnimStandingState standingState = XyAnimStandingState.eNormal;
@@ -78,7 +78,7 @@ namespace XyAnimSpace
         /// Makes the set twice as long by playing the existing frames twice in a row. With 10
         /// frames, new frames 10..19 copy frames 0..9.
         /// </summary>
-        public void DoubleFramess2X()
+        public void DoubleFrames()
         {
             int nbrNewFrames = nbrFrames * 2;
             XyBoneAnimFrame[] tempFrames = new XyBoneAnimFrame[nbrNewFrames];

@@ -11,11 +11,11 @@ namespace XyObjectSpace
     {
         public string name;
         public int parent;
-        public XyMatrix tranformMatrix;
+        public XyMatrix transformMatrix;
         public XyMatrix combinedMatrix;
         public XyMatrix inverseMatrix;
         public XyPosOrient posOrient;
-        public XyMatrix tranformMatrixBK;
+        public XyMatrix transformMatrixBK;
         public XyMatrix combinedMatrixBK;
 
     }

@@ -13,7 +13,7 @@ namespace XyObjectSpace
         public string textureName;
         public Texture2D texture;
         public Texture2D texture2;
-        public float shinniness;
+        public float shininess;
 
         public int nbrVerts;
         public int nbrTris;

@@ -221,7 +221,7 @@ namespace XyObjectSpace
         {
             Vector3 d = target - posOrient.position;
             if (d.X != 0 || d.Z != 0)
-                posOrient.eularRot.Y = (float)Math.Atan2(d.X, d.Z);
+                posOrient.eulerRot.Y = (float)Math.Atan2(d.X, d.Z);
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace XyObjectSpace
             }
             XyBoneAnimKeySet set = GetCurrentSet();
             XyMatrix rot = new XyMatrix();
-            rot.Build(posOrient.eularRot);
+            rot.Build(posOrient.eulerRot);
             if (updateMovement)
             {
                 float delta = Alletix.Instance.timings.actualDelta * animSpeed;
@@ -274,8 +274,8 @@ namespace XyObjectSpace
             XyMatrix local = Matrix.CreateFromQuaternion(rot) * Matrix.CreateTranslation(pos);
             int p = boneArray[i].parent;
             if (p >= 0 && p < nbrBones && p != i)
-                local.Multiply(boneArray[p].tranformMatrix);
-            boneArray[i].tranformMatrix = local;
+                local.Multiply(boneArray[p].transformMatrix);
+            boneArray[i].transformMatrix = local;
             XyMatrix combined = boneArray[i].inverseMatrix;
             combined.Multiply(local);
             boneArray[i].combinedMatrix = combined;
@@ -319,7 +319,7 @@ namespace XyObjectSpace
             for (int i = 0; i < nbrBones; i++)
             {
                 xBonesArrayBK[i] = xBonesArray[i];
-                boneArray[i].tranformMatrixBK = boneArray[i].tranformMatrix;
+                boneArray[i].transformMatrixBK = boneArray[i].transformMatrix;
                 boneArray[i].combinedMatrixBK = boneArray[i].combinedMatrix;
             }
         }
@@ -329,7 +329,7 @@ namespace XyObjectSpace
             for (int i = 0; i < nbrBones; i++)
             {
                 xBonesArray[i] = xBonesArrayBK[i];
-                boneArray[i].tranformMatrix = boneArray[i].tranformMatrixBK;
+                boneArray[i].transformMatrix = boneArray[i].transformMatrixBK;
                 boneArray[i].combinedMatrix = boneArray[i].combinedMatrixBK;
             }
         }

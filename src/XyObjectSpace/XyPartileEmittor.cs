@@ -65,14 +65,14 @@ namespace XyObjectSpace
 
         
 
-        public void SetNbrEmmittedAtOnce(int e)
+        public void SetNbrEmittedAtOnce(int e)
         {
-            nbrEmmitedAtOnce = e;
+            nbrEmittedAtOnce = e;
         }
-        float timeLastEmmitted;
+        float timeLastEmitted;
         System.Random rand = new System.Random();
         float timeDelay = 0.01f;
-        float nbrEmmitedAtOnce = 1;
+        float nbrEmittedAtOnce = 1;
         int nbrParticles = 500;
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace XyObjectSpace
         }
 
         /// <summary>
-        /// Ages and moves live particles, emits at most nbrEmmitedAtOnce new ones once timeDelay
+        /// Ages and moves live particles, emits at most nbrEmittedAtOnce new ones once timeDelay
         /// has passed, and rebuilds view and projection from the shared camera.
         /// </summary>
         public void Update(GameTime gameTime)
@@ -236,9 +236,9 @@ namespace XyObjectSpace
             float delta = Alletix.Instance.timings.actualDelta / 30;
 
             // Sets one flag per Update, so a long gap still emits only one batch.
-            if ((timeLastEmmitted + timeDelay) < Alletix.Instance.GetTime())
+            if ((timeLastEmitted + timeDelay) < Alletix.Instance.GetTime())
             {
-                timeLastEmmitted = Alletix.Instance.GetTime();
+                timeLastEmitted = Alletix.Instance.GetTime();
                 timeForNewElement = true;
             }
 
@@ -299,7 +299,7 @@ namespace XyObjectSpace
                 {
                     if (active)
                         if (timeForNewElement)
-                            if (cArrayCount < nbrEmmitedAtOnce)
+                            if (cArrayCount < nbrEmittedAtOnce)
                             {
                                 CreateParticle(i);
                                 cArrayCount += 1;
