@@ -386,54 +386,54 @@ public partial class FighterInit
         // Each SetDicisionRange call takes the running total by ref and grows it by the given
         // weight, so the order of calls fixes where each action's range sits. For the far table, 1
         // + 2 + 2 + 10 gives an OverallRange of 15, and the run (slot 2) holds 10 of those 15.
-        int currentNbrDecitions = 0;
+        int currentNbrDecisions = 0;
         // AirCounter is set to 12 before any of the tendency tables are filled in.
         fighter.AIControl.AirCounter = 12;
         //========far tendencies=====================================
-        fighter.AIControl.Tendency.FarTendencies.Actions[33].SetDicisionRange(1, ref currentNbrDecitions);   
-        fighter.AIControl.Tendency.FarTendencies.Actions[36].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.FarTendencies.Actions[8].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.FarTendencies.Actions[2].SetDicisionRange(10, ref currentNbrDecitions);
+        fighter.AIControl.Tendency.FarTendencies.Actions[33].SetDicisionRange(1, ref currentNbrDecisions);   
+        fighter.AIControl.Tendency.FarTendencies.Actions[36].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.FarTendencies.Actions[8].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.FarTendencies.Actions[2].SetDicisionRange(10, ref currentNbrDecisions);
 
         // OverallRange must be read after the last SetDicisionRange call so that it equals the sum
         // of the weights. Adding an action after this line would leave its range outside
         // OverallRange.
-        fighter.AIControl.Tendency.FarTendencies.OverallRange = currentNbrDecitions;
+        fighter.AIControl.Tendency.FarTendencies.OverallRange = currentNbrDecisions;
 
 
         //========middle tendencies=====================================
-        currentNbrDecitions = 0;
-        fighter.AIControl.Tendency.MidTendencies.Actions[33].SetDicisionRange(4, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.MidTendencies.Actions[34].SetDicisionRange(4, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.MidTendencies.Actions[35].SetDicisionRange(4, ref currentNbrDecitions);   
-        fighter.AIControl.Tendency.MidTendencies.Actions[8].SetDicisionRange(1, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.MidTendencies.Actions[6].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.MidTendencies.Actions[4].SetDicisionRange(6, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.MidTendencies.Actions[2].SetDicisionRange(10, ref currentNbrDecitions);
+        currentNbrDecisions = 0;
+        fighter.AIControl.Tendency.MidTendencies.Actions[33].SetDicisionRange(4, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.MidTendencies.Actions[34].SetDicisionRange(4, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.MidTendencies.Actions[35].SetDicisionRange(4, ref currentNbrDecisions);   
+        fighter.AIControl.Tendency.MidTendencies.Actions[8].SetDicisionRange(1, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.MidTendencies.Actions[6].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.MidTendencies.Actions[4].SetDicisionRange(6, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.MidTendencies.Actions[2].SetDicisionRange(10, ref currentNbrDecisions);
         // The middle weights sum to 4 + 4 + 4 + 1 + 2 + 6 + 10 = 31.
-        fighter.AIControl.Tendency.MidTendencies.OverallRange = currentNbrDecitions;
+        fighter.AIControl.Tendency.MidTendencies.OverallRange = currentNbrDecisions;
 
         //========close tendencies=====================================
-        currentNbrDecitions = 0;
-        fighter.AIControl.Tendency.CloseTendencies.Actions[33].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[34].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[35].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[2].SetDicisionRange(5, ref currentNbrDecitions); 
-        fighter.AIControl.Tendency.CloseTendencies.Actions[8].SetDicisionRange(1, ref currentNbrDecitions);       
-        fighter.AIControl.Tendency.CloseTendencies.Actions[9].SetDicisionRange(10, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[10].SetDicisionRange(5, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[11].SetDicisionRange(5, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[12].SetDicisionRange(5, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[13].SetDicisionRange(10, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[14].SetDicisionRange(5, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[15].SetDicisionRange(5, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[16].SetDicisionRange(5, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[6].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[7].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[3].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[5].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[4].SetDicisionRange(2, ref currentNbrDecitions);
-        fighter.AIControl.Tendency.CloseTendencies.OverallRange = currentNbrDecitions;
+        currentNbrDecisions = 0;
+        fighter.AIControl.Tendency.CloseTendencies.Actions[33].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[34].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[35].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[2].SetDicisionRange(5, ref currentNbrDecisions); 
+        fighter.AIControl.Tendency.CloseTendencies.Actions[8].SetDicisionRange(1, ref currentNbrDecisions);       
+        fighter.AIControl.Tendency.CloseTendencies.Actions[9].SetDicisionRange(10, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[10].SetDicisionRange(5, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[11].SetDicisionRange(5, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[12].SetDicisionRange(5, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[13].SetDicisionRange(10, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[14].SetDicisionRange(5, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[15].SetDicisionRange(5, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[16].SetDicisionRange(5, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[6].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[7].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[3].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[5].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[4].SetDicisionRange(2, ref currentNbrDecisions);
+        fighter.AIControl.Tendency.CloseTendencies.OverallRange = currentNbrDecisions;
 
     }
     

@@ -150,7 +150,7 @@ public partial class FighterInit
         // Interrupt and block tuning runs after the per-fighter init, so values set there override
         // any per-fighter value for the same fields, such as RunForward's timeModifier and
         // motionVector.
-        InitAttackInterrups(fighter);
+        InitAttackInterrupts(fighter);
         InitBlocks(fighter);
         // Trails are set up after the per-fighter init, which sets AttackTrailColor.
         fighter.AttackTrail1.Init();
@@ -197,7 +197,7 @@ public partial class FighterInit
     /// Sets up the shared combo chains and push vectors for the eight normal attacks of every
     /// fighter, plus the power move and dance defaults.
     /// </summary>
-    public void InitAttackInterrups(Fighter fighter)
+    public void InitAttackInterrupts(Fighter fighter)
     {
         float quickStart = 5.0f;
         float hardStart = 7.0f;
@@ -646,7 +646,7 @@ public partial class FighterInit
         animSet.sound = "Hit2";
 
         // Slow time starts at 0.01 for 0.5, which replaces the modifier and length
-        // InitAttackInterrups set, because this init ran first and that one only writes
+        // InitAttackInterrupts set, because this init ran first and that one only writes
         // slowTimeModifier and slowTimeLength.
         animSet.setSlowTimeAtStart = true;
         animSet.slowTime = 0.01f;
