@@ -168,7 +168,7 @@ namespace MelsaRo
 
 
 
-            if (fighterCollisonDebug == true)
+            if (fighterCollisionDebug == true)
             {
                 player1.drawBoneBBXs();
                 player1.bodyBonesBbxWorld.draw(player1.basicEffect);

@@ -802,7 +802,7 @@ namespace MelsaRo
             // it reflects this frame's hits.
             UpdateScore();
 
-            UpdateSkillBets();
+            UpdateSkillBelts();
 
             DisplayNewSkillMessage();
         }

@@ -508,11 +508,11 @@ namespace MelsaRo
                     }
                     else
                     {
-                        autoClientConnectAttemp++;
+                        autoClientConnectAttempt++;
                         autoConnectAsHost = true;
                         autoConnectLastChange = Alletix.Instance.GetTime();
                         autoConnectCurrentTestTime = (float)3 + (float)Alletix.Instance.GetRandomNumber(30000) / 10000.0f;
-                        autoClientConnectAttemp = 0;
+                        autoClientConnectAttempt = 0;
                         InitAutoConnectAsHost();
                     }
                 }
@@ -587,13 +587,13 @@ namespace MelsaRo
                         }
                         else
                         {
-                            autoClientConnectAttemp++;                            
+                            autoClientConnectAttempt++;                            
                         }
 
-                        if (autoClientConnectAttemp > 2)
+                        if (autoClientConnectAttempt > 2)
                         {
                             WaitingForPlayer = false;
-                            autoClientConnectAttemp = 0;
+                            autoClientConnectAttempt = 0;
                             SetMenuChangeEffects(true);
                         }
 
@@ -645,7 +645,7 @@ namespace MelsaRo
                             autoConnectInProgress = false;
 
                             WaitingForPlayer = true;
-                            autoClientConnectAttemp = 0;
+                            autoClientConnectAttempt = 0;
                         }
                     }
                 }

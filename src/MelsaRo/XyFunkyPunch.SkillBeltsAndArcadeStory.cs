@@ -47,7 +47,7 @@ namespace MelsaRo
         /// once, because every case needs saveData.tasks[player1.Style] to still be false. That
         /// means tasks must have an entry for every Style value.
         /// </summary>
-        void UpdateSkillBets()
+        void UpdateSkillBelts()
         {
             // Before a fight is set up there is no player one, so there is nothing to check.
             if (player1 == null)

@@ -743,7 +743,7 @@ namespace MelsaRo
                         UpdateArcadeEndStory(gameTime, XyGameState.eArcadeDisplayScore);
                         DrawAControl( "Continue" );
 
-                        UpdateSkillBets();
+                        UpdateSkillBelts();
                         DisplayNewSkillMessage();
 
                         graphics.PreferMultiSampling = false;

@@ -40,7 +40,7 @@ namespace MelsaRo
         float timeSinceChange;
         Fighter player1;
         Fighter player2;
-        bool fighterCollisonDebug;
+        bool fighterCollisionDebug;
         ArcadeState arcadeState;
         Effect toonEffect;
         Effect distortEffect;
@@ -89,7 +89,7 @@ namespace MelsaRo
         bool onlineFighter2Ready;
         bool autoConnectInProgress;
         float autoConnectLastChange;
-        int autoClientConnectAttemp;
+        int autoClientConnectAttempt;
         bool drawBackGroundSplash;
         bool LatencyCheckSent;
         float LatencyCheckSentTime;
@@ -467,7 +467,7 @@ namespace MelsaRo
                             SetGameState(XyGameState.eArcadeEndStory, gameTime);
                             // This returns before InitStage, so no further stage is loaded after
                             // the end story.
-                            UpdateSkillBets();
+                            UpdateSkillBelts();
                             return;
                         }
                         break;
@@ -476,7 +476,7 @@ namespace MelsaRo
                         // player1TotalWins counts matches survived in a row. It is the score
                         // passed to AddScore when player 1 finally loses.
                         arcadeState.player1TotalWins++;
-                        UpdateSkillBets();
+                        UpdateSkillBelts();
                         // Survival has no last stage. After stage 8 it wraps to 0 and builds a new
                         // enemy list, so the run continues until player 1 loses.
                         if (arcadeState.currentStage > 8)
