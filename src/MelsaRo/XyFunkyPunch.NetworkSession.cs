@@ -359,7 +359,7 @@ namespace MelsaRo
                     UpdateNetworkDisconnect();
                 }
                 float scl = 0.8f;
-                scl = (scl * 0.9f + (scl * 0.1f * (float)Math.Sin(((float)Alletix.Instance.GetTime()) * 10)));
+                scl = (scl * 0.9f + (scl * 0.1f * (float)Math.Sin(Alletix.Instance.GetTime() * 10)));
                 Alletix.Instance.drawFont("LOADING", Color.Red, new Vector2(500, 550), new Vector2(scl, scl), true, true);
 
                 device.Present();
@@ -398,7 +398,7 @@ namespace MelsaRo
                 WaitingForPlayer = true;
                 HookSessionEvents();
                 autoConnectLastChange = Alletix.Instance.GetTime();
-                autoConnectCurrentTestTime = (float)6 + (float)Alletix.Instance.GetRandomNumber(30000) / 10000.0f;
+                autoConnectCurrentTestTime = 6 + Alletix.Instance.GetRandomNumber(30000) / 10000.0f;
 
             }
             catch (Exception e)
@@ -430,7 +430,7 @@ namespace MelsaRo
                         errorMessage = "No network sessions found.";
                         autoConnectAsHost = true;
                         autoConnectLastChange = Alletix.Instance.GetTime();
-                        autoConnectCurrentTestTime = (float)3 + (float)Alletix.Instance.GetRandomNumber(30000) / 10000.0f;
+                        autoConnectCurrentTestTime = 3 + Alletix.Instance.GetRandomNumber(30000) / 10000.0f;
                         return false;
                     }
 
@@ -511,7 +511,7 @@ namespace MelsaRo
                         autoClientConnectAttempt++;
                         autoConnectAsHost = true;
                         autoConnectLastChange = Alletix.Instance.GetTime();
-                        autoConnectCurrentTestTime = (float)3 + (float)Alletix.Instance.GetRandomNumber(30000) / 10000.0f;
+                        autoConnectCurrentTestTime = 3 + Alletix.Instance.GetRandomNumber(30000) / 10000.0f;
                         autoClientConnectAttempt = 0;
                         InitAutoConnectAsHost();
                     }

@@ -800,7 +800,7 @@ namespace MelsaRo
 
                         packetWriter.Write(player1.GetCurrentSet().posAnim);
 
-                        packetWriter.Write((float)player1.GetCurrentSet().posAnimTime);
+                        packetWriter.Write(player1.GetCurrentSet().posAnimTime);
 
                         packetWriter.Write((bool)player1.inPowerBreaker);
                         
@@ -824,7 +824,7 @@ namespace MelsaRo
 
                         packetWriter.Write(player2.GetCurrentSet().posAnim);
 
-                        packetWriter.Write((float)player2.GetCurrentSet().posAnimTime);
+                        packetWriter.Write(player2.GetCurrentSet().posAnimTime);
 
                         packetWriter.Write((bool)player2.inPowerBreaker);
 
