@@ -48,7 +48,7 @@ public class AITendency
     public AITendency()
     {
         // A fixed table of 37 action slots, each filled in so no slot is null.
-        Actions = new AIAction[37];
+        Actions = new AIAction[(int)XyFighterAnims.e_SetMax];
         for (int i = 0; i < Actions.Length; i++)
         {
             this.Actions[i] = new AIAction();

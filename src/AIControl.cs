@@ -52,20 +52,20 @@ public class AIControl
             {
                 // Interrupts 12 and 16 are varied at random: of the four outcomes, one keeps the
                 // listed animation, two switch to 33 and one switches to 35.
-                if (anim == 12 || anim == 16)
+                if (anim == animConsts.HIGH_HARD_ATTACK2 || anim == animConsts.LOW_HARD_ATTACK2)
                 {
                     switch (Alletix.Instance.GetRandomNumber(4))
                     {
                         case 0:
                             break;
                         case 1:
-                            anim = 33;
+                            anim = animConsts.SPECIAL1;
                             break;
                         case 2:
-                            anim = 33;
+                            anim = animConsts.SPECIAL1;
                             break;
                         case 3:
-                            anim = 35;
+                            anim = animConsts.SPECIAL1_AIR;
                             break;
                     }
                 }
@@ -124,19 +124,19 @@ public class AIControl
             {
                 if (randomNum < 100)
                 {
-                    AIchar.SetAnim(17);
+                    AIchar.SetAnim(animConsts.AIR_ATTACK1);
                     return;
                 }
                 else if (randomNum < 200)
                 {
-                    AIchar.SetAnim(18);
+                    AIchar.SetAnim(animConsts.AIR_ATTACK2);
                     return;
                 }
             }
 
             // The 37 candidate animations are tested in order, so the lowest index whose range
             // holds the roll wins when ranges overlap.
-            for (int i = 0; i < 37; i++)
+            for (int i = 0; i < (int)XyFighterAnims.e_SetMax; i++)
             {
                 if (this.Tendency.CloseTendencies.InRange(randomNum, i))
                 {
@@ -150,7 +150,7 @@ public class AIControl
         // to the far table.
         if (dist < 11)
         {
-            for (int i = 0; i < 37; i++)
+            for (int i = 0; i < (int)XyFighterAnims.e_SetMax; i++)
             {
                 if (this.Tendency.MidTendencies.InRange(randomNum, i))
                 {
@@ -161,7 +161,7 @@ public class AIControl
         }
 
         // If no range matches at all, no animation is set.
-        for (int i = 0; i < 37; i++)
+        for (int i = 0; i < (int)XyFighterAnims.e_SetMax; i++)
         {
             if (this.Tendency.FarTendencies.InRange(randomNum, i))
             {

@@ -674,9 +674,9 @@ public class Fighter : XyObject
 
     public void RestoreHealth()
     {
-        // Set 36 regains energy at one unit per unit of actualDelta. Both stats are then capped at
-        // 100.
-        if (this.animContainer.currentSet == 36)
+        // The dance regains energy at one unit per unit of actualDelta. Both stats are then capped
+        // at 100.
+        if (IsCurSet(XyMoves.Dance1))
         {
             this.GameStats.energy = this.GameStats.energy + Alletix.Instance.timings.actualDelta * 1f;
         }
