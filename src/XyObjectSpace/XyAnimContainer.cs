@@ -133,9 +133,9 @@ namespace XyObjectSpace
 
                             if (!animSets[currentSet].looping)
                             {
-                                // Set 31 starts the timeSinceGotUp clock when it ends. A dead
-                                // object goes to set 32 instead of nextAnimSet.
-                                if (currentSet == 31)
+                                // The get-up set starts the timeSinceGotUp clock when it ends. A
+                                // dead object goes to the KO set instead of nextAnimSet.
+                                if (currentSet == animConsts.LAY_FACE_DOWN)
                                 {
                                     timeSinceGotUp = 0.0f;
                                 }
@@ -143,7 +143,7 @@ namespace XyObjectSpace
                                 if (alive)
                                     currentSet = animSets[currentSet].nextAnimSet;
                                 else
-                                    currentSet = 32;
+                                    currentSet = animConsts.KO_DEAD;
                             }
                         }
                         else
