@@ -27,7 +27,7 @@ namespace MelsaRo
 			// so removing it changes every later random pick.
 			int ss = ALLETIX.Alletix.Instance.GetRandomNumber(3);
 			
-            int nbrFighters = 12;
+            int nbrFighters = (int)XyGameFighters.NbrFighters;
             switch (gameType)
             {
                 case XyGameType.eTutorial:
@@ -51,7 +51,7 @@ namespace MelsaRo
 				    // of players, which holds the style to avoid.
 				    players[0] = fighter1Select;
 				    player2.Style = ALLETIX.Alletix.Instance.GetRandomNumber(nbrFighters, players, 1);
-                    currentScene = ALLETIX.Alletix.Instance.GetRandomNumber(9);
+                    currentScene = ALLETIX.Alletix.Instance.GetRandomNumber((int)XyGameScenes.NbrScenes);
                     // Practice opponents use a fixed AI level of 3, whatever the difficulty
                     // setting.
                     player2.AIControl.Level = 3;
@@ -107,7 +107,7 @@ namespace MelsaRo
 				
                     players[0] = o;                    
                     int t=ALLETIX.Alletix.Instance.GetRandomNumber(nbrFighters, players, 1);
-                    currentScene = ALLETIX.Alletix.Instance.GetRandomNumber(9);
+                    currentScene = ALLETIX.Alletix.Instance.GetRandomNumber((int)XyGameScenes.NbrScenes);
 				    player1.AIControlled = true;
 				    player2.AIControlled = true;
                     player1.Style = o;
@@ -699,16 +699,16 @@ namespace MelsaRo
                         //do slow time
                         if (result != Fighter.hitResut.nothing)
                         {
-                            // Animation sets 33 and 34 have stronger screen distortion when they
-                            // land; set 34 has a taller distortion.
-                            if (fighter1.animContainer.currentSet == 33
-                                || fighter1.animContainer.currentSet == 34)
+                            // The two specials have stronger screen distortion when they land;
+                            // Special2 has a taller distortion.
+                            if (fighter1.IsCurSet(XyMoves.Special1)
+                                || fighter1.IsCurSet(XyMoves.Special2))
                             {
-                                if (fighter1.animContainer.currentSet == 33)
+                                if (fighter1.IsCurSet(XyMoves.Special1))
                                 {
                                     bloom.SetDistortion(new Vector2(0.5f, 0.5f));
                                 }
-                                if (fighter1.animContainer.currentSet == 34)
+                                if (fighter1.IsCurSet(XyMoves.Special2))
                                 {
                                     bloom.SetDistortion(new Vector2(0.5f, 0.75f));
                                 }

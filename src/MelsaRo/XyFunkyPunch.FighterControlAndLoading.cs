@@ -48,7 +48,7 @@ namespace MelsaRo
                     // after the other checks would skip it whenever they fail.
                     if ((UpdateTutorial(XyMoves.BlockHighHard, "Block High", "Hit B")) &&
                          (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                         (player1.GetCurrentAnim() == 20))
+                         (player1.GetCurrentAnim() == (int)XyMoves.BlockHighHard))
                     {
                         // Every success does the same three steps: move the cycle to Completion,
                         // play the cue, and stamp the cycle start time. Whatever follows
@@ -65,7 +65,7 @@ namespace MelsaRo
                     // the airborne part is not checked here.
                     if ((UpdateTutorial(XyMoves.BlockHighHard, "Block High From Air", "Hit B")) &&
                          (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                         (player1.GetCurrentAnim() == 20))
+                         (player1.GetCurrentAnim() == (int)XyMoves.BlockHighHard))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -76,7 +76,7 @@ namespace MelsaRo
                 case TutorialMoves.eBlockLow:
                     if ((UpdateTutorial(XyMoves.BlockLowHard, "Block Low", "Hit B")) &&
                          (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                         (player1.GetCurrentAnim() == 23))
+                         (player1.GetCurrentAnim() == (int)XyMoves.BlockLowHard))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -87,7 +87,7 @@ namespace MelsaRo
                 case TutorialMoves.eBlockLow2:
                     if ((UpdateTutorial(XyMoves.BlockLowHard, "Block A Low Combo", "Hit B")) &&
                          (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                         (player1.GetCurrentAnim() == 23))
+                         (player1.GetCurrentAnim() == (int)XyMoves.BlockLowHard))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -98,7 +98,7 @@ namespace MelsaRo
                 case TutorialMoves.eBlockBreaker1:
                     if ((UpdateTutorial(XyMoves.BlockBreaker1, "Block Breaker 1", "Hit B")) &&
                          (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                         (player1.GetCurrentAnim() == 12)&&(player1.inPowerBreaker))
+                         (player1.GetCurrentAnim() == (int)XyMoves.HighHardAttack2)&&(player1.inPowerBreaker))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -109,7 +109,7 @@ namespace MelsaRo
                 case TutorialMoves.eBlockBreaker2:
                     if ((UpdateTutorial(XyMoves.BlockBreaker2, "Block Breaker 2", "Hit B")) &&
                          (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                         (player1.GetCurrentAnim() == 16)&&(player1.inPowerBreaker))
+                         (player1.GetCurrentAnim() == (int)XyMoves.LowHardAttack2)&&(player1.inPowerBreaker))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -120,7 +120,7 @@ namespace MelsaRo
                 case TutorialMoves.eStandingQuickAttack1:
                     if ((UpdateTutorial(XyMoves.HighQuickAttack1, "High Quick Attack 1", "Hit B")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 9))
+                        (player1.GetCurrentAnim() == (int)XyMoves.HighQuickAttack1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -130,7 +130,7 @@ namespace MelsaRo
                 case TutorialMoves.eStandingQuickAttack2:
                     if ((UpdateTutorial(XyMoves.HighQuickAttack2, "High Quick Attack 2", "Hit A")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 10))
+                        (player1.GetCurrentAnim() == (int)XyMoves.HighQuickAttack2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -140,7 +140,7 @@ namespace MelsaRo
                 case TutorialMoves.eStandingHardAttack1:
                     if ((UpdateTutorial(XyMoves.HighHardAttack1, "High Hard Attack 1", "Hit Y")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 11))
+                        (player1.GetCurrentAnim() == (int)XyMoves.HighHardAttack1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -150,7 +150,7 @@ namespace MelsaRo
                 case TutorialMoves.eStandingHardAttack2:
                     if ((UpdateTutorial(XyMoves.HighHardAttack2, "High Hard Attack 2", "Hit X")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 12))
+                        (player1.GetCurrentAnim() == (int)XyMoves.HighHardAttack2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -161,7 +161,7 @@ namespace MelsaRo
                 case TutorialMoves.eCrouchingQuickAttack1:
                     if ((UpdateTutorial(XyMoves.LowQuickAttack1, "Low Quick Attack 1", "Hit Down + B")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 13))
+                        (player1.GetCurrentAnim() == (int)XyMoves.LowQuickAttack1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -171,7 +171,7 @@ namespace MelsaRo
                 case TutorialMoves.eCrouchingQuickAttack2:
                     if ((UpdateTutorial(XyMoves.LowQuickAttack2, "Low Quick Attack 2", "Hit Down + A")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 14))
+                        (player1.GetCurrentAnim() == (int)XyMoves.LowQuickAttack2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -181,7 +181,7 @@ namespace MelsaRo
                 case TutorialMoves.eCrouchingHardAttack1:
                     if ((UpdateTutorial(XyMoves.LowHardAttack1, "Low Hard Attack 1", "Hit Down + Y")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 15))
+                        (player1.GetCurrentAnim() == (int)XyMoves.LowHardAttack1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -191,7 +191,7 @@ namespace MelsaRo
                 case TutorialMoves.eCrouchingHardAttack2:
                     if ((UpdateTutorial(XyMoves.LowHardAttack2, "Low Hard Attack 2", "Hit Down + X")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 16))
+                        (player1.GetCurrentAnim() == (int)XyMoves.LowHardAttack2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -201,7 +201,7 @@ namespace MelsaRo
                 case TutorialMoves.eAirAttack1:
                     if ((UpdateTutorial(XyMoves.AirQuickAttack1, "Air Quick Attack", "Hit Up Then X")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 17))
+                        (player1.GetCurrentAnim() == (int)XyMoves.AirQuickAttack1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -211,7 +211,7 @@ namespace MelsaRo
                 case TutorialMoves.eAirAttack2:
                     if ((UpdateTutorial(XyMoves.AirQuickAttack2, "Air Hard Attack", "Hit Up Then A")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 18))
+                        (player1.GetCurrentAnim() == (int)XyMoves.AirQuickAttack2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -221,7 +221,7 @@ namespace MelsaRo
                 case TutorialMoves.eSpecial1:
                     if ((UpdateTutorial(XyMoves.Special1, "Special 1", "Hit Forward + A")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 33))
+                        (player1.GetCurrentAnim() == (int)XyMoves.Special1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -231,7 +231,7 @@ namespace MelsaRo
                 case TutorialMoves.eSpecial2:
                     if ((UpdateTutorial(XyMoves.Special2, "Special 2", "Hit Forward + B")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 34))
+                        (player1.GetCurrentAnim() == (int)XyMoves.Special2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -241,7 +241,7 @@ namespace MelsaRo
                 case TutorialMoves.eSuper1:
                     if ((UpdateTutorial(XyMoves.Super1, "Super", "Hit Foward +B+Y")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 35))
+                        (player1.GetCurrentAnim() == (int)XyMoves.Super1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -251,7 +251,7 @@ namespace MelsaRo
                 case TutorialMoves.eShadowEvade:
                     if ((UpdateTutorial(XyMoves.GroundRoll, "Shadow Evade", "Hit L2")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 8))
+                        (player1.GetCurrentAnim() == (int)XyMoves.GroundRoll))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -261,7 +261,7 @@ namespace MelsaRo
                 case TutorialMoves.eFunkRecharge:
                     if ((UpdateTutorial(XyMoves.Dance1, "Funk Recharge", "Hit R2")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (player1.GetCurrentAnim() == 36))
+                        (player1.GetCurrentAnim() == (int)XyMoves.Dance1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -271,8 +271,8 @@ namespace MelsaRo
                 case TutorialMoves.eStandingCombo:
                     if ((UpdateTutorial(XyMoves.HighKickPunchCombo, "High 4 Hit Combo", "Hit R2")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (curComboMove >= 4) && (curCombo[0] == 9) && (curCombo[1] == 10) 
-                        && (curCombo[2] == 11) && (curCombo[3] == 12))
+                        (curComboMove >= 4) && (curCombo[0] == (int)XyMoves.HighQuickAttack1) && (curCombo[1] == (int)XyMoves.HighQuickAttack2) 
+                        && (curCombo[2] == (int)XyMoves.HighHardAttack1) && (curCombo[3] == (int)XyMoves.HighHardAttack2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -282,8 +282,8 @@ namespace MelsaRo
                 case TutorialMoves.eCrouchingCombo:
                     if ((UpdateTutorial(XyMoves.LowKickPunchCombo, "Low 4 Hit Combo", "Hit R2")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (curComboMove >= 4) && (curCombo[0] == 13) && (curCombo[1] == 14)
-                        && (curCombo[2] == 15) && (curCombo[3] == 16))
+                        (curComboMove >= 4) && (curCombo[0] == (int)XyMoves.LowQuickAttack1) && (curCombo[1] == (int)XyMoves.LowQuickAttack2)
+                        && (curCombo[2] == (int)XyMoves.LowHardAttack1) && (curCombo[3] == (int)XyMoves.LowHardAttack2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -293,8 +293,8 @@ namespace MelsaRo
                 case TutorialMoves.eStandingSpecialCombo:
                     if ((UpdateTutorial(XyMoves.Special1Combo, "Special1 Combo", "Hit R2")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (curComboMove >= 4) && (curCombo[0] == 9) && (curCombo[1] == 10)
-                        && (curCombo[2] == 11) && (curCombo[3] == 33))
+                        (curComboMove >= 4) && (curCombo[0] == (int)XyMoves.HighQuickAttack1) && (curCombo[1] == (int)XyMoves.HighQuickAttack2)
+                        && (curCombo[2] == (int)XyMoves.HighHardAttack1) && (curCombo[3] == (int)XyMoves.Special1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -304,8 +304,8 @@ namespace MelsaRo
                 case TutorialMoves.eStandingCrouchinCombo:
                     if ((UpdateTutorial(XyMoves.Special2Combo, "Special2 Combo", "Hit R2")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (curComboMove >= 4) && (curCombo[0] == 9) && (curCombo[1] == 10)
-                        && (curCombo[2] == 11) && (curCombo[3] == 34))
+                        (curComboMove >= 4) && (curCombo[0] == (int)XyMoves.HighQuickAttack1) && (curCombo[1] == (int)XyMoves.HighQuickAttack2)
+                        && (curCombo[2] == (int)XyMoves.HighHardAttack1) && (curCombo[3] == (int)XyMoves.Special2))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.PlaySound("PartialComplete");
@@ -318,8 +318,8 @@ namespace MelsaRo
                     // panel.
                     if ((UpdateTutorial(XyMoves.SuperCombo, "Super Combo", "Hit R2")) &&
                         (curTutorialCycle == TutorialCycle.ExecuteMove) &&
-                        (curComboMove >= 4) && (curCombo[0] == 9) && (curCombo[1] == 10)
-                        && (curCombo[2] == 11) && (curCombo[3] == 35))
+                        (curComboMove >= 4) && (curCombo[0] == (int)XyMoves.HighQuickAttack1) && (curCombo[1] == (int)XyMoves.HighQuickAttack2)
+                        && (curCombo[2] == (int)XyMoves.HighHardAttack1) && (curCombo[3] == (int)XyMoves.Super1))
                     {
                         curTutorialCycle = TutorialCycle.Completion;
                         ALLETIX.Alletix.Instance.Audio.StopMusic();
@@ -386,12 +386,12 @@ namespace MelsaRo
 
             if (inputState.IsR2Pressed(playerControl, false))
             {                
-                localFighter.SetAnim(36);
+                localFighter.SetAnim((int)XyMoves.Dance1);
                 return;
             }
             else if (inputState.IsL2Pressed(playerControl, false))
             {
-                localFighter.SetAnim(8);
+                localFighter.SetAnim((int)XyMoves.GroundRoll);
                 return;
             }
 
@@ -435,21 +435,21 @@ namespace MelsaRo
             if (triedF1)
             {
                 // The two-button special must be tested before the single-button ones. Otherwise
-                // B2 alone would match first and the super (35) could never fire.
+                // B2 alone would match first and the super could never fire.
                 if (inputState.IsB4Pressed(playerControl, joystickSelect) &&
                     inputState.IsB2Pressed(playerControl, joystickSelect))
                 {
-                    localFighter.SetAnim(35);
+                    localFighter.SetAnim((int)XyMoves.Super1);
                     return;
                 }
                 else if (inputState.IsB1Pressed(playerControl, joystickSelect))
                 {                    
-                    localFighter.SetAnim(33);
+                    localFighter.SetAnim((int)XyMoves.Special1);
                     return;
                 }
                 else if (inputState.IsB2Pressed(playerControl, joystickSelect))
                 {
-                    localFighter.SetAnim(34);
+                    localFighter.SetAnim((int)XyMoves.Special2);
                     return;
                 }
             }
@@ -461,13 +461,13 @@ namespace MelsaRo
                 if (inputState.IsB1Pressed(playerControl, joystickSelect) || 
                     inputState.IsB3Pressed(playerControl, joystickSelect))
                 {
-                    localFighter.SetAnim(17);
+                    localFighter.SetAnim((int)XyMoves.AirQuickAttack1);
                     return;
                 }
                 else if (inputState.IsB2Pressed(playerControl, joystickSelect) ||
                          inputState.IsB4Pressed(playerControl, joystickSelect))
                 {                    
-                    localFighter.SetAnim(18);
+                    localFighter.SetAnim((int)XyMoves.AirQuickAttack2);
                     return;
                 }
             }
@@ -478,17 +478,17 @@ namespace MelsaRo
             {
                 if (inputState.IsUp(playerControl, joystickSelect) && triedF1)
                 {                    
-                    localFighter.SetAnim(4);
+                    localFighter.SetAnim((int)XyMoves.JumpForward);
                     return;
                 }
                 else if (inputState.IsUp(playerControl, joystickSelect) && triedB1)
                 {
-                    localFighter.SetAnim(5);
+                    localFighter.SetAnim((int)XyMoves.JumpBackward);
                     return;
                 }
                 else if (inputState.IsUp(playerControl, joystickSelect))
                 {
-                    localFighter.SetAnim(3);
+                    localFighter.SetAnim((int)XyMoves.JumpUp);
                     return;
                 }
             }
@@ -501,7 +501,7 @@ namespace MelsaRo
                 if (inputState.IsB1Pressed(playerControl, joystickSelect) &&
                     inputState.IsB2Pressed(playerControl, joystickSelect))
                 {
-                    if (localFighter.SetAnim(16))
+                    if (localFighter.SetAnim((int)XyMoves.LowHardAttack2))
                     {
                         ALLETIX.Alletix.Instance.Audio.PlaySound("BlockBreaker");
                         localFighter.inPowerBreaker = true;
@@ -510,31 +510,31 @@ namespace MelsaRo
                 }
                 else if (inputState.IsB3Pressed(playerControl, joystickSelect))
                 {
-                    localFighter.SetAnim(13);
+                    localFighter.SetAnim((int)XyMoves.LowQuickAttack1);
                     return;
                 }
                 else if (inputState.IsB1Pressed(playerControl, joystickSelect))
                 {
-                    localFighter.SetAnim(14);
+                    localFighter.SetAnim((int)XyMoves.LowQuickAttack2);
                     return;
                 }
                 else if (inputState.IsB4Pressed(playerControl, joystickSelect))
                 {
-                    localFighter.SetAnim(15);
+                    localFighter.SetAnim((int)XyMoves.LowHardAttack1);
                     return;
                 }
                 else if (inputState.IsB2Pressed(playerControl, joystickSelect))
                 {
-                    localFighter.SetAnim(16);
+                    localFighter.SetAnim((int)XyMoves.LowHardAttack2);
                     return;
                 }
                 else
                 {
-                    // Down with no button holds the crouch. Looping is forced on set 1 so the
+                    // Down with no button holds the crouch. Looping is forced on the crouch set so the
                     // crouch does not end while Down stays held. It is set after SetAnim on the
                     // shared set object.
-                    localFighter.SetAnim(1);
-                    localFighter.animContainer.animSets[1].looping = true;                    
+                    localFighter.SetAnim((int)XyMoves.IdleCrouching);
+                    localFighter.animContainer.animSets[(int)XyMoves.IdleCrouching].looping = true;                    
                     return;
                 }
             }
@@ -542,45 +542,45 @@ namespace MelsaRo
                 inputState.IsL1Pressed(playerControl,joystickSelect))&& (inputState.IsRight(playerControl, joystickSelect)))
             {
                 // With R1 or L1 held, the stick turns the fighter to a fixed yaw in radians before
-                // the looping movement set 2. 1.54 is about a quarter turn, 3.14 about a half turn
+                // the looping Run set. 1.54 is about a quarter turn, 3.14 about a half turn
                 // and 0 faces the default way. Right, Left, Down and Up are tested in that order,
                 // so diagonals resolve to the earlier one.
                 localFighter.posOrient.eulerRot.Y = 1.54f;
-                localFighter.SetAnim(2);
-                localFighter.animContainer.animSets[2].looping = true;
+                localFighter.SetAnim((int)XyMoves.Run);
+                localFighter.animContainer.animSets[(int)XyMoves.Run].looping = true;
                 return;
             }
             else if ((inputState.IsR1Pressed(playerControl, joystickSelect)||
                 inputState.IsL1Pressed(playerControl,joystickSelect)) && (inputState.IsLeft(playerControl, joystickSelect)))
             {
                 localFighter.posOrient.eulerRot.Y = -1.54f;
-                localFighter.SetAnim(2);
-                localFighter.animContainer.animSets[2].looping = true;
+                localFighter.SetAnim((int)XyMoves.Run);
+                localFighter.animContainer.animSets[(int)XyMoves.Run].looping = true;
                 return;
             }
             else if ((inputState.IsR1Pressed(playerControl, joystickSelect)||
                 inputState.IsL1Pressed(playerControl,joystickSelect)) && (inputState.IsDown(playerControl, joystickSelect)))
             {
                 localFighter.posOrient.eulerRot.Y = 0.0f;
-                localFighter.SetAnim(2);
-                localFighter.animContainer.animSets[2].looping = true;
+                localFighter.SetAnim((int)XyMoves.Run);
+                localFighter.animContainer.animSets[(int)XyMoves.Run].looping = true;
                 return;
             }
             else if ((inputState.IsR1Pressed(playerControl, joystickSelect)||
                 inputState.IsL1Pressed(playerControl,joystickSelect)) && (inputState.IsUp(playerControl, joystickSelect)))
             {
                 localFighter.posOrient.eulerRot.Y = 3.14f;
-                localFighter.SetAnim(2);
-                localFighter.animContainer.animSets[2].looping = true;
+                localFighter.SetAnim((int)XyMoves.Run);
+                localFighter.animContainer.animSets[(int)XyMoves.Run].looping = true;
                 return;
             }
             else if ((inputState.IsR1Pressed(playerControl, joystickSelect)||
-                inputState.IsL1Pressed(playerControl,joystickSelect)) && ((localFighter.animContainer.currentSet == 2) ||
-                (localFighter.animContainer.currentSet == 6) ||
-                (localFighter.animContainer.currentSet == 7) ||
-                (localFighter.animContainer.currentSet == 1)))
+                inputState.IsL1Pressed(playerControl,joystickSelect)) && ((localFighter.animContainer.currentSet == (int)XyMoves.Run) ||
+                (localFighter.animContainer.currentSet == (int)XyMoves.StepForward) ||
+                (localFighter.animContainer.currentSet == (int)XyMoves.StepBackward) ||
+                (localFighter.animContainer.currentSet == (int)XyMoves.IdleCrouching)))
             {                
-                localFighter.SetAnim(0);
+                localFighter.SetAnim((int)XyMoves.IdleStanding);
                 return;
             }
 
@@ -609,37 +609,37 @@ namespace MelsaRo
                     }
 
 
-                    // Holding back blocks: low (24) if Down is also held, high (21) otherwise. The
+                    // Holding back blocks: low if Down is also held, high otherwise. The
                     // high block does not return, so the button checks further down can still
                     // replace it in the same frame.
                     if ((triedB2) && (localFighter.GetCurrentSet().standingState != XyAnimSpace.XyAnimStandingState.eAir))
                     {
                         if (inputState.IsDown(playerControl, joystickSelect))
                         {                            
-                            localFighter.SetAnim(24);
+                            localFighter.SetAnim((int)XyMoves.BlockLowHold);
                             return;
                         }
                         else
                         {                            
-                            localFighter.SetAnim(21);
+                            localFighter.SetAnim((int)XyMoves.BlockHighHold);
                         }
                     }
 
                 }
             }
 
-            // Walking is relative to the opponent: toward them is set 6, away is set 7, mirrored
+            // Walking is relative to the opponent: toward them is StepForward, away is StepBackward, mirrored
             // by facing.
             if (!defending && isFacingRight)
             {
                 if (inputState.IsLeft(playerControl, joystickSelect))
                 {                    
-                    localFighter.SetAnim(6);
+                    localFighter.SetAnim((int)XyMoves.StepForward);
                     return;
                 }
                 else if (inputState.IsRight(playerControl, joystickSelect))
                 {                    
-                    localFighter.SetAnim(7);
+                    localFighter.SetAnim((int)XyMoves.StepBackward);
                     return;
                 }
             }
@@ -647,22 +647,22 @@ namespace MelsaRo
             {
                 if (inputState.IsRight(playerControl, joystickSelect))
                 {                    
-                    localFighter.SetAnim(6);
+                    localFighter.SetAnim((int)XyMoves.StepForward);
                     return;
                 }
                 else if (inputState.IsLeft(playerControl, joystickSelect))
                 {                    
-                    localFighter.SetAnim(7);
+                    localFighter.SetAnim((int)XyMoves.StepBackward);
                     return;
                 }
             }
 
-            // When no direction is held, movement and crouch sets go back to set 0. This is what
+            // When no direction is held, movement and crouch sets go back to IdleStanding. This is what
             // stops walking or crouching once the stick is released.
-            if ((localFighter.animContainer.currentSet == 2) || (localFighter.animContainer.currentSet == 6)||
-                (localFighter.animContainer.currentSet == 7) || (localFighter.animContainer.currentSet == 1))
+            if ((localFighter.animContainer.currentSet == (int)XyMoves.Run) || (localFighter.animContainer.currentSet == (int)XyMoves.StepForward)||
+                (localFighter.animContainer.currentSet == (int)XyMoves.StepBackward) || (localFighter.animContainer.currentSet == (int)XyMoves.IdleCrouching))
             {                
-                localFighter.SetAnim(0);
+                localFighter.SetAnim((int)XyMoves.IdleStanding);
                 return;
             }
 
@@ -675,7 +675,7 @@ namespace MelsaRo
             else if (inputState.IsB1Pressed(playerControl, joystickSelect) &&
                 inputState.IsB2Pressed(playerControl, joystickSelect))
             {
-                if (localFighter.SetAnim(12))
+                if (localFighter.SetAnim((int)XyMoves.HighHardAttack2))
                 {
                     ALLETIX.Alletix.Instance.Audio.PlaySound("BlockBreaker");
                     localFighter.inPowerBreaker = true;
@@ -684,22 +684,22 @@ namespace MelsaRo
             }
             else if (inputState.IsB3Pressed(playerControl, joystickSelect))
             {                
-                localFighter.SetAnim(9);
+                localFighter.SetAnim((int)XyMoves.HighQuickAttack1);
                 return;
             }
             else if (inputState.IsB1Pressed(playerControl, joystickSelect))
             {                
-                localFighter.SetAnim(10);
+                localFighter.SetAnim((int)XyMoves.HighQuickAttack2);
                 return;
             }
             else if (inputState.IsB4Pressed(playerControl, joystickSelect))
             {                
-                localFighter.SetAnim(11);
+                localFighter.SetAnim((int)XyMoves.HighHardAttack1);
                 return;
             }
             else if (inputState.IsB2Pressed(playerControl, joystickSelect))
             {                
-                localFighter.SetAnim(12);
+                localFighter.SetAnim((int)XyMoves.HighHardAttack2);
                 return;
             }
             else
@@ -850,7 +850,7 @@ namespace MelsaRo
 
         void LoadUIScene()
         {            
-            ALLETIX.Alletix.Instance.GetRandomNumber(9);
+            ALLETIX.Alletix.Instance.GetRandomNumber((int)XyGameScenes.NbrScenes);
 
             mScene.LoadScene(XyGameScenes.PurpleMountain);
         }

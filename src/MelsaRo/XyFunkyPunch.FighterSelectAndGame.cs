@@ -26,9 +26,9 @@ namespace MelsaRo
 
 
             // keep in limits
-            if (fighter1MenuSelect > 11)
+            if (fighter1MenuSelect >= (int)XyGameFighters.NbrFighters)
             {
-                fighter1MenuSelect = 11;
+                fighter1MenuSelect = (int)XyGameFighters.NbrFighters - 1;
             }
             else if (fighter1MenuSelect < 0)
             {
@@ -45,7 +45,7 @@ namespace MelsaRo
             Vector2 distSelect = new Vector2(330, 0);
             ALLETIX.Alletix.Instance.drawSprite(ALLETIX.Alletix.Instance.ui.bkTall, new Color(0, 0, 255, 100), pos - distSelect + new Vector2(0, 90), new Vector2(270, 550), false, true);
             Color tempCol = new Color(255, 174, 0, 255);
-            if (fighter1MenuSelect < 12)
+            if (fighter1MenuSelect < (int)XyGameFighters.NbrFighters)
             {
                 ALLETIX.Alletix.Instance.drawSprite(fighterShots[fighter1MenuSelect], new Color(255, 255, 255, 255), pos - distSelect + new Vector2(0, 90), new Vector2(200, 450), false, true);
                 ALLETIX.Alletix.Instance.drawFont(((XyGameFighters)fighter1MenuSelect).ToString(), tempCol, pos - distSelect + new Vector2(0, 320), center * 2, true, true);
@@ -93,7 +93,7 @@ namespace MelsaRo
             align = new Color(100, 100, 100, 255);
 
 
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)XyGameFighters.NbrFighters; i++)
             {
                 pos += new Vector2(gap, 0);
 
@@ -209,10 +209,10 @@ namespace MelsaRo
                             // initialise the players
                             if (gameState == XyGameState.eTrainingMenu)  // when we start training IE not from select menu 
                             {
-                                int totalPlayers = 12;
+                                int totalPlayers = (int)XyGameFighters.NbrFighters;
                                 players[0] = fighter1Select; // loop through the player array and choose the next player
                                 player2.Style = fighter2Select = ALLETIX.Alletix.Instance.GetRandomNumber(totalPlayers, players, 1);
-                                currentScene = ALLETIX.Alletix.Instance.GetRandomNumber(9);
+                                currentScene = ALLETIX.Alletix.Instance.GetRandomNumber((int)XyGameScenes.NbrScenes);
                             }
                         
 
@@ -243,9 +243,9 @@ namespace MelsaRo
             // This second clamp is needed because the input above can push the index out of 0..11
             // after the first clamp has run. It keeps the value in range before fighterShots is
             // indexed on the next frame.
-            if (fighter1MenuSelect > 11)
+            if (fighter1MenuSelect >= (int)XyGameFighters.NbrFighters)
             {
-                fighter1MenuSelect = 11;
+                fighter1MenuSelect = (int)XyGameFighters.NbrFighters - 1;
             }
             else if (fighter1MenuSelect < 0)
             {
@@ -276,7 +276,7 @@ namespace MelsaRo
 
 
             Color tempCol = new Color(255, 174, 0, 255);
-            if (fighter1MenuSelect < 12)
+            if (fighter1MenuSelect < (int)XyGameFighters.NbrFighters)
             {
                 ALLETIX.Alletix.Instance.drawSprite(fighterShots[fighter1MenuSelect], new Color(255, 255, 255, 255), pos - distSelect + new Vector2(0, 90), new Vector2(200, 450), false, true);
                 ALLETIX.Alletix.Instance.drawFont("Wins " + arcadeState.player1TotalWins, 
@@ -293,7 +293,7 @@ namespace MelsaRo
                 ALLETIX.Alletix.Instance.drawSprite(fighterShots[fighter1MenuSelect], new Color(115, 115, 115, 255), pos - distSelect + new Vector2(0, 90), new Vector2(200, 450), false, true);
             }
 
-            if (fighter2MenuSelect < 12)
+            if (fighter2MenuSelect < (int)XyGameFighters.NbrFighters)
             {
                 ALLETIX.Alletix.Instance.drawSprite(fighterShots[fighter2MenuSelect], new Color(255, 255, 255, 255), pos + distSelect + new Vector2(0, 90), new Vector2(200, 450), false, true);
                 ALLETIX.Alletix.Instance.drawFont("Wins " + arcadeState.player2TotalWins, new Color(255, 0, 0, 255), pos + distSelect + new Vector2(0, 280), center, true, true);
@@ -330,7 +330,7 @@ namespace MelsaRo
                 Vector2 base_pos = new Vector2(500 - gap * 2 - gap / 2, 355);
                 pos = base_pos;
                 align = new Color(100, 100, 100, 255);
-                for (int i = 0; i < 12; i++)
+                for (int i = 0; i < (int)XyGameFighters.NbrFighters; i++)
                 {
                     pos += new Vector2(gap, 0);
                     tempCol = align;
@@ -398,7 +398,7 @@ namespace MelsaRo
                 pos = base_pos;
                 align = new Color(100, 100, 100, 255);
 
-                for (int i = 0; i < 9; i++)
+                for (int i = 0; i < (int)XyGameScenes.NbrScenes; i++)
                 {
                     pos += new Vector2(gap, 0);
                     tempCol = new Color(0, 0, 255, 105);
@@ -463,9 +463,9 @@ namespace MelsaRo
                     }
 
                     // keep in limits
-                    if (versusSceneSelect > 8)
+                    if (versusSceneSelect >= (int)XyGameScenes.NbrScenes)
                     {
-                        versusSceneSelect = 8;
+                        versusSceneSelect = (int)XyGameScenes.NbrScenes - 1;
                     }
                     else if (versusSceneSelect < 0)
                     {
@@ -514,9 +514,9 @@ namespace MelsaRo
                 }
 
                 // keep in limits
-                if (fighter1MenuSelect > 11)
+                if (fighter1MenuSelect >= (int)XyGameFighters.NbrFighters)
                 {
-                    fighter1MenuSelect = 11;
+                    fighter1MenuSelect = (int)XyGameFighters.NbrFighters - 1;
                 }
                 else if (fighter1MenuSelect < 0)
                 {
@@ -556,9 +556,9 @@ namespace MelsaRo
                 }
 
                 // keep in limits
-                if (fighter2MenuSelect > 11)
+                if (fighter2MenuSelect >= (int)XyGameFighters.NbrFighters)
                 {
-                    fighter2MenuSelect = 11;
+                    fighter2MenuSelect = (int)XyGameFighters.NbrFighters - 1;
                 }
                 else if (fighter2MenuSelect < 0)
                 {

@@ -311,7 +311,7 @@ namespace MelsaRo
                 Color colorSpacer = new Color(100, 100, 100, 255);
                 Color fighterBorder = colorSpacer;
                 //
-                for (int i = 0; i < 12; ++i)
+                for (int i = 0; i < (int)XyGameFighters.NbrFighters; ++i)
                 {
                     center1 = center1 + new Vector2(fighter1IconStep, 0);
                     // Border colours: cyan when both cursors are on this icon, yellow for player 1

@@ -62,9 +62,9 @@ namespace MelsaRo
                 case TutorialCycle.ExecuteMove:
                     {
                         labelPos = new Vector2(450.0f, 540.0f);
-                        // Moves at index 21 and above draw the "Hit" label 80 pixels further left,
-                        // so this threshold depends on the order of the TutorialMoves values.
-                        if ((int)curTutorialMove >= 21)
+                        // The combo moves, from eStandingCombo on, draw the "Hit" label 80 pixels
+                        // further left, so this depends on the order of the TutorialMoves values.
+                        if (curTutorialMove >= TutorialMoves.eStandingCombo)
                         {
                             labelPos.X = 370.0f;
                         }
@@ -82,49 +82,49 @@ namespace MelsaRo
                                 // the start, so the walking animation plays first.
                                 if (ALLETIX.Alletix.Instance.graphics.Magnitude(player2.posOrient.position - player1.posOrient.position) > 5.0f)
                                 {
-                                    player2.SetAnim(6);
+                                    player2.SetAnim((int)XyMoves.StepForward);
                                 }
                                 else if (curTutorialMove == TutorialMoves.eBlockHigh || curTutorialMove == TutorialMoves.eBlockHigh2)
                                 {
-                                    player2.SetAnim(12);
+                                    player2.SetAnim((int)XyMoves.HighHardAttack2);
                                 }
                                 else
                                 {
-                                    player2.SetAnim(16);
+                                    player2.SetAnim((int)XyMoves.LowHardAttack2);
                                 }
                             }
                             else if (curTutorialMove == TutorialMoves.eBlockHigh2)
                             {
                                 if (ALLETIX.Alletix.Instance.graphics.Magnitude(player2.posOrient.position - player1.posOrient.position) > 5.0f)
                                 {
-                                    player2.SetAnim(4);
+                                    player2.SetAnim((int)XyMoves.JumpForward);
                                 }
-                                else if (player2.GetCurrentAnim() == 4)
+                                else if (player2.GetCurrentAnim() == (int)XyMoves.JumpForward)
                                 {
-                                    player2.SetAnim(18);
+                                    player2.SetAnim((int)XyMoves.AirQuickAttack2);
                                 }
                             }
                             else if (curTutorialMove == TutorialMoves.eBlockLow2)
                             {
                                 if (ALLETIX.Alletix.Instance.graphics.Magnitude(player2.posOrient.position - player1.posOrient.position) > 5.0f)
                                 {
-                                    player2.SetAnim(2);
+                                    player2.SetAnim((int)XyMoves.Run);
                                 }
-                                else if (player2.GetCurrentAnim() == 0)
+                                else if (player2.GetCurrentAnim() == (int)XyMoves.IdleStanding)
                                 {
-                                    player2.SetAnim(13);
+                                    player2.SetAnim((int)XyMoves.LowQuickAttack1);
                                 }
-                                else if (player2.GetCurrentAnim() == 13)
+                                else if (player2.GetCurrentAnim() == (int)XyMoves.LowQuickAttack1)
                                 {
-                                    player2.SetAnim(14);
+                                    player2.SetAnim((int)XyMoves.LowQuickAttack2);
                                 }
-                                else if (player2.GetCurrentAnim() == 14)
+                                else if (player2.GetCurrentAnim() == (int)XyMoves.LowQuickAttack2)
                                 {
-                                    player2.SetAnim(15);
+                                    player2.SetAnim((int)XyMoves.LowHardAttack1);
                                 }
-                                else if (player2.GetCurrentAnim() == 15)
+                                else if (player2.GetCurrentAnim() == (int)XyMoves.LowHardAttack1)
                                 {
-                                    player2.SetAnim(16);
+                                    player2.SetAnim((int)XyMoves.LowHardAttack2);
                                 }
                             }
                             else
