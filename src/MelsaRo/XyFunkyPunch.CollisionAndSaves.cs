@@ -804,7 +804,7 @@ namespace MelsaRo
             {
                 // Opens the storage selector only if no device is chosen and the Guide is closed,
                 // since opening it while the Guide is visible throws. Failures here are ignored.
-                if ((!Guide.IsVisible) && (device == null))
+                if ((!Guide.IsVisible) && (storageDevice == null))
                 {
                     result = Guide.BeginShowStorageDeviceSelector(PlayerOneControl, null, null);
                 }
@@ -824,20 +824,20 @@ namespace MelsaRo
             {
                 if ((result != null) && (result.IsCompleted))
                 {
-                    if (device == null)
+                    if (storageDevice == null)
                     {
-                        device = Guide.EndShowStorageDeviceSelector(result);
+                        storageDevice = Guide.EndShowStorageDeviceSelector(result);
                     }
                     result = null;
                     // If the player cancels or the device is removed, the load request is dropped
                     // rather than retried.
-                    if ((device == null) || (!device.IsConnected))
+                    if ((storageDevice == null) || (!storageDevice.IsConnected))
                     {
                         //return to wait state
                         GameLoadRequested = false;
                     }
                 }
-                if ((device != null) && (device.IsConnected))
+                if ((storageDevice != null) && (storageDevice.IsConnected))
                 {
                     GetSavedData();
                     GameLoadRequested = false;
@@ -856,10 +856,10 @@ namespace MelsaRo
             }
             if ((result != null) && (result.IsCompleted))
             {
-                device = Guide.EndShowStorageDeviceSelector(result);
+                storageDevice = Guide.EndShowStorageDeviceSelector(result);
                 result = null;
             }
-            if ((device != null) && (device.IsConnected))
+            if ((storageDevice != null) && (storageDevice.IsConnected))
             {
                 SaveGameData();
                 Console.WriteLine("Game Data AutoSave Complete");
@@ -884,7 +884,7 @@ namespace MelsaRo
                 return;
             }
 
-            using (StorageContainer container = device.OpenContainer("FunkyPunchXL"))
+            using (StorageContainer container = storageDevice.OpenContainer("FunkyPunchXL"))
             if (container != null)
             { 
                 string fileName = Path.Combine(container.Path, "GameData.sav");
@@ -922,7 +922,7 @@ namespace MelsaRo
         /// </summary>
         private void SaveGameData()
         {
-            using (StorageContainer container = device.OpenContainer("FunkyPunchXL"))
+            using (StorageContainer container = storageDevice.OpenContainer("FunkyPunchXL"))
             {
                 string fileName = Path.Combine(container.Path, "GameData.sav");
                 using (FileStream file = new FileStream(fileName, FileMode.Create))

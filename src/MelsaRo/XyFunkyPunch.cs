@@ -73,7 +73,7 @@ namespace MelsaRo
         int pl1PrevStyle;
         int pl2PrevStyle;
         IAsyncResult result;
-        StorageDevice device;
+        StorageDevice storageDevice;
         string newSkillMessage;
         float newSkillMessageStartDisplayTime;
         NetworkSession networkSession;
