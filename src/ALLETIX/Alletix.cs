@@ -149,10 +149,9 @@ namespace ALLETIX
 			{
 				timings.actualDelta *= timings.preSlowTimeModifier;
 
-				float temp = Instance.GetTime();
 				// When the pre-slow phase runs out it moves straight into slow time, using
 				// whatever slowTimeModifier and slowTimeLength were last set.
-				if ((timings.preSlowTimeStart + timings.preSlowTimeLength) < temp)
+				if ((timings.preSlowTimeStart + timings.preSlowTimeLength) < Instance.GetTime())
 				{
 					timings.preSlowTime = false;
 					timings.isSlowTime = true;
@@ -163,8 +162,7 @@ namespace ALLETIX
 			{
 				timings.actualDelta *= timings.slowTimeModifier;
 
-				float temp = Instance.GetTime();
-				if ((timings.slowTimeStart + timings.slowTimeLength) < temp)
+				if ((timings.slowTimeStart + timings.slowTimeLength) < Instance.GetTime())
 				{
 					timings.isSlowTime = false;
 					// Any super-move slow time ends together with the ordinary slow time.

@@ -130,31 +130,29 @@ namespace XyObjectSpace
             int j = 0;
             foreach (XyBoneVertex bonevert in boneVertexArray)
             {
-                XyBoneVertex tempVert = bonevert;
-                
-                float b1 = tempVert.b1;
-                float b2 = tempVert.b2;
-                float b3 = tempVert.b3;
-                float b4 = tempVert.b4;
+                float b1 = bonevert.b1;
+                float b2 = bonevert.b2;
+                float b3 = bonevert.b3;
+                float b4 = bonevert.b4;
 
-                float w1 = tempVert.w1;
-                float w2 = tempVert.w2;
-                float w3 = tempVert.w3;
-                float w4 = tempVert.w4;
+                float w1 = bonevert.w1;
+                float w2 = bonevert.w2;
+                float w3 = bonevert.w3;
+                float w4 = bonevert.w4;
 
                 // The bone indices are stored as floats and truncated to ints here. The weights
                 // are not normalised, so they should add up to 1.
-                vertexArray[j].point = bones[(int)b1].combinedMatrix.Transform(tempVert.vertex.point) * w1;
-                vertexArray[j].normal = bones[(int)b1].combinedMatrix.Rotate(tempVert.vertex.normal) * w1;
+                vertexArray[j].point = bones[(int)b1].combinedMatrix.Transform(bonevert.vertex.point) * w1;
+                vertexArray[j].normal = bones[(int)b1].combinedMatrix.Rotate(bonevert.vertex.normal) * w1;
 
-                vertexArray[j].point += bones[(int)b2].combinedMatrix.Transform(tempVert.vertex.point) * w2; 
-                vertexArray[j].normal += bones[(int)b2].combinedMatrix.Rotate(tempVert.vertex.normal) * w2;
+                vertexArray[j].point += bones[(int)b2].combinedMatrix.Transform(bonevert.vertex.point) * w2; 
+                vertexArray[j].normal += bones[(int)b2].combinedMatrix.Rotate(bonevert.vertex.normal) * w2;
 
-                vertexArray[j].point += bones[(int)b3].combinedMatrix.Transform(tempVert.vertex.point) * w3; 
-                vertexArray[j].normal += bones[(int)b3].combinedMatrix.Rotate(tempVert.vertex.normal) * w3;
+                vertexArray[j].point += bones[(int)b3].combinedMatrix.Transform(bonevert.vertex.point) * w3; 
+                vertexArray[j].normal += bones[(int)b3].combinedMatrix.Rotate(bonevert.vertex.normal) * w3;
 
-                vertexArray[j].point += bones[(int)b4].combinedMatrix.Transform(tempVert.vertex.point) * w4; 
-                vertexArray[j].normal += bones[(int)b4].combinedMatrix.Rotate(tempVert.vertex.normal) * w4;
+                vertexArray[j].point += bones[(int)b4].combinedMatrix.Transform(bonevert.vertex.point) * w4; 
+                vertexArray[j].normal += bones[(int)b4].combinedMatrix.Rotate(bonevert.vertex.normal) * w4;
                 j++;
             }
 
