@@ -16,13 +16,13 @@ public class Fighter : XyObject
 
     public bool CurrentAttackLanded;
 
-    public Fighter.FighterGameStats GameStats;
+    public FighterGameStats GameStats;
 
     public XyTrail AttackTrail1 = new XyTrail();
 
     public XyTrail AttackTrail2 = new XyTrail();
 
-    public Vector4 AttackTrailColor = default(Vector4);
+    public Vector4 AttackTrailColor;
 
     public Texture2D HealthBK;
 
@@ -30,7 +30,7 @@ public class Fighter : XyObject
 
     public Texture2D Note2;
 
-    public Fighter.FighterEcho[] EchoStates = new Fighter.FighterEcho[50];
+    public FighterEcho[] EchoStates = new FighterEcho[50];
 
     public float MtrlAlpha = 1f;
 
@@ -146,7 +146,7 @@ public class Fighter : XyObject
         Note2 = Alletix.Instance.content.Load<Texture2D>("Content/Particles/Note2");
     }
 
-    public Fighter.XyBlockDecision GetAIBlockDecision()
+    public XyBlockDecision GetAIBlockDecision()
     {
         // A new Random per call is seeded from the clock, so calls made close together can return
         // the same roll.
@@ -157,9 +157,9 @@ public class Fighter : XyObject
         float hurdle = AIControl.Level / 10f * randNumMax * 0.6f + randNumMax * 0.4f;
         if (rand.Next(randNumMax) > hurdle)
         {
-            return Fighter.XyBlockDecision.NoBlock;
+            return XyBlockDecision.NoBlock;
         }
-        return Fighter.XyBlockDecision.Block;
+        return XyBlockDecision.Block;
     }
 
     public bool TimeForAIUpdate()
@@ -308,7 +308,7 @@ public class Fighter : XyObject
         return this.GameStats.health > 0f;
     }
 
-    public void setHitAnim(float attackerTime, int anim, ref XyHitData hitData, Fighter.hitResut hitRes, Fighter attacker)
+    public void setHitAnim(float attackerTime, int anim, ref XyHitData hitData, hitResut hitRes, Fighter attacker)
     {
         // Bumping NbrHits and LastHitTime on the shared hitData is what limits a single attack to
         // MaxHits hits, spaced at least HitDelay apart, in setHitResult.
@@ -338,15 +338,15 @@ public class Fighter : XyObject
 
         // A power-breaker hit always applies unblocked damage, even if the caller passed block.
         if (hitData.inPowerBreaker)
-            hitRes = Fighter.hitResut.hit;
-        if (hitRes == Fighter.hitResut.block)
+            hitRes = hitResut.hit;
+        if (hitRes == hitResut.block)
         {
             // Damage is scaled by damageModifier * Handicap. With the defaults (0.5 and 1), 20
             // blocked damage removes 10 health.
             f = hitData.DamageBlocked*(damageModifier * Handicap);
             GameStats.health -= f;
         }
-        else if (hitRes == Fighter.hitResut.hit)
+        else if (hitRes == hitResut.hit)
         {
             f = hitData.DamageUnBlocked * (damageModifier * Handicap);
             GameStats.health -= f;
@@ -360,7 +360,7 @@ public class Fighter : XyObject
         inPowerBreaker = false;
     }
 
-    public Fighter.hitResut setHitResult(Fighter attacker, ref XyHitData hitData, bool block)
+    public hitResut setHitResult(Fighter attacker, ref XyHitData hitData, bool block)
     {
         // A hit only registers while it is under MaxHits and HitDelay has passed since the last
         // one. Otherwise nothing happens and nothing is returned as a hit.
@@ -377,20 +377,20 @@ public class Fighter : XyObject
                 // Airborne defenders can't block: they always take the unblocked air result.
                 if (GetCurrentSet().standingState == XyAnimStandingState.eAir)
                 {
-                    this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedAir, ref hitData, Fighter.hitResut.hit, attacker);
-                    return Fighter.hitResut.hit;
+                    this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedAir, ref hitData, hitResut.hit, attacker);
+                    return hitResut.hit;
                 }
                 else
                 {
                     if (GetCurrentSet().standingState == XyAnimStandingState.eStanding)
                     {
-                        this.setHitAnim(attacker.animContainer.time, hitData.ResultBlockedStanding, ref hitData, Fighter.hitResut.block, attacker);
-                        return Fighter.hitResut.block;
+                        this.setHitAnim(attacker.animContainer.time, hitData.ResultBlockedStanding, ref hitData, hitResut.block, attacker);
+                        return hitResut.block;
                     }
                     if (GetCurrentSet().standingState == XyAnimStandingState.eCrouching)
                     {
-                        this.setHitAnim(attacker.animContainer.time, hitData.ResultBlockedCrouching, ref hitData, Fighter.hitResut.block, attacker);
-                        return Fighter.hitResut.block;
+                        this.setHitAnim(attacker.animContainer.time, hitData.ResultBlockedCrouching, ref hitData, hitResut.block, attacker);
+                        return hitResut.block;
                     }
                 }
             }
@@ -398,27 +398,27 @@ public class Fighter : XyObject
             {
                 if (GetCurrentSet().standingState == XyAnimStandingState.eAir)
                 {
-                    this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedAir, ref hitData, Fighter.hitResut.hit, attacker);
-                    return Fighter.hitResut.hit;
+                    this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedAir, ref hitData, hitResut.hit, attacker);
+                    return hitResut.hit;
                 }
                 else
                 {
                     if (GetCurrentSet().standingState == XyAnimStandingState.eStanding)
                     {
-                        this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedStanding, ref hitData, Fighter.hitResut.hit, attacker);
-                        return Fighter.hitResut.hit;
+                        this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedStanding, ref hitData, hitResut.hit, attacker);
+                        return hitResut.hit;
                     }
                     if (GetCurrentSet().standingState == XyAnimStandingState.eCrouching)
                     {
-                        this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedCrouching, ref hitData, Fighter.hitResut.hit, attacker);
-                        return Fighter.hitResut.hit;
+                        this.setHitAnim(attacker.animContainer.time, hitData.ResultUnBlockedCrouching, ref hitData, hitResut.hit, attacker);
+                        return hitResut.hit;
                     }
                 }
             }
         }
         // Reached when the limits fail, or when standingState matches none of air, standing or
         // crouching.
-        return Fighter.hitResut.nothing;
+        return hitResut.nothing;
 
     }
 
