@@ -117,8 +117,8 @@ namespace MelsaRo
             }
 			// Writes the resolved styles back, so after arcade, survival or demo the selection
 			// fields show the fighters actually in play.
-			fighter1Select = (int)player1.Style;
-			fighter2Select = (int)player2.Style;
+			fighter1Select = player1.Style;
+			fighter2Select = player2.Style;
 			
 			// This runs after the switch and overwrites the AIControlled values set in each case.
 			// Only AIControl1 and AIControl2 take effect, and only tutorial and practice set them
