@@ -27,57 +27,57 @@ public partial class FighterInit
 	/// </summary>
 	public void InitJulisa_AITendencies(Fighter fighter)
     {
-        int Dummy =0;
+        int total =0;
 
         // Set the number of actions which correspond to AI air actions
         // (set Air here so we don't always have to do it on the editor side
         fighter.AIControl.AirCounter = 34;
 
-        // Dummy is passed by ref through every call in a band, and its final value becomes that
+        // total is passed by ref through every call in a band, and its final value becomes that
         // band's OverallRange. Each call's range depends on the calls before it, so reordering
         // these lines changes which range each action gets. The far weights total 20.
-        fighter.AIControl.Tendency.FarTendencies.Actions[33].SetDicisionRange(4, ref Dummy);
-        fighter.AIControl.Tendency.FarTendencies.Actions[35].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.FarTendencies.Actions[36].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.FarTendencies.Actions[8].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.FarTendencies.Actions[2].SetDicisionRange(10, ref Dummy);
+        fighter.AIControl.Tendency.FarTendencies.Actions[33].SetDicisionRange(4, ref total);
+        fighter.AIControl.Tendency.FarTendencies.Actions[35].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.FarTendencies.Actions[36].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.FarTendencies.Actions[8].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.FarTendencies.Actions[2].SetDicisionRange(10, ref total);
         // OverallRange is read only after every action in the band has been added, so any new
         // action must go above this line.
-        fighter.AIControl.Tendency.FarTendencies.OverallRange = Dummy;
-        // Dummy must be reset to 0 before each band. Otherwise the next band's ranges would start
+        fighter.AIControl.Tendency.FarTendencies.OverallRange = total;
+        // total must be reset to 0 before each band. Otherwise the next band's ranges would start
         // after this band's total.
-        Dummy = 0;
+        total = 0;
 
         // The middle band weights total 21. Actions 2 and 4 together take 16 of the 21.
-        fighter.AIControl.Tendency.MidTendencies.Actions[33].SetDicisionRange(1, ref Dummy);
-        fighter.AIControl.Tendency.MidTendencies.Actions[35].SetDicisionRange(1, ref Dummy);
-        fighter.AIControl.Tendency.MidTendencies.Actions[8].SetDicisionRange(1, ref Dummy);
-        fighter.AIControl.Tendency.MidTendencies.Actions[6].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.MidTendencies.Actions[4].SetDicisionRange(6, ref Dummy);
-        fighter.AIControl.Tendency.MidTendencies.Actions[2].SetDicisionRange(10, ref Dummy);
-        fighter.AIControl.Tendency.MidTendencies.OverallRange = Dummy;
-        Dummy = 0;
+        fighter.AIControl.Tendency.MidTendencies.Actions[33].SetDicisionRange(1, ref total);
+        fighter.AIControl.Tendency.MidTendencies.Actions[35].SetDicisionRange(1, ref total);
+        fighter.AIControl.Tendency.MidTendencies.Actions[8].SetDicisionRange(1, ref total);
+        fighter.AIControl.Tendency.MidTendencies.Actions[6].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.MidTendencies.Actions[4].SetDicisionRange(6, ref total);
+        fighter.AIControl.Tendency.MidTendencies.Actions[2].SetDicisionRange(10, ref total);
+        fighter.AIControl.Tendency.MidTendencies.OverallRange = total;
+        total = 0;
 
         // The close band weights total 68. Actions 9 and 13 have the largest single weights at 10
         // each.
-        fighter.AIControl.Tendency.CloseTendencies.Actions[34].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[2].SetDicisionRange(5, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[8].SetDicisionRange(1, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[9].SetDicisionRange(10, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[10].SetDicisionRange(5, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[11].SetDicisionRange(5, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[12].SetDicisionRange(5, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[13].SetDicisionRange(10, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[14].SetDicisionRange(5, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[15].SetDicisionRange(5, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[16].SetDicisionRange(5, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[6].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[7].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[3].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[5].SetDicisionRange(2, ref Dummy);
-        fighter.AIControl.Tendency.CloseTendencies.Actions[4].SetDicisionRange(2, ref Dummy);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[34].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[2].SetDicisionRange(5, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[8].SetDicisionRange(1, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[9].SetDicisionRange(10, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[10].SetDicisionRange(5, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[11].SetDicisionRange(5, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[12].SetDicisionRange(5, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[13].SetDicisionRange(10, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[14].SetDicisionRange(5, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[15].SetDicisionRange(5, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[16].SetDicisionRange(5, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[6].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[7].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[3].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[5].SetDicisionRange(2, ref total);
+        fighter.AIControl.Tendency.CloseTendencies.Actions[4].SetDicisionRange(2, ref total);
         // Set after the last close action, so it includes all sixteen close weights.
-        fighter.AIControl.Tendency.CloseTendencies.OverallRange = Dummy;
+        fighter.AIControl.Tendency.CloseTendencies.OverallRange = total;
     }
 
     /// <summary>

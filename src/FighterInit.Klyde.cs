@@ -261,64 +261,64 @@ public partial class FighterInit
     }
 
     /// <summary>
-    /// Fills the AI choice tables for far, mid and close range. j is passed by ref to every call,
-    /// and OverallRange takes the final value of j. Each table therefore has to start from j = 0.
+    /// Fills the AI choice tables for far, mid and close range. total is passed by ref to every
+    /// call, and OverallRange takes its final value. Each table therefore has to start from 0.
     /// </summary>
     public void InitKlyde_AITendencies(Fighter fighter)
     {
-        int j = 0; 
+        int total = 0; 
 
         //KO Air Counter
         fighter.AIControl.AirCounter = 34;
 
         // Set Tendenies 
         // Set the Far Tendencies for the round
-        fighter.AIControl.Tendency.FarTendencies.Actions[33].SetDicisionRange(4, ref j);//f1
-        fighter.AIControl.Tendency.FarTendencies.Actions[35].SetDicisionRange(2, ref j);//f3
-        fighter.AIControl.Tendency.FarTendencies.Actions[36].SetDicisionRange(2, ref j);//taunt
-        fighter.AIControl.Tendency.FarTendencies.Actions[8].SetDicisionRange(2, ref j);//Shadow Evade
-        fighter.AIControl.Tendency.FarTendencies.Actions[2].SetDicisionRange(10, ref j);//run Forward
+        fighter.AIControl.Tendency.FarTendencies.Actions[33].SetDicisionRange(4, ref total);//f1
+        fighter.AIControl.Tendency.FarTendencies.Actions[35].SetDicisionRange(2, ref total);//f3
+        fighter.AIControl.Tendency.FarTendencies.Actions[36].SetDicisionRange(2, ref total);//taunt
+        fighter.AIControl.Tendency.FarTendencies.Actions[8].SetDicisionRange(2, ref total);//Shadow Evade
+        fighter.AIControl.Tendency.FarTendencies.Actions[2].SetDicisionRange(10, ref total);//run Forward
         // OverallRange must be written after the last SetDicisionRange of its table, or the later
         // actions fall outside it.
-        fighter.AIControl.Tendency.FarTendencies.OverallRange = j;
+        fighter.AIControl.Tendency.FarTendencies.OverallRange = total;
 
-        // Resetting j here keeps the mid ranges from continuing on from the far total.
-        j = 0;
+        // Resetting total here keeps the mid ranges from continuing on from the far total.
+        total = 0;
         //Set the Mid Tendencies for the round
-        fighter.AIControl.Tendency.MidTendencies.Actions[33].SetDicisionRange(1, ref j);//f1
-        fighter.AIControl.Tendency.MidTendencies.Actions[35].SetDicisionRange(1, ref j);//f3
-        fighter.AIControl.Tendency.MidTendencies.Actions[8].SetDicisionRange(1, ref j);//Shadow Evade
-        fighter.AIControl.Tendency.MidTendencies.Actions[6].SetDicisionRange(2, ref j);//Step Forward
-        fighter.AIControl.Tendency.MidTendencies.Actions[4].SetDicisionRange(6, ref j);//jump Forward
-        fighter.AIControl.Tendency.MidTendencies.Actions[2].SetDicisionRange(10, ref j);//run Forward
+        fighter.AIControl.Tendency.MidTendencies.Actions[33].SetDicisionRange(1, ref total);//f1
+        fighter.AIControl.Tendency.MidTendencies.Actions[35].SetDicisionRange(1, ref total);//f3
+        fighter.AIControl.Tendency.MidTendencies.Actions[8].SetDicisionRange(1, ref total);//Shadow Evade
+        fighter.AIControl.Tendency.MidTendencies.Actions[6].SetDicisionRange(2, ref total);//Step Forward
+        fighter.AIControl.Tendency.MidTendencies.Actions[4].SetDicisionRange(6, ref total);//jump Forward
+        fighter.AIControl.Tendency.MidTendencies.Actions[2].SetDicisionRange(10, ref total);//run Forward
         // Under the same reading the mid table totals 1+1+1+2+6+10 = 21.
-        fighter.AIControl.Tendency.MidTendencies.OverallRange = j;
+        fighter.AIControl.Tendency.MidTendencies.OverallRange = total;
 
-        // Resets j again so the close table starts from zero.
-        j = 0;
+        // Resets total again so the close table starts from zero.
+        total = 0;
         //Set the Close Tendencies for the round
-        fighter.AIControl.Tendency.CloseTendencies.Actions[33].SetDicisionRange(2, ref j);//f1
-        fighter.AIControl.Tendency.CloseTendencies.Actions[34].SetDicisionRange(2, ref j);//f2
-        fighter.AIControl.Tendency.CloseTendencies.Actions[35].SetDicisionRange(2, ref j);//f3
-        fighter.AIControl.Tendency.CloseTendencies.Actions[2].SetDicisionRange(5, ref j);//Forward run
-        fighter.AIControl.Tendency.CloseTendencies.Actions[8].SetDicisionRange(1, ref j);//Shadow Evade
-        fighter.AIControl.Tendency.CloseTendencies.Actions[9].SetDicisionRange(10, ref j);//highQuick1
-        fighter.AIControl.Tendency.CloseTendencies.Actions[10].SetDicisionRange(5, ref j);//highQuick2
-        fighter.AIControl.Tendency.CloseTendencies.Actions[11].SetDicisionRange(5, ref j);//highHard1
-        fighter.AIControl.Tendency.CloseTendencies.Actions[12].SetDicisionRange(5, ref j);//highHard2
-        fighter.AIControl.Tendency.CloseTendencies.Actions[13].SetDicisionRange(10, ref j);//LowQuick1
-        fighter.AIControl.Tendency.CloseTendencies.Actions[14].SetDicisionRange(5, ref j);//LowQuick2
-        fighter.AIControl.Tendency.CloseTendencies.Actions[15].SetDicisionRange(5, ref j);//LowHard1
-        fighter.AIControl.Tendency.CloseTendencies.Actions[16].SetDicisionRange(5, ref j);//LowHard2
+        fighter.AIControl.Tendency.CloseTendencies.Actions[33].SetDicisionRange(2, ref total);//f1
+        fighter.AIControl.Tendency.CloseTendencies.Actions[34].SetDicisionRange(2, ref total);//f2
+        fighter.AIControl.Tendency.CloseTendencies.Actions[35].SetDicisionRange(2, ref total);//f3
+        fighter.AIControl.Tendency.CloseTendencies.Actions[2].SetDicisionRange(5, ref total);//Forward run
+        fighter.AIControl.Tendency.CloseTendencies.Actions[8].SetDicisionRange(1, ref total);//Shadow Evade
+        fighter.AIControl.Tendency.CloseTendencies.Actions[9].SetDicisionRange(10, ref total);//highQuick1
+        fighter.AIControl.Tendency.CloseTendencies.Actions[10].SetDicisionRange(5, ref total);//highQuick2
+        fighter.AIControl.Tendency.CloseTendencies.Actions[11].SetDicisionRange(5, ref total);//highHard1
+        fighter.AIControl.Tendency.CloseTendencies.Actions[12].SetDicisionRange(5, ref total);//highHard2
+        fighter.AIControl.Tendency.CloseTendencies.Actions[13].SetDicisionRange(10, ref total);//LowQuick1
+        fighter.AIControl.Tendency.CloseTendencies.Actions[14].SetDicisionRange(5, ref total);//LowQuick2
+        fighter.AIControl.Tendency.CloseTendencies.Actions[15].SetDicisionRange(5, ref total);//LowHard1
+        fighter.AIControl.Tendency.CloseTendencies.Actions[16].SetDicisionRange(5, ref total);//LowHard2
 
-        fighter.AIControl.Tendency.CloseTendencies.Actions[6].SetDicisionRange(2, ref j);//Step Forward
-        fighter.AIControl.Tendency.CloseTendencies.Actions[7].SetDicisionRange(2, ref j);//Step backward
-        fighter.AIControl.Tendency.CloseTendencies.Actions[3].SetDicisionRange(2, ref j);//Jump Netural
-        fighter.AIControl.Tendency.CloseTendencies.Actions[5].SetDicisionRange(2, ref j);//Jump Backward
-        fighter.AIControl.Tendency.CloseTendencies.Actions[4].SetDicisionRange(2, ref j);//Jump Forward
+        fighter.AIControl.Tendency.CloseTendencies.Actions[6].SetDicisionRange(2, ref total);//Step Forward
+        fighter.AIControl.Tendency.CloseTendencies.Actions[7].SetDicisionRange(2, ref total);//Step backward
+        fighter.AIControl.Tendency.CloseTendencies.Actions[3].SetDicisionRange(2, ref total);//Jump Netural
+        fighter.AIControl.Tendency.CloseTendencies.Actions[5].SetDicisionRange(2, ref total);//Jump Backward
+        fighter.AIControl.Tendency.CloseTendencies.Actions[4].SetDicisionRange(2, ref total);//Jump Forward
         // Under the same reading the close table totals 72, and the two quick first attacks (9 and
         // 13) hold 10 each.
-        fighter.AIControl.Tendency.CloseTendencies.OverallRange = j;
+        fighter.AIControl.Tendency.CloseTendencies.OverallRange = total;
 
     }
 

@@ -12,7 +12,6 @@ public partial class FighterInit
 
     public void InitFighter(Fighter fighter, XyGameFighters ft)
     {
-        float Check1 = Alletix.Instance.GetTime();
 
 
 
@@ -189,8 +188,6 @@ public partial class FighterInit
         fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_StepForward].DoubleFrames();
         fighter.animContainer.animSets[(int)XyFighterAnims.e_Set_StepBack].DoubleFrames();
 
-        // Check1 and Check2 measure the load time of this method; the result is not used further.
-        float Check2 = Alletix.Instance.GetTime() - Check1;
         
     }
     /// <summary>
