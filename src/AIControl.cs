@@ -50,8 +50,9 @@ public class AIControl
 
             if (nbrInterruptAnims > 0)
             {
-                // Interrupts 12 and 16 are varied at random: of the four outcomes, one keeps the
-                // listed animation, two switch to 33 and one switches to 35.
+                // The second hard attacks, high and low, are varied at random: of the four
+                // outcomes, one keeps the listed animation, two switch to SPECIAL1 and one to
+                // SPECIAL1_AIR.
                 if (anim == animConsts.HIGH_HARD_ATTACK2 || anim == animConsts.LOW_HARD_ATTACK2)
                 {
                     switch (Alletix.Instance.GetRandomNumber(4))
@@ -118,8 +119,8 @@ public class AIControl
 
         if (dist < 6)
         {
-            // While airborne, a roll under 100 plays 17 and under 200 plays 18, so with a 0 to 199
-            // roll every airborne case ends here.
+            // While airborne, a roll under 100 plays AIR_ATTACK1 and under 200 AIR_ATTACK2, so
+            // with a 0 to 199 roll every airborne case ends here.
             if (AIchar.GetCurrentSet().standingState == XyAnimStandingState.eAir)
             {
                 if (randomNum < 100)

@@ -6,7 +6,6 @@ using XyAnimSpace;
 using ALLETIX;
 using XyObjectSpace;
 using MelsaRo;
-using XyPosAnim = System.Int32;
 
 public class Fighter : XyObject
 {
